@@ -1,0 +1,65 @@
+using UnityEngine;
+using System.Collections;
+
+public class GUIManager : MonoBehaviour
+{
+	public GameObject upgradeMenu;
+
+	private Transform infoBar;
+	private Transform slidePanel;
+	private Transform upgPanel;
+
+	private static GUIManager instance = null;
+
+	private void Awake()
+	{
+		upgradeMenu.SetActive(false);
+		slidePanel = upgradeMenu.transform.Find("SliderPanel");
+		infoBar = slidePanel.Find("Info");
+		upgPanel = upgradeMenu.transform.Find("UpgradePanel");
+		upgPanel.localPosition = new Vector3(Screen.width, 0, 0);
+		slidePanel.localPosition = new Vector3(0, slidePanel.localPosition.y + infoBar.localScale.y, 0);
+	}
+	
+	private static GUIManager Instance
+	{
+		get
+		{
+			if(instance == null)
+				instance = (GUIManager)FindObjectOfType(typeof(GUIManager));
+
+			return instance;
+		}
+	}
+
+	public static IEnumerator Transition (Transform panel, Transform to)
+	{
+		to.gameObject.SetActive(true);
+		panel.gameObject.SetActive(false);
+		yield return Instance.StartCoroutine(Instance.DoSomething(Instance.slidePanel, Instance.upgPanel));
+		panel.localPosition = new Vector3(Screen.width, 0, 0);
+	}
+
+	private static float aux;
+	IEnumerator DoSomething(Transform sp, Transform up)
+	{
+		while (aux <= 1)
+		{	
+			aux += Time.deltaTime;
+			up.localPosition = new Vector3(Mathf.Lerp(up.localPosition.x, 0, Time.deltaTime*10), 0, 0);
+			sp.localPosition = new Vector3(0, Mathf.Lerp(sp.localPosition.y, 0, Time.deltaTime*10), 0);
+			yield return null;
+		}
+		yield return null;
+	}
+
+	public static void upgradeActiveOnClick ()
+	{
+		Instance.upgradeMenu.SetActive(true);
+	}
+	
+	public static void upgradeDisableOnClick ()
+	{
+		Instance.upgradeMenu.SetActive(false);
+	}
+}

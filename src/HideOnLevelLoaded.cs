@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HideOnLevelLoaded : MonoBehaviour {
+	
+void OnLevelWasLoaded (int level) {
+		this.gameObject.SetActive(false);
+	
+
+	}
+}
