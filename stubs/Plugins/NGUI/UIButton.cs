@@ -1,0 +1,28 @@
+// Stand-in for NGUI's UIButton: colours its target widget, and on OnClick, when enabled, sends its receivers.
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+	public GameObject tweenTarget;
+	public Color defaultColor = Color.white;
+	public Color disabledColor = Color.gray;
+	public SignalSender onClick = new SignalSender();
+
+	public void UpdateColor(bool isEnabled, bool immediate)
+	{
+		GameObject target = tweenTarget != null ? tweenTarget : gameObject;
+		UIWidget widget = target.GetComponent<UIWidget>();
+		if (widget != null)
+		{
+			widget.color = isEnabled ? defaultColor : disabledColor;
+		}
+	}
+
+	void OnClick()
+	{
+		if (enabled)
+		{
+			onClick.SendSignals(this);
+		}
+	}
+}

@@ -1,0 +1,17 @@
+// Stand-in for NGUI's UISprite: keeps the sprite name, size, colour and a fill amount clamped to 0..1.
+using UnityEngine;
+
+public class UISprite : UIWidget
+{
+	public string spriteName;
+	public int width = 100;
+	public int height = 100;
+	[SerializeField]
+	private float mFillAmount = 1f;
+
+	public float fillAmount
+	{
+		get { return mFillAmount; }
+		set { mFillAmount = value < 0f ? 0f : (value > 1f ? 1f : value); }
+	}
+}

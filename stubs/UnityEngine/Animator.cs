@@ -1,0 +1,95 @@
+// Stand-in for Unity's Animator and AnimatorStateInfo: parameters and the current state's name only.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct AnimatorStateInfo
+	{
+		readonly string stateName;
+
+		internal AnimatorStateInfo(string stateName)
+		{
+			this.stateName = stateName;
+		}
+
+		// True for the state's name, alone or prefixed with its layer "Base Layer.".
+		public bool IsName(string name)
+		{
+			return stateName != null && (name == stateName || name == "Base Layer." + stateName);
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, bool> triggers = new Dictionary<string, bool>();
+		Dictionary<string, float> floats = new Dictionary<string, float>();
+		Dictionary<string, int> ints = new Dictionary<string, int>();
+		string state;
+
+		public void SetBool(string name, bool value)
+		{
+			bools[name] = value;
+		}
+
+		// Also true for a trigger that is set and not yet reset.
+		public bool GetBool(string name)
+		{
+			bool value;
+			return (bools.TryGetValue(name, out value) && value) || (triggers.TryGetValue(name, out value) && value);
+		}
+
+		public void SetTrigger(string name)
+		{
+			triggers[name] = true;
+		}
+
+		public void ResetTrigger(string name)
+		{
+			triggers[name] = false;
+		}
+
+		public void SetFloat(string name, float value)
+		{
+			floats[name] = value;
+		}
+
+		public float GetFloat(string name)
+		{
+			float value;
+			return floats.TryGetValue(name, out value) ? value : 0f;
+		}
+
+		public void SetInteger(string name, int value)
+		{
+			ints[name] = value;
+		}
+
+		public int GetInteger(string name)
+		{
+			int value;
+			return ints.TryGetValue(name, out value) ? value : 0;
+		}
+
+		public void Play(string stateName)
+		{
+			state = stateName;
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			return new AnimatorStateInfo(layerIndex == 0 ? state : null);
+		}
+
+		internal override void CopyFrom(Component source)
+		{
+			base.CopyFrom(source);
+			Animator a = (Animator)source;
+			bools = new Dictionary<string, bool>(a.bools);
+			triggers = new Dictionary<string, bool>(a.triggers);
+			floats = new Dictionary<string, float>(a.floats);
+			ints = new Dictionary<string, int>(a.ints);
+			state = a.state;
+		}
+	}
+}

@@ -1,0 +1,62 @@
+// Stand-in for Unity's Debug: Log writes a console line and records it; DrawLine/DrawRay keep the last line only.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static readonly List<string> Logged = new List<string>();
+		public static Vector3 lastLineStart;
+		public static Vector3 lastLineEnd;
+		public static Color lastLineColor;
+
+		public static bool isDebugBuild { get { return false; } }
+
+		static string Text(object message)
+		{
+			return message == null ? "Null" : message.ToString();
+		}
+
+		public static void Log(object message)
+		{
+			string text = Text(message);
+			Logged.Add(text);
+			Console.WriteLine(text);
+		}
+
+		public static void LogWarning(object message)
+		{
+			string text = "Warning: " + Text(message);
+			Logged.Add(text);
+			Console.WriteLine(text);
+		}
+
+		public static void LogError(object message)
+		{
+			string text = "Error: " + Text(message);
+			Logged.Add(text);
+			Console.Error.WriteLine(text);
+		}
+
+		public static void DrawLine(Vector3 start, Vector3 end, Color color)
+		{
+			lastLineStart = start;
+			lastLineEnd = end;
+			lastLineColor = color;
+		}
+
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
+		{
+			DrawLine(start, start + dir, color);
+		}
+
+		internal static void Reset()
+		{
+			Logged.Clear();
+			lastLineStart = Vector3.zero;
+			lastLineEnd = Vector3.zero;
+			lastLineColor = default(Color);
+		}
+	}
+}

@@ -1,0 +1,141 @@
+// Stand-in for Unity's Input, Touch and KeyCode: keys, touches and the mouse as fed by the host.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None = 0,
+		Backspace = 8,
+		Return = 13,
+		Escape = 27,
+		Space = 32,
+		Mouse0 = 323
+	}
+
+	public struct Touch
+	{
+		public Touch(Vector2 position, int tapCount = 1)
+		{
+			this.position = position;
+			this.tapCount = tapCount;
+			fingerId = 0;
+		}
+
+		public Vector2 position { get; internal set; }
+		public int tapCount { get; internal set; }
+		public int fingerId { get; internal set; }
+	}
+
+	public static class Input
+	{
+		static List<Touch> touches = new List<Touch>();
+		static List<Touch> pendingTouches;
+		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
+		static bool mouseDown;
+		static bool pendingClick;
+		static Vector3 mouse;
+
+		public static int touchCount
+		{
+			get { return touches.Count; }
+		}
+
+		public static Touch GetTouch(int index)
+		{
+			return touches[index];
+		}
+
+		// Follows the first held touch.
+		public static Vector3 mousePosition
+		{
+			get { return mouse; }
+		}
+
+		public static bool GetMouseButtonDown(int button)
+		{
+			return button == 0 && mouseDown;
+		}
+
+		public static bool GetMouseButton(int button)
+		{
+			return button == 0 && (mouseDown || touches.Count > 0);
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keysDown.Contains(key) || (key == KeyCode.Mouse0 && mouseDown);
+		}
+
+		public static bool GetKey(KeyCode key)
+		{
+			return GetKeyDown(key) || (key == KeyCode.Mouse0 && touches.Count > 0);
+		}
+
+		// Host: these touches are held from the next frame on until set again (none = released).
+		public static void SetTouches(params Touch[] held)
+		{
+			pendingTouches = new List<Touch>();
+			for (int i = 0; i < held.Length; i++)
+			{
+				Touch t = held[i];
+				t.fingerId = i;
+				pendingTouches.Add(t);
+			}
+		}
+
+		// Host: GetKeyDown(key) is true during the next frame only.
+		public static void PressKey(KeyCode key)
+		{
+			pendingKeys.Add(key);
+		}
+
+		public static void SetMousePosition(Vector3 position)
+		{
+			mouse = position;
+		}
+
+		// Host: mouse button 0 goes down at this point during the next frame.
+		public static void ClickMouse(Vector3 position)
+		{
+			mouse = position;
+			pendingClick = true;
+		}
+
+		internal static void BeginFrame()
+		{
+			bool wasHeld = touches.Count > 0;
+			if (pendingTouches != null)
+			{
+				touches = pendingTouches;
+				pendingTouches = null;
+			}
+			keysDown = pendingKeys;
+			pendingKeys = new HashSet<KeyCode>();
+			mouseDown = pendingClick || (!wasHeld && touches.Count > 0);
+			pendingClick = false;
+			if (touches.Count > 0)
+			{
+				mouse = touches[0].position;
+			}
+		}
+
+		internal static void EndFrame()
+		{
+			keysDown.Clear();
+			mouseDown = false;
+		}
+
+		internal static void Reset()
+		{
+			touches = new List<Touch>();
+			pendingTouches = null;
+			keysDown = new HashSet<KeyCode>();
+			pendingKeys = new HashSet<KeyCode>();
+			mouseDown = false;
+			pendingClick = false;
+			mouse = Vector3.zero;
+		}
+	}
+}

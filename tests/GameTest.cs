@@ -1,0 +1,59 @@
+// Test base: a fresh player for each test (engine reset, the game's static state as at start-up,
+// the example's build settings), and the level loaded as the menu's New Game loads it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest
+{
+	static Dictionary<FieldInfo, object> initial;
+
+	protected GameTest()
+	{
+		Host.Reset();
+		if (initial == null)
+		{
+			initial = new Dictionary<FieldInfo, object>();
+			foreach (Type type in typeof(GameMaster).Assembly.GetTypes())
+			{
+				if (type.ContainsGenericParameters)
+				{
+					continue;
+				}
+				RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!field.IsLiteral && !field.IsInitOnly)
+					{
+						initial[field] = Copy(field.GetValue(null));
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> field in initial)
+		{
+			field.Key.SetValue(null, Copy(field.Value));
+		}
+		Scenes.Register();
+	}
+
+	// Lists are copied, so that a test's changes stay out of the next one's start.
+	static object Copy(object value)
+	{
+		return value is IList && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), value) : value;
+	}
+
+	// Loads a level and runs its first frame (the Starts).
+	protected static Scenes.Level StartLevel(int index = Scenes.FirstLevel)
+	{
+		Host.LoadLevel(index);
+		Host.Frame();
+		return Scenes.level;
+	}
+}
