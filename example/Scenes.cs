@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public const int FirstLevel = 3;
 	public const int LevelCount = 4;
