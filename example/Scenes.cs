@@ -271,7 +271,7 @@ public static partial class Scenes
 		l.terrain = Obj("Terrain", null, Vector3.zero, "Terrain");
 		Box(l.terrain, new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
 		l.cubeBehind = Obj("Cube Behind", null, new Vector3(0, 0, -9.5f), "Cube Behind");
-		Box(l.cubeBehind, new Vector3(0, 0.5f, 0), new Vector3(12, 1, 2));
+		Box(l.cubeBehind, new Vector3(0, 0.5f, 0), new Vector3(12, 1, 4));
 		l.rock = Obj("Rock", null, new Vector3(-3.5f, 0, -5f));
 		Box(l.rock, new Vector3(0, 0.25f, 0), new Vector3(1, 0.5f, 1));
 
