@@ -1,0 +1,227 @@
+// Powers (J12 to J15): placing mines, a mine going off, the nuclear strike and its cooldown, the
+// explosion, and the rules they rest on, in the example's level.
+using System;
+using UnityEngine;
+using Xunit;
+
+public class PowerTests : GameTest, IDisposable
+{
+	static readonly Vector3 Spot = new Vector3(2, 0, 3);
+
+	// A finger on a world point for one frame, then lifted for one.
+	static void Tap(Vector3 world)
+	{
+		Input.SetTouches(new Touch(Camera.main.WorldToScreenPoint(world)));
+		Host.Frame();
+		Input.SetTouches();
+		Host.Frame();
+	}
+
+	// The power buttons' click lists.
+	static void ChooseMine(Scenes.Level l)
+	{
+		l.powers.setFlagMina();
+		l.powers.ActivateAvailableZones();
+	}
+
+	static void ChooseNuclear(Scenes.Level l)
+	{
+		l.powers.setFlagNuclear();
+		l.powers.ActivateAvailableZones();
+	}
+
+	static string Shown(GameObject button)
+	{
+		return button.GetComponent<UI2DSprite>().sprite2D.name;
+	}
+
+	// A pooled bug held in place, its walk switched off.
+	static Health StillBug(Scenes.Level l, int kind, Vector3 at)
+	{
+		GameObject bug = ObjectPool.Spawn(l.bugs[kind], at, Quaternion.identity);
+		bug.GetComponent<BugFollowing>().enabled = false;
+		return bug.GetComponent<Health>();
+	}
+
+	// No message of the game threw.
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void MineIsPlacedOnTerrainAndAWrongSpotShowsAnError()
+	{
+		Scenes.Level l = StartLevel();
+		ChooseMine(l);
+		Assert.True(l.powerZone.activeSelf);
+		Assert.Equal("Mine Selected", Shown(l.mineButton));
+		Tap(Spot);
+		GameObject mine = GameMaster.Mines[0];
+		Assert.True(mine.activeSelf);
+		Assert.True(mine.transform.position == Spot);
+		Assert.Equal("9", l.mineLabel.text);
+		Assert.False(l.powerZone.activeSelf);
+		Assert.Equal("Mine", Shown(l.mineButton));
+
+		ChooseMine(l);
+		GameObject aoe = mine.GetComponent<MinePower>().aoe;
+		Assert.True(aoe.activeSelf);
+		Vector3 rockTop = l.rock.transform.position + new Vector3(0, 0.5f, 0);
+		Tap(rockTop);
+		GameObject error = GameObject.Find("Error Zone(Clone)");
+		Assert.True(error.transform.position == rockTop);
+		Vector3 scale = Vector3.zero;
+		for (int i = 0; i < 60 && error; i++)
+		{
+			scale = error.transform.localScale;
+			Host.Frame();
+		}
+		Assert.False(error);
+		Assert.Equal(Vector3.one, scale);
+		Assert.Equal("9", l.mineLabel.text);
+		Assert.True(l.powerZone.activeSelf);
+
+		l.powers.DeactivatePowersFlags();
+		Assert.False(l.powerZone.activeSelf);
+		Assert.False(aoe.activeSelf);
+		Assert.Equal("Mine", Shown(l.mineButton));
+		Tap(-Spot);
+		Assert.Equal("9", l.mineLabel.text);
+		Assert.False(GameMaster.Mines[1].activeSelf);
+	}
+
+	[Fact]
+	public void EnemyStayingOnAMineForOneSecondSetsItOff()
+	{
+		Scenes.Level l = StartLevel();
+		GameObject mine = ObjectPool.Spawn(l.mine, Spot, Quaternion.identity);
+		StillBug(l, 0, Spot + new Vector3(0.5f, 0, 0));
+		Host.Seconds(0.9f);
+		Assert.True(mine.activeSelf);
+		Assert.Null(GameObject.Find("Crater"));
+		Host.Seconds(0.2f);
+		Assert.False(mine.activeSelf);
+		Assert.True(GameObject.Find("Crater").transform.position == Spot);
+		Assert.True(GameObject.Find("Explosion(Clone)").transform.position == Spot);
+	}
+
+	[Fact]
+	public void NuclearFliesToTheBugTappedAndItsCooldownDrainsBeforeTheButtonReturns()
+	{
+		Scenes.Level l = StartLevel();
+		Vector3 launch = new Vector3(0.7f, 9.34f, -1.13f), bugTop = Spot + new Vector3(0, 1.5f, 0);
+		StillBug(l, 1, Spot);
+		ChooseNuclear(l);
+		Assert.Equal("Nuclear Selected", Shown(l.nuclearButton));
+		Tap(bugTop);
+		GameObject nuclear = GameObject.Find("Nuclear");
+		Assert.Equal("Nuclear", Shown(l.nuclearButton));
+		Assert.False(l.powerZone.activeSelf);
+		UIButton button = l.nuclearButton.GetComponent<UIButton>();
+		Assert.True(l.cooldown.activeSelf);
+		Assert.False(button.enabled);
+		Host.Frames(9);
+		Assert.True(nuclear.transform.position == Vector3.MoveTowards(launch, bugTop, 5f));
+		Host.Seconds(0.5f);
+		Assert.False(nuclear.activeSelf);
+		Assert.True(GameObject.Find("Crater").transform.position == Spot);
+		Assert.True(GameObject.Find("Explosion").transform.position == bugTop);
+
+		UISprite fill = l.cooldown.GetComponent<UISprite>();
+		Host.Seconds(9.2f);
+		Assert.InRange(fill.fillAmount, 0.001f, 0.02f);
+		Assert.False(button.enabled);
+		Host.Seconds(0.2f);
+		Assert.True(button.enabled);
+		Assert.False(l.cooldown.activeSelf);
+		Assert.Equal(1f, fill.fillAmount);
+	}
+
+	[Fact]
+	public void CheckpointSavedMidCooldownResumesTheCooldown()
+	{
+		Scenes.Level l = StartLevel();
+		ChooseNuclear(l);
+		Tap(Spot);
+		Host.Seconds(5f);
+		GameMaster.CurrentWave = 2;
+		GameSettings.SaveData("Wave");
+
+		l = StartLevel();
+		Assert.True(l.cooldown.activeSelf);
+		Assert.False(l.nuclearButton.GetComponent<UIButton>().enabled);
+		Assert.InRange(l.cooldown.GetComponent<UISprite>().fillAmount, 0.45f, 0.5f);
+		Host.Seconds(5f);
+		Assert.True(l.nuclearButton.GetComponent<UIButton>().enabled);
+	}
+
+	[Fact]
+	public void ExplosionGrowsToItsRadiusAndHurtsEachEnemyOnce()
+	{
+		Scenes.Level l = StartLevel();
+		Health bug = StillBug(l, 1, Spot);
+		GameObject blast = ObjectPool.Spawn(l.explosion, Spot - new Vector3(2, 0, 0), Quaternion.identity);
+		SphereCollider sphere = blast.GetComponent<SphereCollider>();
+		Assert.Equal(0.5f, sphere.radius);
+		Assert.Equal(60f, bug.health);
+		Host.Seconds(1.5f);
+		Assert.Equal(3f, sphere.radius);
+		Assert.False(sphere.enabled);
+		Assert.Equal(10f, bug.health);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ChoosingOnePowerClearsTheOther(bool mineLast)
+	{
+		Scenes.Level l = StartLevel();
+		if (mineLast)
+		{
+			ChooseNuclear(l);
+			ChooseMine(l);
+		}
+		else
+		{
+			ChooseMine(l);
+			ChooseNuclear(l);
+		}
+		Assert.Equal(mineLast ? "Mine Selected" : "Mine", Shown(l.mineButton));
+		Assert.Equal(mineLast ? "Nuclear" : "Nuclear Selected", Shown(l.nuclearButton));
+		Tap(Spot);
+		Assert.Equal(mineLast ? "9" : "10", l.mineLabel.text);
+		Assert.Equal(!mineLast, l.cooldown.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(false, "Terrain")]
+	[InlineData(true, "Cube Behind")]
+	public void TapPlacesNothingWithoutAFlagOrOnTheCubeBehind(bool mineChosen, string spot)
+	{
+		Scenes.Level l = StartLevel();
+		if (mineChosen)
+		{
+			ChooseMine(l);
+		}
+		Tap(spot == "Terrain" ? Spot : new Vector3(0, 1, -7.8f));
+		Assert.Equal("10", l.mineLabel.text);
+		Assert.All(GameMaster.Mines, m => Assert.False(m.activeSelf));
+		Assert.Null(GameObject.Find("Error Zone(Clone)"));
+		Assert.Equal(mineChosen, l.powerZone.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(2, "1", true)]
+	[InlineData(1, "0", false)]
+	public void MineButtonGreysAndDisablesExactlyAtZero(int mines, string label, bool enabled)
+	{
+		Scenes.Level l = StartLevel();
+		GameMaster.MineCount = mines;
+		ChooseMine(l);
+		Tap(Spot);
+		Assert.Equal(label, l.mineLabel.text);
+		Assert.Equal(enabled, l.mineButton.GetComponent<UIButton>().enabled);
+		Assert.Equal(enabled ? Color.white : Color.gray, l.mineButton.GetComponent<UI2DSprite>().color);
+	}
+}
