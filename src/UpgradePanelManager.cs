@@ -40,7 +40,9 @@ public class UpgradePanelManager : MonoBehaviour {
 		TowerState state = selectedTower.GetComponent<TowerState>();
 		GameMaster.RegisterPoints(-state.price);
 		state.State = States.Buyed;
+		GameObject lastTower = GameMaster.CurrentTower;
 		GameMaster.ChangeTower(currentPosition);
+		OnTowerChanged(new TowerChangeEventArg(lastTower, GameMaster.CurrentTower));
 	}
 	
 	public void OnToggleChange()
@@ -62,7 +64,9 @@ public class UpgradePanelManager : MonoBehaviour {
 					ActiveAnimation.Play(oldAnim, AnimationOrTween.Direction.Reverse);
 					ActiveAnimation.Play(temp, AnimationOrTween.Direction.Forward);
 					oldAnim = temp;
+					GameObject lastTower = GameMaster.CurrentTower;
 					GameMaster.ChangeTower(currentPosition);
+					OnTowerChanged(new TowerChangeEventArg(lastTower, GameMaster.CurrentTower));
 				}
 				selectedTower = tempTower;
 				
