@@ -43,11 +43,12 @@ public class GUIManager : MonoBehaviour
 	private static float aux;
 	IEnumerator DoSomething(Transform sp, Transform up)
 	{
+		aux = 0;
 		while (aux <= 1)
 		{	
-			aux += Time.deltaTime;
-			up.localPosition = new Vector3(Mathf.Lerp(up.localPosition.x, 0, Time.deltaTime*10), 0, 0);
-			sp.localPosition = new Vector3(0, Mathf.Lerp(sp.localPosition.y, 0, Time.deltaTime*10), 0);
+			aux += RealTime.deltaTime;
+			up.localPosition = new Vector3(Mathf.Lerp(up.localPosition.x, 0, RealTime.deltaTime*10), 0, 0);
+			sp.localPosition = new Vector3(0, Mathf.Lerp(sp.localPosition.y, 0, RealTime.deltaTime*10), 0);
 			yield return null;
 		}
 		yield return null;
