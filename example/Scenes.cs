@@ -435,6 +435,7 @@ public static partial class Scenes
 		l.pause.buttonSoundPause = Button("Sound", l.pausePanel, "Sound");
 		l.pause.soundEnabledName = Spr("Sound On");
 		l.pause.soundDisabledName = Spr("Sound Off");
+		BuildUpgradePanel(l);
 	}
 
 	// ---- prefabs (assets: never in the scene themselves) ----
