@@ -126,8 +126,7 @@ public static partial class Scenes
 			u.slots[i][j] = Obj("Upgrade " + j, page);
 			refresh.Add(Receiver(u.slots[i][j], "UpdateOnClick"));
 		}
-		buyButton.onClick.receivers = new ReceiverItem[] { Receiver(managerObject, "BuyTower"), Receiver(buy, "BuyUpdate") };
-		buyButton.onClick.receivers = Concat(buyButton.onClick.receivers, refresh);
+		buyButton.onClick.receivers = Concat(new ReceiverItem[] { Receiver(managerObject, "BuyTower"), Receiver(buy, "BuyUpdate") }, refresh);
 		for (int j = 0; j < slotCount; j++)
 		{
 			BuildSlot(u, i, j, upgrade, refresh, lockAnimation);

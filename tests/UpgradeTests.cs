@@ -239,6 +239,20 @@ public class UpgradeTests : GameTest
 	}
 
 	[Theory]
+	[InlineData(1, 1, 1f, BulletType.Normal)]
+	[InlineData(1, 2, 2f, BulletType.Combustion)]
+	[InlineData(2, 2, 8f, BulletType.Unstopable)]
+	[InlineData(3, 2, 4f, BulletType.Hemorrhage)]
+	public void RateAndSpecialUpgradesChangeEveryCannon(int tower, int pos, float frequency, BulletType type)
+	{
+		StartLevel();
+		Upg(tower).BuyUpgrade(pos);
+		Attack attack = GameMaster.PooledTowers[tower].GetComponent<Attack>();
+		Assert.Equal(frequency, attack.Frequency);
+		Assert.All(attack.weaponsBehaviour, fire => Assert.Equal(type, fire.bType));
+	}
+
+	[Theory]
 	[InlineData(1500, States.NotAvailable, States.Available)]
 	[InlineData(1499, States.NotAvailable, States.NotAvailable)]
 	[InlineData(0, States.Buyed, States.Buyed)]
