@@ -144,7 +144,8 @@ public static partial class Scenes
 		GameObject character = Obj("Character");
 		InputController input = character.AddComponent<InputController>();
 		input.animator = character.AddComponent<Animator>();
-		string[] weapons = { "AK47", "Axe", "Bat", "Shotgun", "Sniper", "Sword", "Shield", "Dagger" };
+		// The five that its buttons show, in the order it indexes them.
+		string[] weapons = { "AK47", "Axe", "Bat", "Shotgun", "Sniper" };
 		input.weapons = new GameObject[weapons.Length];
 		for (int i = 0; i < weapons.Length; i++)
 		{
@@ -213,8 +214,10 @@ public static partial class Scenes
 		menu.language = languages.AddComponent<SwitchLanguage>();
 		menu.language.ActivatedEN = Obj("EN On", languages);
 		menu.language.ActivatedES = Obj("ES On", languages);
-		menu.language.DeactivatedEN = Obj("EN Off", languages);
-		menu.language.DeactivatedES = Obj("ES Off", languages);
+		menu.language.DeactivatedEN = Button("EN Off", languages, "EN");
+		menu.language.DeactivatedES = Button("ES Off", languages, "ES");
+		OnClick(menu.language.DeactivatedEN, menu.language, "English");
+		OnClick(menu.language.DeactivatedES, menu.language, "Spanish");
 
 		menu.link = Button("Link", root, "Like us").AddComponent<OpenURL>();
 		menu.link.URL = "https://www.example.com/";
@@ -225,14 +228,29 @@ public static partial class Scenes
 		menu.option.soundDisabledName = Spr("Sound Off");
 		menu.option.buttonSoundMainMenu = menu.soundButton;
 		menu.option.QuitAlert = menu.quitAlert;
+		OnClick(menu.newGameButton, menu.option, "NewGame");
+		OnClick(menu.continueButton, menu.option, "Continue");
+		OnClick(menu.soundButton, menu.option, "SoundOnOff");
+		OnClick(menu.quitAlert.transform.Find("Yes").gameObject, menu.option, "QuitApplication");
+		OnClick(menu.quitAlert.transform.Find("No").gameObject, menu.option, "HideAlert");
+	}
+
+	// The button's On Click list: the handler that NGUI calls on a click.
+	static void OnClick(GameObject button, MonoBehaviour receiver, string action)
+	{
+		button.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[] { new ReceiverItem { receiver = receiver.gameObject, action = action } };
 	}
 
 	static RadioButtons Radio(string name, GameObject parent, bool on, GameObject info)
 	{
 		GameObject go = Button(name, parent, name);
 		go.GetComponentInChildren<UILabel>().color = Color.white;
-		go.AddComponent<UIToggle>().value = on;
+		// RadioButtons before the toggle, so that its Start runs before the toggle's first change.
 		RadioButtons radio = go.AddComponent<RadioButtons>();
+		UIToggle toggle = go.AddComponent<UIToggle>();
+		toggle.group = 1;
+		toggle.value = on;
+		toggle.onChange.receivers = new ReceiverItem[] { new ReceiverItem { receiver = go, action = "OnValueChange" } };
 		radio.label = info;
 		radio.buttonContinue = menu.continueButton;
 		radio.fontColor = Color.yellow;
