@@ -1,0 +1,277 @@
+// Jobs J30 to J34: audio, typewriter, logging singletons, the animation preview and the small effects.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EffectsTests : GameTest
+{
+	[Fact]
+	public void PlayMakesATemporarySourceAtTheEmitterOrPoint()
+	{
+		AudioClip clip = Scenes.Clip("Boom", 0.5f);
+		Transform emitter = Scenes.Obj("Emitter", null, new Vector3(1, 2, 3)).transform;
+		Vector3 point = new Vector3(4, 5, 6);
+		AudioSource[] sources =
+		{
+			AudioManager.Play(clip, emitter),
+			AudioManager.Play(clip, emitter, 0.5f),
+			AudioManager.Play(clip, emitter, 0.5f, 2f),
+			AudioManager.Play(clip, point),
+			AudioManager.Play(clip, point, 0.5f),
+			AudioManager.Play(clip, point, 0.5f, 2f),
+		};
+		Assert.Equal(new[] { 1f, 0.5f, 0.5f, 1f, 0.5f, 0.5f }, sources.Select(s => s.volume));
+		Assert.Equal(new[] { 1f, 1f, 2f, 1f, 1f, 2f }, sources.Select(s => s.pitch));
+		for (int i = 0; i < sources.Length; i++)
+		{
+			Assert.True(sources[i].isPlaying && sources[i].clip == clip);
+			Assert.Equal(i < 3 ? emitter.position : point, sources[i].transform.position);
+			Assert.True(sources[i].transform.parent == (i < 3 ? emitter : null));
+		}
+		Host.Seconds(0.45f);
+		Assert.All(sources, s => Assert.True(s != null));
+		Host.Seconds(0.1f);
+		Assert.All(sources, s => Assert.True(s == null));
+	}
+
+	[Fact]
+	public void LevelAudioStartsAndStops()
+	{
+		AudioSource music = StartLevel().gameMaster.GetComponent<AudioManager>().LevelAudio;
+		AudioManager.PLayAudioLevel();
+		Assert.True(music.isPlaying);
+		AudioManager.StopAudioLevel();
+		Assert.False(music.isPlaying);
+	}
+
+	[Theory]
+	[InlineData(typeof(IgnoreAudioPause))]
+	[InlineData(typeof(AudioUpgradePanel))]
+	public void PanelSoundPlaysOnEnableThroughTheListenerPause(System.Type type)
+	{
+		AudioListener.pause = true;
+		GameObject panel = Scenes.Inactive(Scenes.Obj("Panel"));
+		AudioSource sound = Scenes.Sound(panel, "Open", 1f);
+		panel.AddComponent(type);
+		panel.SetActive(true);
+		Host.Seconds(0.5f);
+		Assert.True(sound.isPlaying);
+		Assert.Equal(0.5f, sound.time, 2);
+	}
+
+	[Fact]
+	public void TypewriterShowsOneCharacterAtATimeWaitsLongerAfterAStopThenGoes()
+	{
+		GameObject story = Scenes.Label("Story", null, "A.B").gameObject;
+		UITextList list = story.AddComponent<UITextList>();
+		MyTypewriterEffect typewriter = story.AddComponent<MyTypewriterEffect>();
+		typewriter.charsPerSecond = 10;
+		Host.Frame();
+		Assert.Equal(new[] { "A" }, list.lines);
+		Host.Seconds(0.15f);
+		Assert.Equal(new[] { "A." }, list.lines);
+		Host.Seconds(0.3f);
+		Assert.Equal(new[] { "A." }, list.lines);
+		Host.Seconds(0.1f);
+		Assert.Equal(new[] { "A.B" }, list.lines);
+		Host.Frame();
+		Assert.True(typewriter == null);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void DebugManagerLogsOnlyWhenGlobalsAllow(bool logAlways)
+	{
+		GameObject globals = Scenes.Inactive(Scenes.Obj("Globals"));
+		globals.AddComponent<GlobalsManager>().LogAlways = logAlways;
+		globals.SetActive(true);
+		Debug.Logged.Clear();
+		DebugManager.Instance.Log("wave {0} of {1}", 2, 3);
+		DebugManager.Instance.Log("raw {0}");
+		Assert.Equal(logAlways ? new[] { "wave 2 of 3", "raw {0}" } : new string[0], Debug.Logged);
+		Assert.Same(globals.GetComponent<GlobalsManager>(), GlobalsManager.Instance);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ManagerInstanceIsTheOneInstance(bool inScene)
+	{
+		Manager placed = inScene ? Scenes.Obj("Globals").AddComponent<Manager>() : null;
+		Manager first = Manager.Instance;
+		Assert.Same(first, Singleton<Manager>.Instance);
+		Assert.Single(Object.FindObjectsOfType(typeof(Manager)));
+		Assert.True(!inScene || first == placed);
+	}
+
+	static InputController Preview()
+	{
+		Host.LoadLevel(2);
+		Host.Frame();
+		return (InputController)Object.FindObjectOfType(typeof(InputController));
+	}
+
+	static void ClickGUI(float x, float y)
+	{
+		GUI.Click(new Vector2(x, y));
+		Host.Frame();
+	}
+
+	[Theory]
+	[InlineData(65, 0, "WeaponStand", "WeaponReady")]
+	[InlineData(90, 4, "WeaponStand", "WeaponReady")]
+	[InlineData(115, 3, "WeaponStand", "ShotgunFire")]
+	[InlineData(140, 1, "OneHandSwordIdle", "OneHandSwordReady")]
+	[InlineData(165, 2, "OneHandSwordIdle", "OneHandSwordReady")]
+	public void PreviewButtonsShowTheStanceWeaponAndOpenItsSecondMenu(float y, int weapon, string stance, string second)
+	{
+		InputController input = Preview();
+		ClickGUI(20, y);
+		Assert.Equal(Enumerable.Range(0, 5).Select(i => i == weapon), input.weapons.Select(w => w.activeSelf));
+		Assert.True(input.animator.GetBool(stance));
+		ClickGUI(160, 15);
+		Host.Frame();
+		Assert.True(input.animator.GetBool(second));
+		Assert.True(input.weapons[weapon].activeSelf);
+	}
+
+	[Fact]
+	public void PreviewUpdateHidesOneHandWeaponsOutsideTheirStanceAndClearsBoolsOnCurve()
+	{
+		InputController input = Preview();
+		ClickGUI(20, 140);
+		ClickGUI(160, 340);
+		Assert.True(input.animator.GetBool("1HandHeavySwing"));
+		ClickGUI(20, 65);
+		input.weapons[2].SetActive(true);
+		Host.Frame();
+		Assert.False(input.weapons[2].activeSelf);
+		input.animator.SetFloat("Curve", 0.2f);
+		Host.Frame();
+		Assert.False(input.animator.GetBool("WeaponStand"));
+	}
+
+	[Fact]
+	public void TreePlaysItsClipsAtHalfSpeed()
+	{
+		Animation tree = Scenes.Anim(Scenes.Obj("Tree"), "sway", 2f, "bend", 2f);
+		tree.gameObject.AddComponent<TreeAnimation>();
+		Host.Frames(60);
+		Assert.All(tree.Cast<AnimationState>(), s => Assert.Equal(0.5f, s.speed));
+		Assert.Equal(0.5f, tree["sway"].time, 3);
+	}
+
+	[Fact]
+	public void SteamSimulatesInRealTime()
+	{
+		GameObject steam = Scenes.Obj("Steam");
+		ParticleEmitter particles = steam.AddComponent<ParticleEmitter>();
+		steam.AddComponent<SteamUpgradePanel>();
+		Time.timeScale = 0f;
+		Host.Frames(60);
+		Assert.Equal(1f, particles.simulatedTime, 3);
+	}
+
+	[Fact]
+	public void MuzzleFlashChangesScaleAndRoll()
+	{
+		Transform flash = Scenes.Obj("Flash").transform;
+		flash.gameObject.AddComponent<MuzzleFlashAnimate>();
+		HashSet<float> scales = new HashSet<float>();
+		for (int i = 0; i < 10; i++)
+		{
+			Host.Frame();
+			Vector3 s = flash.localScale;
+			Assert.True(s.x == s.y && s.y == s.z);
+			Assert.InRange(s.x, 0.5f, 1.5f);
+			Assert.InRange(flash.localEulerAngles.z, 0f, 90.01f);
+			scales.Add(s.x);
+		}
+		Assert.True(scales.Count > 1);
+	}
+
+	[Fact]
+	public void TimedDestructorPoolsAfterTimeOutRestartsOnEnableAndDetachesChildren()
+	{
+		GameObject crater = ObjectPool.Spawn(StartLevel().crater);
+		crater.GetComponent<TimedObjectDestructor>().detachChildren = true;
+		Transform smoke = Scenes.Obj("Smoke", crater).transform;
+		Host.Seconds(3f);
+		crater.SetActive(false);
+		crater.SetActive(true);
+		Host.Seconds(4.9f);
+		Assert.True(crater.activeSelf);
+		Assert.True(smoke.parent == crater.transform);
+		Host.Seconds(0.2f);
+		Assert.False(crater.activeSelf);
+		Assert.True(smoke.parent == null && smoke.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void ReziseButtonScalesBy360By640()
+	{
+		Screen.SetResolution(720, 960, true);
+		UISprite sprite = Scenes.Obj("Button").AddComponent<UISprite>();
+		sprite.height = 50;
+		sprite.gameObject.AddComponent<ReziseButton>();
+		Host.Frame();
+		Assert.Equal(new[] { 200, 75 }, new[] { sprite.width, sprite.height });
+	}
+
+	[Fact]
+	public void RaycastHitsTheNearestLayerEightColliderInFrontOfTheMuzzle()
+	{
+		PerFrameRaycast laser = Scenes.Obj("Laser").AddComponent<PerFrameRaycast>();
+		laser.muzzle = Scenes.Obj("Muzzle", laser.gameObject).transform;
+		BoxCollider Block(float z, int layer)
+		{
+			GameObject go = Scenes.Obj("Block", null, new Vector3(0, 0, z));
+			go.layer = layer;
+			return Scenes.Box(go, Vector3.zero, Vector3.one);
+		}
+		Block(2, 0);
+		Block(-3, 8);
+		BoxCollider bug = Block(5, 8);
+		Block(8, 8);
+		Host.Frame();
+		RaycastHit hit = laser.GetHitInfo();
+		Assert.Same(bug, hit.collider);
+		Assert.Equal(4.5f, hit.distance, 3);
+	}
+
+	[Fact]
+	public void DeadPlaysItsFramesAndFadeThenGoesBackToThePool()
+	{
+		StartLevel();
+		GameObject body = Scenes.Inactive(Scenes.Obj("Dead Bug"));
+		Animation anim = Scenes.Anim(body, "dead", 1f, "dissapear", 1f);
+		Dead dead = body.AddComponent<Dead>();
+		dead.loopSprites = Enumerable.Range(0, 9).Select(i => Scenes.Tex("Frame" + i)).ToArray();
+		dead.framePerSec = 10;
+		body.SetActive(true);
+		Assert.True(anim.IsPlaying("dead"));
+		Host.Frame();
+		Assert.Contains(dead.loopSprites[0], GUI.Drawn);
+		Host.Seconds(2f);
+		Assert.Contains(dead.loopSprites[8], GUI.Drawn);
+		Host.Seconds(1.1f);
+		Assert.True(anim.IsPlaying("dissapear"));
+		Host.Seconds(3.8f);
+		Assert.True(body.activeSelf);
+		Host.Seconds(0.2f);
+		Assert.False(body.activeSelf);
+	}
+
+	[Fact]
+	public void BugPointsRiseByOffsetAndGo()
+	{
+		BugPoints points = Scenes.Obj("Points", null, new Vector3(1, 0, 2)).AddComponent<BugPoints>();
+		points.offset = 2f;
+		Host.Seconds(0.5f);
+		Assert.InRange(points.transform.position.z, 2.9f, 3.1f);
+		Host.Seconds(0.6f);
+		Assert.True(points == null);
+	}
+}
