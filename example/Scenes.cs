@@ -238,7 +238,13 @@ public static partial class Scenes
 	// The button's On Click list: the handler that NGUI calls on a click.
 	static void OnClick(GameObject button, MonoBehaviour receiver, string action)
 	{
-		button.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[] { new ReceiverItem { receiver = receiver.gameObject, action = action } };
+		button.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[] { Receiver(receiver.gameObject, action) };
+	}
+
+	// One entry of a click or change list: the object and the handler's name.
+	public static ReceiverItem Receiver(GameObject receiver, string action)
+	{
+		return new ReceiverItem { receiver = receiver, action = action };
 	}
 
 	static RadioButtons Radio(string name, GameObject parent, bool on, GameObject info)
@@ -250,7 +256,7 @@ public static partial class Scenes
 		UIToggle toggle = go.AddComponent<UIToggle>();
 		toggle.group = 1;
 		toggle.value = on;
-		toggle.onChange.receivers = new ReceiverItem[] { new ReceiverItem { receiver = go, action = "OnValueChange" } };
+		toggle.onChange.receivers = new ReceiverItem[] { Receiver(go, "OnValueChange") };
 		radio.label = info;
 		radio.buttonContinue = menu.continueButton;
 		radio.fontColor = Color.yellow;

@@ -203,11 +203,6 @@ public static partial class Scenes
 		return tween;
 	}
 
-	static ReceiverItem Receiver(GameObject receiver, string action)
-	{
-		return new ReceiverItem { receiver = receiver, action = action };
-	}
-
 	static ReceiverItem[] Concat(ReceiverItem[] first, List<ReceiverItem> rest)
 	{
 		List<ReceiverItem> all = new List<ReceiverItem>(first);
