@@ -1,0 +1,478 @@
+// Level play (J02 to J11): the commander, waves, bugs, aiming and firing, hits, death, pause and victory, in the example's level.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelPlayTests : GameTest, System.IDisposable
+{
+	// An exception in a message fails the job, though the engine only logs it.
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors.Select(e => e.Message));
+	}
+
+	// The level with the commander panel's button pressed.
+	static Scenes.Level Play()
+	{
+		Scenes.Level l = StartLevel();
+		l.pause.BeginSpawn();
+		l.pause.ShowPanels();
+		return l;
+	}
+
+	// A pooled bug set on the first path, as Spawn sets it.
+	static Health Bug(int kind, Vector3 at)
+	{
+		GameObject bug = ObjectPool.Spawn(Scenes.level.bugs[kind]);
+		bug.GetComponent<BugFollowing>().Waypoints = Scenes.level.paths[0];
+		bug.transform.position = at;
+		GameMaster.RegisterBug(bug);
+		return bug.GetComponent<Health>();
+	}
+
+	static SimpleBullet[] Bullets()
+	{
+		return GameObject.Find("DynamicObjects").GetComponentsInChildren<SimpleBullet>();
+	}
+
+	static void KillAll()
+	{
+		foreach (GameObject bug in GameObject.FindGameObjectsWithTag("Enemy"))
+		{
+			bug.GetComponent<Health>().OnDamage(1000f, BulletType.Normal);
+		}
+	}
+
+	static void Touch(Vector3 world)
+	{
+		Vector3 screen = Camera.main.WorldToScreenPoint(world);
+		Input.SetTouches(new Touch(new Vector2(screen.x, screen.y)));
+	}
+
+	[Theory]
+	[InlineData("English")]
+	[InlineData("Spanish")]
+	public void J02_CommanderSpeaksOnceInTheLanguageAndSpawningWaitsForBegin(string language)
+	{
+		PlayerPrefs.SetString("Language", language);
+		Scenes.Level l = StartLevel();
+		ComanderCtrl c = l.commander.GetComponent<ComanderCtrl>();
+		Animator animator = l.commander.GetComponent<Animator>();
+		AudioSource voice = language == "English" ? c.audioEN : c.audioES, other = language == "English" ? c.audioES : c.audioEN;
+		Assert.True(l.commander.activeSelf);
+		Host.Frame();
+		Assert.False(c.labelDescription.activeSelf);
+
+		animator.Play("ComanderAnim");
+		Host.Frame();
+		Assert.True(c.labelDescription.activeSelf);
+		Assert.True(voice.isPlaying);
+		Assert.False(other.isPlaying);
+		Host.Seconds(2.9f);
+		Assert.False(animator.GetBool("comanderEnd"));
+		Host.Seconds(0.2f);
+		Assert.True(animator.GetBool("comanderEnd"));
+		Assert.False(voice.isPlaying);
+		Assert.Empty(GameMaster.ActiveBugs);
+
+		l.pause.BeginSpawn();
+		Host.Frame();
+		Assert.Single(GameMaster.ActiveBugs);
+	}
+
+	[Theory]
+	[InlineData("English", 0)]
+	[InlineData("Spanish", 1)]
+	[InlineData("French", -1)]
+	public void J03_ClearedWavesMoveOnWithABannerUntilVictory(string language, int banner)
+	{
+		PlayerPrefs.SetString("Language", language);
+		StartLevel();
+		GameMaster.CurrentWave = 2;
+		GameSettings.SaveData("Wave");
+		Scenes.Level l = StartLevel();
+		AudioManager.PLayAudioLevel();
+		Texture[] banners = { l.spawn.waveTexureEN, l.spawn.waveTexureES };
+		Assert.False(l.commander.activeSelf);
+		Host.Seconds(2.5f);
+		Assert.Equal(3, GameMaster.ActiveBugs.Count);
+		Assert.Equal("2/3", l.waveLabel.text);
+
+		KillAll();
+		Host.Seconds(3f);
+		Assert.Equal("3/3", l.waveLabel.text);
+		Assert.Equal(3, PlayerPrefs.GetInt("Wave"));
+		Assert.Equal(banner < 0 ? new Texture[0] : new[] { banners[banner] }, GUI.Drawn.Intersect(banners));
+		Host.Seconds(5f);
+		Assert.Equal(banner < 0 ? 0 : 1, GUI.Drawn.Intersect(banners).Count());
+		Host.Seconds(1f);
+		Assert.Empty(GUI.Drawn.Intersect(banners));
+
+		for (int i = 0; i < 600 && !l.victoryPanel.activeSelf; i++)
+		{
+			KillAll();
+			Host.Frame();
+		}
+		Assert.True(l.victoryPanel.activeSelf);
+		Assert.False(AudioManager.Instance.LevelAudio.isPlaying);
+		Pause.HideVictoryPanel();
+		Host.Seconds(2f);
+		Assert.False(l.victoryPanel.activeSelf);
+	}
+
+	[Fact]
+	public void J04_BugsWalkToTheBaseCostLifeAndLastLifeIsDefeat()
+	{
+		Random.seed = 3;
+		Scenes.Level l = Play();
+		GameMaster.Life = 2;
+		Host.Seconds(1.5f);
+		GameObject first = GameMaster.ActiveBugs[0].transform.parent.gameObject;
+		for (int i = 0; i < 1200 && l.lifeLabel.text != "1"; i++)
+		{
+			Host.Frame();
+		}
+		Assert.Equal("1", l.lifeLabel.text);
+		Assert.False(first.activeSelf);
+		Assert.True(first.transform.position.z < -4f);
+		Assert.Single(GameMaster.ActiveBugs);
+		Host.Seconds(3f);
+		Assert.Equal("0", l.lifeLabel.text);
+		Assert.True(l.defeatPanel.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
+	public void J05_FirstBugOfAKindIsDiscoveredWithAnAlertAndASecondPlaysNone()
+	{
+		Scenes.Level l = Play();
+		Host.Frame();
+		GameObject alert = l.gameMaster.alertsNewBug[0];
+		Assert.Equal(new[] { "01Bug01a" }, GameSettings.Keys);
+		Assert.True(l.gameMaster.statsBugs[0].Discovered && l.gameMaster.statsBugs[20].Discovered);
+		Assert.False(l.gameMaster.statsBugs[1].Discovered);
+		Host.Seconds(0.6f);
+		Assert.Equal(Vector3.one, alert.transform.localScale);
+
+		alert.transform.localScale = Vector3.zero;
+		Host.Seconds(1f);
+		Assert.Equal(2, GameMaster.Total);
+		Assert.Single(GameSettings.Keys);
+		Assert.Equal(Vector3.zero, alert.transform.localScale);
+		l.statsPanel.SetActive(true);
+		Assert.True(l.gameMaster.statsBugs[0].spriteEnable.gameObject.activeSelf);
+		Assert.False(l.gameMaster.statsBugs[1].spriteEnable.gameObject.activeSelf);
+		Assert.True(l.gameMaster.statsBugs[1].spriteDisable.gameObject.activeSelf);
+	}
+
+	// Switches the tower as the upgrade panel does.
+	static Attack Tower(int tower)
+	{
+		GameMaster.CurrentTower.SetActive(false);
+		GameMaster.ChangeTower(tower);
+		GameMaster.CurrentTower.SetActive(true);
+		return GameMaster.CurrentTower.GetComponent<Attack>();
+	}
+
+	// Aims at (6, 0, -3): 63.4 degrees right of the tower's forward, away from the bugs' paths.
+	static readonly Vector3 Aimed = new Vector3(6, 0, 3).normalized;
+
+	static void Aim()
+	{
+		Touch(new Vector3(6, 0, -3));
+	}
+
+	[Theory]
+	[InlineData(0, 10f, 5)]
+	[InlineData(1, 30f, 1)]
+	[InlineData(2, 15f, 4)]
+	[InlineData(3, 25f, 2)]
+	public void J06_ATouchAimsTheGunAndFiresPooledBulletsUntilReleased(int tower, float damage, int shots)
+	{
+		Play();
+		Attack attack = Tower(tower);
+		Aim();
+		Host.Seconds(0.5f);
+		Assert.Equal(-2.7766666f * 63.43495f, GameObject.FindWithTag("Rule").transform.localPosition.x, 1);
+		SimpleBullet[] bullets = Bullets();
+		Assert.Equal(shots, bullets.Length);
+		Assert.All(bullets, b => Assert.Equal(damage, b.BulletDamage));
+		Assert.All(bullets, b => Assert.True(Vector3.Distance(Aimed, b.transform.forward) < 0.01f));
+		if (tower == 0)
+		{
+			Assert.True((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
+		}
+
+		Input.SetTouches();
+		Host.Seconds(1.1f);
+		Assert.Empty(Bullets());
+		Assert.False(attack.motor.firing);
+		if (tower == 0)
+		{
+			Assert.False((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
+		}
+	}
+
+	[Fact]
+	public void RocketLauncherAlternatesCannonsAndFiresAllAfterTheRateUpgrade()
+	{
+		Play();
+		Attack attack = Tower(1);
+		Aim();
+		Host.Seconds(0.6f);
+		SimpleBullet[] two = Bullets();
+		Vector3 d = two[1].transform.position - two[0].transform.position;
+		Assert.Equal(2, two.Length);
+		Assert.Equal(0.4f, (d - Vector3.Project(d, Aimed)).magnitude, 3);
+		Assert.True(d.magnitude > 5f);
+
+		Input.SetTouches();
+		Host.Seconds(1.1f);
+		GameMaster.CurrentTower.GetComponent<UpgradeRocketLauncher>().BuyUpgrade(1);
+		GameMaster.CurrentTower.GetComponent<UpgradeRocketLauncher>().BuyUpgrade(2);
+		Aim();
+		Host.Seconds(0.9f);
+		SimpleBullet[] pair = Bullets();
+		Assert.Equal(2, pair.Length);
+		Assert.Equal(0.4f, Vector3.Distance(pair[0].transform.position, pair[1].transform.position), 3);
+		Assert.All(pair, b => Assert.Equal(BulletType.Combustion, b.BType));
+	}
+
+	static SimpleBullet Shoot(Vector3 from, BulletType type)
+	{
+		SimpleBullet b = ObjectPool.Spawn(Scenes.level.bullet, from, Quaternion.identity).GetComponent<SimpleBullet>();
+		b.BulletDamage = 15f;
+		b.BType = type;
+		return b;
+	}
+
+	[Fact]
+	public void J07_ABulletDamagesTheFirstEnemyItMeetsAndEnds()
+	{
+		Scenes.Level l = Play();
+		Health bug = Bug(0, new Vector3(2, 0, 0));
+		SimpleBullet hit = Shoot(new Vector3(2, 0.7f, -3), BulletType.Normal);
+		SimpleBullet rock = Shoot(l.rock.transform.position + new Vector3(0, 0.3f, -2), BulletType.Normal);
+		SimpleBullet miss = Shoot(new Vector3(-8, 0.7f, -3), BulletType.Normal);
+		Host.Seconds(0.5f);
+		Assert.Equal(25f, bug.health);
+		Assert.False(hit.gameObject.activeSelf);
+		Assert.False(rock.gameObject.activeSelf);
+		Assert.True(miss.gameObject.activeSelf);
+		Host.Seconds(0.6f);
+		Assert.False(miss.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AnUnstopableBulletSurvivesItsFirstEnemyAndEndsOnTheSecond()
+	{
+		Play();
+		Health first = Bug(0, new Vector3(2, 0, 0)), second = Bug(0, new Vector3(2, 0, 3));
+		SimpleBullet b = Shoot(new Vector3(2, 0.7f, -2), BulletType.Unstopable);
+		Host.Seconds(0.2f);
+		Assert.Equal(25f, first.health);
+		Assert.True(b.gameObject.activeSelf);
+		Host.Seconds(0.2f);
+		Assert.Equal(25f, second.health);
+		Assert.False(b.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void J08_DamageShowsTheBarBurnsAndBleedsThenKillsForPoints()
+	{
+		Scenes.Level l = Play();
+		Health bug = Bug(1, new Vector3(4, 0, 2));
+		Light light = bug.transform.Find("Combustion(Clone)").Find("Burn Light").GetComponent<Light>();
+		ParticleEmitter blood = bug.transform.Find("Hemorrhage(Clone)").particleEmitter;
+		bug.OnDamage(15f, BulletType.Normal);
+		Host.Frame();
+		Assert.Equal(45f * 50 / 60, GUI.DrawnRects.Last().width, 3);
+		Assert.Equal(bug.GetComponent<HealthGUI>().hpBarGreen, GUI.Drawn.Last());
+
+		bug.OnDamage(1f, BulletType.Combustion);
+		bug.OnDamage(1f, BulletType.Hemorrhage);
+		Assert.True(light.active);
+		Assert.True(bug.GetComponentsInChildren<ParticleEmitter>().Where(p => p != blood).All(p => p.emit));
+		Host.Seconds(3.1f);
+		Assert.Equal(13f, bug.health);
+		Assert.True(blood.particleCount >= 3);
+		Assert.False(light.active);
+
+		bug.OnDamage(13f, BulletType.Normal);
+		Assert.Equal("88888903", l.moneyLabel.text);
+		Assert.Equal(1, GameMaster.Killed);
+		Transform points = GameObject.Find("Bug Points(Clone)").transform;
+		float z = points.position.z;
+		Host.Seconds(0.5f);
+		Assert.True(points.position.z > z);
+		Assert.True(bug.gameObject.activeSelf);
+		Host.Seconds(1.1f);
+		Assert.Null(GameObject.Find("Bug Points(Clone)"));
+		Assert.False(bug.gameObject.activeSelf);
+		Assert.DoesNotContain(bug.transform.GetChild(0).gameObject, GameMaster.ActiveBugs);
+	}
+
+	[Fact]
+	public void HealthIgnoresNoDamageAndDamageToTheDead()
+	{
+		Scenes.Level l = Play();
+		Health bug = Bug(0, new Vector3(4, 0, 2));
+		bug.OnDamage(0f, BulletType.Normal);
+		bug.OnDamage(-5f, BulletType.Combustion);
+		Host.Frame();
+		Assert.Equal(40f, bug.health);
+		Assert.False(bug.GetComponent<HealthGUI>().enabled);
+		bug.OnDamage(40f, BulletType.Normal);
+		bug.OnDamage(40f, BulletType.Normal);
+		Assert.Equal(1, GameMaster.Killed);
+		Assert.Equal("88888898", l.moneyLabel.text);
+	}
+
+	// A joystick's fire zone wired, through the trigger's signals, to the tower's attack in place of touch aiming.
+	[Fact]
+	public void J09_AJoystickTapStartsFireOnceAndNoTapStopsIt()
+	{
+		Play();
+		Attack attack = GameMaster.CurrentTower.GetComponent<Attack>();
+		GameMaster.CurrentTower.GetComponent<PlayerMoveController>().enabled = false;
+		attack.motor.facingDirection = Aimed;
+		Scenes.Obj("Fire Joystick").AddComponent<Joystick>().touchZone = new Rect(260, 0, 100, 100);
+		TriggerOnMouseOrJoystick trigger = Scenes.Obj("Fire Trigger").AddComponent<TriggerOnMouseOrJoystick>();
+		trigger.mouseDownSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStartFire" } } };
+		trigger.mouseUpSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStopFire" } } };
+		Host.Frame();
+		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Host.Seconds(0.5f);
+		Assert.True(attack.motor.firing);
+		Assert.NotEmpty(Bullets());
+		attack.OnStopFire();
+		Host.Frame();
+		Assert.False(attack.motor.firing);
+		Input.SetTouches();
+		Host.Frame();
+		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Host.Frame();
+		Assert.True(attack.motor.firing);
+		Input.SetTouches(new Touch(new Vector2(100, 300)));
+		Host.Frame();
+		Assert.False(attack.motor.firing);
+		Assert.False((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
+	}
+
+	[Fact]
+	public void J10_EscapeTogglesThePauseAndItsButtonsRestartOrLeave()
+	{
+		Scenes.Level l = Play();
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame();
+		Assert.True(l.pausePanel.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(AudioListener.pause);
+		Assert.Equal(levelStatus.inPause, GameSettings.State);
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame();
+		Assert.False(l.pausePanel.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(AudioListener.pause);
+
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame();
+		l.pause.RestartLevel();
+		Host.Frames(2);
+		Assert.NotSame(l, Scenes.level);
+		Assert.Equal(Scenes.FirstLevel, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Scenes.level.commander.activeSelf);
+		Scenes.level.pause.ShowHomePanel();
+		Host.Frame();
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void EscapeDoesNothingWhileTheUpgradeVictoryOrDefeatPanelShows(int panel)
+	{
+		Scenes.Level l = Play();
+		System.Action[] show = { l.pause.ShowUpgradePanel, Pause.ShowVictoryPanel, Pause.ShowDefeatPanel };
+		System.Action[] hide = { l.pause.HideUpgradePanel, Pause.HideVictoryPanel, Pause.HideDefeatPanel };
+		show[panel]();
+		for (int i = 0; i < 2; i++)
+		{
+			Input.PressKey(KeyCode.Escape);
+			Host.Frame();
+		}
+		Assert.False(l.pausePanel.activeSelf);
+		hide[panel]();
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame();
+		Assert.True(l.pausePanel.activeSelf);
+	}
+
+	[Fact]
+	public void J11_VictoryShowsTimesAndBugsAndNextLevelSavesAndLoadsIt()
+	{
+		Scenes.Level l = StartLevel();
+		GameSettings.CurrentTime = 45f;
+		GameSettings.TotalTime = 100f;
+		GameMaster.Total = 5;
+		GameMaster.Killed = 4;
+		Host.Seconds(30f);
+		GameMaster.RegisterLevelWin();
+		PlayerStats stats = l.victoryPanel.GetComponentInChildren<PlayerStats>();
+		Assert.Equal("00:01:15", stats.levelTimeLabel.text);
+		Assert.Equal("00:02:55", stats.globalTimeLabel.text);
+		Assert.Equal("5", stats.totalBugLabel.text);
+		Assert.Equal("4", stats.killedBugLabel.text);
+
+		l.pause.NextLevel();
+		Host.Frames(2);
+		Assert.Equal(Scenes.FirstLevel + 1, Application.loadedLevel);
+		Assert.Equal(Scenes.FirstLevel + 1, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(175f, GameSettings.TotalTime, 1);
+		Assert.Equal("1/3", Scenes.level.waveLabel.text);
+	}
+
+	[Fact]
+	public void ConditionalProbabilityNeverPicksAPointAThirdTimeInARow()
+	{
+		Random.seed = 5;
+		Spawn spawn = StartLevel().spawn;
+		Transform[] points = { Scenes.level.paths[0], Scenes.level.paths[1] };
+		Transform point = null;
+		Transform[] picks = new Transform[200];
+		for (int i = 0; i < picks.Length; i++)
+		{
+			spawn.ConditionalProbability(ref point, points);
+			picks[i] = point;
+			Assert.False(i >= 2 && picks[i] == picks[i - 1] && picks[i] == picks[i - 2]);
+		}
+		Assert.Contains(points[0], picks);
+		Assert.Contains(points[1], picks);
+		spawn.ConditionalProbability(ref point, new Transform[0]);
+		Assert.Same(picks[199], point);
+	}
+
+	[Fact]
+	public void RegisterPointsNeverTakesMoneyBelowZero()
+	{
+		Scenes.Level l = StartLevel();
+		GameSettings.Points = 10;
+		GameMaster.RegisterPoints(-11);
+		Assert.Equal("10", l.moneyLabel.text);
+		GameMaster.RegisterPoints(-10);
+		Assert.Equal("0", l.moneyLabel.text);
+	}
+
+	[Fact]
+	public void RegisterLifeFloorsLifeAtZeroAndOpensTheDefeatPanel()
+	{
+		Scenes.Level l = Play();
+		GameMaster.RegisterLife(7);
+		Assert.Equal("0", l.lifeLabel.text);
+		Assert.Equal(0, GameMaster.Life);
+		Assert.True(l.defeatPanel.activeSelf);
+	}
+}
