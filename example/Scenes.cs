@@ -301,14 +301,19 @@ public static partial class Scenes
 
 		BuildPrefabs(l);
 
-		GameObject ui = Obj("UI Root");
+		// The interface lies below the UI camera, its buttons with colliders that the camera's rays meet.
+		GameObject ui = Obj("UI Root", null, new Vector3(0, -110, 0));
 		l.inGamePanel = Obj("In Game Panel", ui);
 		l.waveLabel = Label("Wave", l.inGamePanel, "", "Wave");
 		l.lifeLabel = Label("Health", l.inGamePanel, "", "Health");
 		l.moneyLabel = Label("Money", l.inGamePanel, "", "Money");
 		l.mineButton = Button("Mine Button", l.inGamePanel, "", "Mine Label");
+		l.mineButton.transform.localPosition = new Vector3(-2.5f, 0, -4.5f);
+		Box(l.mineButton, Vector3.zero, new Vector3(1, 0.2f, 1));
 		l.mineLabel = l.mineButton.GetComponentInChildren<UILabel>();
 		l.nuclearButton = Button("Nuclear Button", l.inGamePanel, "");
+		l.nuclearButton.transform.localPosition = new Vector3(2.5f, 0, -4.5f);
+		Box(l.nuclearButton, Vector3.zero, new Vector3(1, 0.2f, 1));
 		Obj("Rule", l.inGamePanel, new Vector3(0, -300, 0), "Rule");
 		Obj("Power Bar", null, new Vector3(0, 0, -8), "Power Bar");
 		Obj("Loading Cover", ui).AddComponent<HideOnLevelLoaded>();
@@ -324,7 +329,10 @@ public static partial class Scenes
 		l.gameMaster = master.AddComponent<GameMaster>();
 		l.gameMaster.towerPrefabs = l.towers;
 		l.gameMaster.defaultPosition = TowerPosition;
-		master.AddComponent<AudioManager>().LevelAudio = Sound(master, "Level Music", 120f);
+		AudioSource music = Sound(master, "Level Music", 120f);
+		music.loop = true;
+		music.playOnAwake = true;
+		master.AddComponent<AudioManager>().LevelAudio = music;
 
 		l.cooldown = Obj("Nuclear Cooldown", l.nuclearButton);
 		l.cooldown.AddComponent<UISprite>();

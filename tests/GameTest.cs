@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Reflection;
 using UnityEngine;
@@ -10,7 +11,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	static Dictionary<FieldInfo, object> initial;
 
@@ -47,6 +48,12 @@ public abstract class GameTest
 	static object Copy(object value)
 	{
 		return value is IList && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), value) : value;
+	}
+
+	// An exception in a message fails the job, though the engine only logs it.
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors.Select(e => e.Message));
 	}
 
 	// Loads a level and runs its first frame (the Starts).

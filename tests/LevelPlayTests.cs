@@ -3,14 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LevelPlayTests : GameTest, System.IDisposable
+public class LevelPlayTests : GameTest
 {
-	// An exception in a message fails the job, though the engine only logs it.
-	public void Dispose()
-	{
-		Assert.Empty(Host.Errors.Select(e => e.Message));
-	}
-
 	// The level with the commander panel's button pressed.
 	static Scenes.Level Play()
 	{
@@ -211,6 +205,24 @@ public class LevelPlayTests : GameTest, System.IDisposable
 		{
 			Assert.False((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
 		}
+	}
+
+	[Fact]
+	public void ATouchWhilePausedOrOnAnInterfaceButtonNeitherAimsNorFires()
+	{
+		Scenes.Level l = Play();
+		MovementMotor motor = GameMaster.CurrentTower.GetComponent<MovementMotor>();
+		Host.Frame();
+		l.pause.ShowPanels();
+		Aim();
+		Host.Frames(3);
+		Assert.Equal(Vector3.zero, motor.facingDirection);
+		l.pause.ShowPanels();
+		Vector3 button = l.uiCamera.WorldToScreenPoint(l.mineButton.transform.position);
+		Input.SetTouches(new Touch(new Vector2(button.x, button.y)));
+		Host.Seconds(0.5f);
+		Assert.Empty(Bullets());
+		Assert.Equal(Vector3.zero, motor.facingDirection);
 	}
 
 	[Fact]

@@ -1,10 +1,9 @@
 // Powers (J12 to J15): placing mines, a mine going off, the nuclear strike and its cooldown, the
 // explosion, and the rules they rest on, in the example's level.
-using System;
 using UnityEngine;
 using Xunit;
 
-public class PowerTests : GameTest, IDisposable
+public class PowerTests : GameTest
 {
 	static readonly Vector3 Spot = new Vector3(2, 0, 3);
 
@@ -41,12 +40,6 @@ public class PowerTests : GameTest, IDisposable
 		GameObject bug = ObjectPool.Spawn(l.bugs[kind], at, Quaternion.identity);
 		bug.GetComponent<BugFollowing>().enabled = false;
 		return bug.GetComponent<Health>();
-	}
-
-	// No message of the game threw.
-	public void Dispose()
-	{
-		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]

@@ -40,8 +40,9 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public bool loop;
 		public bool ignoreListenerPause;
+		public bool playOnAwake;
 		public float time;
-		bool playing;
+		bool playing, awoken;
 
 		// Playing until Stop or until the clip's length of real time has passed (looping clips go on).
 		public bool isPlaying
@@ -63,6 +64,11 @@ namespace UnityEngine
 
 		internal override void Tick(float deltaTime, float realDeltaTime)
 		{
+			if (playOnAwake && !awoken)
+			{
+				awoken = true;
+				Play();
+			}
 			if (!playing || (AudioListener.pause && !ignoreListenerPause))
 			{
 				return;
@@ -95,6 +101,7 @@ namespace UnityEngine
 			pitch = a.pitch;
 			loop = a.loop;
 			ignoreListenerPause = a.ignoreListenerPause;
+			playOnAwake = a.playOnAwake;
 		}
 	}
 }
