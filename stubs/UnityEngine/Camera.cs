@@ -39,22 +39,7 @@ namespace UnityEngine
 
 		static List<Camera> Enabled()
 		{
-			List<Camera> list = new List<Camera>();
-			foreach (GameObject go in Host.Objects)
-			{
-				if (go == null || !go.activeInHierarchy)
-				{
-					continue;
-				}
-				foreach (Camera c in go.GetComponents<Camera>())
-				{
-					if (c != null && c.enabled)
-					{
-						list.Add(c);
-					}
-				}
-			}
-			return list;
+			return Host.ActiveComponents<Camera>().FindAll(c => c.enabled);
 		}
 
 		float TanHalfFov()

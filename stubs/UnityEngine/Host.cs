@@ -307,6 +307,16 @@ namespace UnityEngine
 				Deactivate(child.go);
 		}
 
+		// The components of type T on objects active in the hierarchy, in creation order.
+		internal static List<T> ActiveComponents<T>() where T : Component
+		{
+			List<T> list = new List<T>();
+			foreach (GameObject go in objects)
+				if (!go.destroyed && go.activeInHierarchy)
+					list.AddRange(go.GetComponents<T>());
+			return list;
+		}
+
 		internal static List<MonoBehaviour> LiveBehaviours()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();

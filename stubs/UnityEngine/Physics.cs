@@ -66,22 +66,7 @@ namespace UnityEngine
 
 		static List<Collider> LiveColliders()
 		{
-			List<Collider> list = new List<Collider>();
-			foreach (GameObject go in Host.Objects)
-			{
-				if (go == null || !go.activeInHierarchy)
-				{
-					continue;
-				}
-				foreach (Collider c in go.GetComponents<Collider>())
-				{
-					if (c != null && c.enabled)
-					{
-						list.Add(c);
-					}
-				}
-			}
-			return list;
+			return Host.ActiveComponents<Collider>().FindAll(c => c.enabled);
 		}
 
 		// Called by the host after FixedUpdate: OnTriggerEnter on the first check two colliders (one a trigger)
