@@ -6,10 +6,6 @@ namespace UnityEngine
 {
 	public class AnimationClip : Object
 	{
-		public AnimationClip()
-		{
-		}
-
 		public AnimationClip(string name, float length)
 		{
 			this.name = name;
@@ -32,12 +28,6 @@ namespace UnityEngine
 		public float length
 		{
 			get { return clip != null ? clip.length : 0f; }
-		}
-
-		public float normalizedTime
-		{
-			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
 		}
 
 		internal AnimationState Copy()
@@ -68,21 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState s in states)
-				{
-					if (s.enabled)
-					{
-						return true;
-					}
-				}
-				return false;
-			}
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return states.GetEnumerator();
@@ -100,12 +75,6 @@ namespace UnityEngine
 			{
 				this.clip = clip;
 			}
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			AnimationState s = this[name];
-			return s != null ? s.clip : null;
 		}
 
 		// Plays the default clip's state.
@@ -146,15 +115,6 @@ namespace UnityEngine
 		public void CrossFade(string animation)
 		{
 			Play(animation);
-		}
-
-		public void Stop()
-		{
-			foreach (AnimationState s in states)
-			{
-				s.enabled = false;
-				s.time = 0f;
-			}
 		}
 
 		public bool IsPlaying(string name)

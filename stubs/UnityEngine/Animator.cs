@@ -24,7 +24,6 @@ namespace UnityEngine
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		Dictionary<string, bool> triggers = new Dictionary<string, bool>();
 		Dictionary<string, float> floats = new Dictionary<string, float>();
-		Dictionary<string, int> ints = new Dictionary<string, int>();
 		string state;
 
 		public void SetBool(string name, bool value)
@@ -32,7 +31,7 @@ namespace UnityEngine
 			bools[name] = value;
 		}
 
-		// Also true for a trigger that is set and not yet reset.
+		// Also true for a trigger that has been set.
 		public bool GetBool(string name)
 		{
 			bool value;
@@ -44,11 +43,6 @@ namespace UnityEngine
 			triggers[name] = true;
 		}
 
-		public void ResetTrigger(string name)
-		{
-			triggers[name] = false;
-		}
-
 		public void SetFloat(string name, float value)
 		{
 			floats[name] = value;
@@ -58,17 +52,6 @@ namespace UnityEngine
 		{
 			float value;
 			return floats.TryGetValue(name, out value) ? value : 0f;
-		}
-
-		public void SetInteger(string name, int value)
-		{
-			ints[name] = value;
-		}
-
-		public int GetInteger(string name)
-		{
-			int value;
-			return ints.TryGetValue(name, out value) ? value : 0;
 		}
 
 		public void Play(string stateName)
@@ -88,7 +71,6 @@ namespace UnityEngine
 			bools = new Dictionary<string, bool>(a.bools);
 			triggers = new Dictionary<string, bool>(a.triggers);
 			floats = new Dictionary<string, float>(a.floats);
-			ints = new Dictionary<string, int>(a.ints);
 			state = a.state;
 		}
 	}

@@ -4,18 +4,12 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length { get; private set; }
-		public int samples { get; private set; }
-		public int frequency { get; private set; }
-		public int channels { get; private set; }
 
 		// A silent clip of lengthSamples / frequency seconds.
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
 		{
 			AudioClip clip = new AudioClip();
 			clip.name = name;
-			clip.samples = lengthSamples;
-			clip.channels = channels;
-			clip.frequency = frequency;
 			clip.length = frequency > 0 ? lengthSamples / (float)frequency : 0f;
 			return clip;
 		}

@@ -7,8 +7,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 
 		public float aspect
 		{
@@ -72,8 +70,6 @@ namespace UnityEngine
 			base.CopyFrom(source);
 			Camera c = (Camera)source;
 			fieldOfView = c.fieldOfView;
-			nearClipPlane = c.nearClipPlane;
-			farClipPlane = c.farClipPlane;
 		}
 	}
 }

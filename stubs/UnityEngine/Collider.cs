@@ -8,7 +8,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public bool isTrigger;
 
-		internal abstract bool IntersectRay(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal);
+		internal abstract bool IntersectRay(Vector3 origin, Vector3 direction, out float distance);
 
 		internal abstract bool Overlaps(Collider other);
 
@@ -44,12 +44,11 @@ namespace UnityEngine
 			max = c + half;
 		}
 
-		internal override bool IntersectRay(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
+		internal override bool IntersectRay(Vector3 origin, Vector3 direction, out float distance)
 		{
 			Vector3 min, max;
 			WorldBox(out min, out max);
 			distance = 0f;
-			normal = Vector3.zero;
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
 			for (int axis = 0; axis < 3; axis++)
 			{
@@ -63,18 +62,15 @@ namespace UnityEngine
 					continue;
 				}
 				float t1 = (lo - o) / d, t2 = (hi - o) / d;
-				float sign = -1f;
 				if (t1 > t2)
 				{
 					float swap = t1;
 					t1 = t2;
 					t2 = swap;
-					sign = 1f;
 				}
 				if (t1 > near)
 				{
 					near = t1;
-					normal = Axis(axis, sign);
 				}
 				far = Math.Min(far, t2);
 				if (near > far)
@@ -116,11 +112,6 @@ namespace UnityEngine
 		{
 			return axis == 0 ? v.x : (axis == 1 ? v.y : v.z);
 		}
-
-		static Vector3 Axis(int axis, float sign)
-		{
-			return axis == 0 ? new Vector3(sign, 0f, 0f) : (axis == 1 ? new Vector3(0f, sign, 0f) : new Vector3(0f, 0f, sign));
-		}
 	}
 
 	public class SphereCollider : Collider
@@ -135,12 +126,11 @@ namespace UnityEngine
 			return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
 		}
 
-		internal override bool IntersectRay(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
+		internal override bool IntersectRay(Vector3 origin, Vector3 direction, out float distance)
 		{
 			Vector3 c;
 			float r = WorldSphere(out c);
 			distance = 0f;
-			normal = Vector3.zero;
 			Vector3 m = origin - c;
 			float b = Vector3.Dot(m, direction);
 			float k = Vector3.Dot(m, m) - r * r;
@@ -150,7 +140,6 @@ namespace UnityEngine
 				return false;
 			}
 			distance = -b - (float)Math.Sqrt(disc);
-			normal = (origin + direction * distance - c).normalized;
 			return true;
 		}
 

@@ -37,11 +37,6 @@ namespace UnityEngine
 			return go.GetComponent(type);
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return go.GetComponents<T>();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return go.GetComponentInChildren<T>();
@@ -50,16 +45,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>()
 		{
 			return go.GetComponentsInChildren<T>();
-		}
-
-		public void SendMessage(string methodName)
-		{
-			go.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			go.SendMessage(methodName, value);
 		}
 
 		// Called once a frame for every component of an object active in hierarchy.

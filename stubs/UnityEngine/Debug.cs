@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static readonly List<string> Logged = new List<string>();
 		public static Vector3 lastLineStart;
 		public static Vector3 lastLineEnd;
-		public static Color lastLineColor;
 
 		public static bool isDebugBuild { get { return false; } }
 
@@ -25,13 +24,6 @@ namespace UnityEngine
 			Console.WriteLine(text);
 		}
 
-		public static void LogWarning(object message)
-		{
-			string text = "Warning: " + Text(message);
-			Logged.Add(text);
-			Console.WriteLine(text);
-		}
-
 		public static void LogError(object message)
 		{
 			string text = "Error: " + Text(message);
@@ -43,7 +35,6 @@ namespace UnityEngine
 		{
 			lastLineStart = start;
 			lastLineEnd = end;
-			lastLineColor = color;
 		}
 
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
@@ -56,7 +47,6 @@ namespace UnityEngine
 			Logged.Clear();
 			lastLineStart = Vector3.zero;
 			lastLineEnd = Vector3.zero;
-			lastLineColor = default(Color);
 		}
 	}
 }

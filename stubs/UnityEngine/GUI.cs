@@ -6,8 +6,7 @@ namespace UnityEngine
 	public enum ScaleMode
 	{
 		StretchToFill,
-		ScaleAndCrop,
-		ScaleToFit
+		ScaleToFit = 2
 	}
 
 	public static class GUI

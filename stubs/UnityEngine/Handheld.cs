@@ -1,23 +1,17 @@
-// Stand-in for Unity's Handheld activity indicator: keeps the style and whether it is running.
+// Stand-in for Unity's Handheld activity indicator: keeps whether it is running.
 namespace UnityEngine
 {
 	public enum AndroidActivityIndicatorStyle
 	{
-		DontShow = -1,
-		Large = 0,
-		InversedLarge = 1,
-		Small = 2,
-		InversedSmall = 3
+		Small = 2
 	}
 
 	public static class Handheld
 	{
-		public static AndroidActivityIndicatorStyle activityIndicatorStyle { get; private set; } = AndroidActivityIndicatorStyle.DontShow;
 		public static bool activityIndicatorRunning { get; private set; }
 
 		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style)
 		{
-			activityIndicatorStyle = style;
 		}
 
 		public static void StartActivityIndicator()
@@ -32,7 +26,6 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			activityIndicatorStyle = AndroidActivityIndicatorStyle.DontShow;
 			activityIndicatorRunning = false;
 		}
 	}

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public const float FrameTime = 1f / 60f;
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get { return Time.frameCount; } }
 
 		const float Epsilon = 1e-4f;
 

@@ -5,12 +5,7 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Return = 13,
-		Escape = 27,
-		Space = 32,
-		Mouse0 = 323
+		Escape = 27
 	}
 
 	public struct Touch
@@ -19,12 +14,10 @@ namespace UnityEngine
 		{
 			this.position = position;
 			this.tapCount = tapCount;
-			fingerId = 0;
 		}
 
 		public Vector2 position { get; internal set; }
 		public int tapCount { get; internal set; }
-		public int fingerId { get; internal set; }
 	}
 
 	public static class Input
@@ -34,7 +27,6 @@ namespace UnityEngine
 		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 		static bool mouseDown;
-		static bool pendingClick;
 		static Vector3 mouse;
 
 		public static int touchCount
@@ -58,49 +50,21 @@ namespace UnityEngine
 			return button == 0 && mouseDown;
 		}
 
-		public static bool GetMouseButton(int button)
-		{
-			return button == 0 && (mouseDown || touches.Count > 0);
-		}
-
 		public static bool GetKeyDown(KeyCode key)
 		{
-			return keysDown.Contains(key) || (key == KeyCode.Mouse0 && mouseDown);
-		}
-
-		public static bool GetKey(KeyCode key)
-		{
-			return GetKeyDown(key) || (key == KeyCode.Mouse0 && touches.Count > 0);
+			return keysDown.Contains(key);
 		}
 
 		// Host: these touches are held from the next frame on until set again (none = released).
 		public static void SetTouches(params Touch[] held)
 		{
-			pendingTouches = new List<Touch>();
-			for (int i = 0; i < held.Length; i++)
-			{
-				Touch t = held[i];
-				t.fingerId = i;
-				pendingTouches.Add(t);
-			}
+			pendingTouches = new List<Touch>(held);
 		}
 
 		// Host: GetKeyDown(key) is true during the next frame only.
 		public static void PressKey(KeyCode key)
 		{
 			pendingKeys.Add(key);
-		}
-
-		public static void SetMousePosition(Vector3 position)
-		{
-			mouse = position;
-		}
-
-		// Host: mouse button 0 goes down at this point during the next frame.
-		public static void ClickMouse(Vector3 position)
-		{
-			mouse = position;
-			pendingClick = true;
 		}
 
 		internal static void BeginFrame()
@@ -113,8 +77,7 @@ namespace UnityEngine
 			}
 			keysDown = pendingKeys;
 			pendingKeys = new HashSet<KeyCode>();
-			mouseDown = pendingClick || (!wasHeld && touches.Count > 0);
-			pendingClick = false;
+			mouseDown = !wasHeld && touches.Count > 0;
 			if (touches.Count > 0)
 			{
 				mouse = touches[0].position;
@@ -134,7 +97,6 @@ namespace UnityEngine
 			keysDown = new HashSet<KeyCode>();
 			pendingKeys = new HashSet<KeyCode>();
 			mouseDown = false;
-			pendingClick = false;
 			mouse = Vector3.zero;
 		}
 	}

@@ -10,11 +10,6 @@ namespace UnityEngine
 			return Host.StartCoroutine(this, routine);
 		}
 
-		public void StopAllCoroutines()
-		{
-			Host.StopCoroutines(this);
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			Host.AddInvoke(this, methodName, time);

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class ParticleEmitter : Component
 	{
-		public bool enabled = true;
 		public bool emit = true;
 
 		// Particles emitted by Emit so far (they never die here).
@@ -17,11 +16,6 @@ namespace UnityEngine
 			particleCount++;
 		}
 
-		public void Emit(int count)
-		{
-			particleCount += count;
-		}
-
 		public void Simulate(float deltaTime)
 		{
 			simulatedTime += deltaTime;
@@ -31,7 +25,6 @@ namespace UnityEngine
 		{
 			base.CopyFrom(source);
 			ParticleEmitter p = (ParticleEmitter)source;
-			enabled = p.enabled;
 			emit = p.emit;
 		}
 	}

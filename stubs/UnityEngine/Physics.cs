@@ -7,29 +7,17 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
-
-		public Transform transform
-		{
-			get { return collider != null ? collider.transform : null; }
-		}
 	}
 
 	public static class Physics
 	{
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = ~0;
 
 		// Overlapping pairs with a trigger, as of the last check, in the order first found.
 		static List<Collider[]> touching = new List<Collider[]>();
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
@@ -54,11 +42,10 @@ namespace UnityEngine
 					continue;
 				}
 				float d;
-				Vector3 n;
-				if (c.IntersectRay(origin, dir, out d, out n) && d <= maxDistance && (!found || d < hitInfo.distance))
+				if (c.IntersectRay(origin, dir, out d) && d <= maxDistance && (!found || d < hitInfo.distance))
 				{
 					found = true;
-					hitInfo = new RaycastHit { point = origin + dir * d, normal = n, distance = d, collider = c };
+					hitInfo = new RaycastHit { point = origin + dir * d, distance = d, collider = c };
 				}
 			}
 			return found;

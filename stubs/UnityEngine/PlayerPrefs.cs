@@ -64,12 +64,6 @@ namespace UnityEngine
 			return values.ContainsKey(key);
 		}
 
-		public static void DeleteKey(string key)
-		{
-			values.Remove(key);
-			Save();
-		}
-
 		public static void DeleteAll()
 		{
 			values.Clear();

@@ -16,11 +16,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static float value
-		{
-			get { return (float)source.NextDouble(); }
-		}
-
 		// The maximum is excluded; an empty range gives min.
 		public static int Range(int min, int max)
 		{

@@ -1,10 +1,9 @@
 // Stand-in for Unity's Transform: local pose, parent/child hierarchy (in creation order) and world position, rotation and scale.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPositionValue = Vector3.zero;
 		Quaternion localRotationValue = Quaternion.identity;
@@ -64,8 +63,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public void Rotate(Vector3 eulerAngles)
 		{
@@ -174,11 +171,6 @@ namespace UnityEngine
 		{
 			foreach (Transform child in children.ToArray())
 				child.parent = null;
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return children.ToArray().GetEnumerator();
 		}
 
 		internal override void CopyFrom(Component source)

@@ -1,9 +1,8 @@
-// Stand-in for NGUI's UISprite: keeps the sprite name, size, colour and a fill amount clamped to 0..1.
+// Stand-in for NGUI's UISprite: keeps the size, colour and a fill amount clamped to 0..1.
 using UnityEngine;
 
 public class UISprite : UIWidget
 {
-	public string spriteName;
 	public int width = 100;
 	public int height = 100;
 	[SerializeField]

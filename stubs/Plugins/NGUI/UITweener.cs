@@ -13,11 +13,6 @@ public abstract class UITweener : MonoBehaviour
 		Play(true);
 	}
 
-	public void PlayReverse()
-	{
-		Play(false);
-	}
-
 	public void Toggle()
 	{
 		Play(!forward);
