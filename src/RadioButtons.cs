@@ -46,13 +46,15 @@ public class RadioButtons : MonoBehaviour {
 				}
 			} else if (rName == "campaign") {
 				label.SetActive(false);
+				gameObject.GetComponentInChildren<UILabel>().color = fontColor;
+				if (!GameSettings.CanContinue())
+					return;
 				buttonContinue.GetComponent<UISprite>().color = Color.white;
 				buttonContinue.GetComponent<UIButton>().enabled = true;
 				buttonContinue.GetComponentInChildren<UILabel>().color = color;
 				foreach (UIPlayTween pt in pts) {
 					pt.enabled = true;
 				}
-				gameObject.GetComponentInChildren<UILabel>().color = fontColor;
 			}
 		} else {
 			if (rName == "survival") {

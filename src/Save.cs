@@ -1,7 +1,6 @@
 /*
  * Keeps a static high-score list and stores it in PlayerPrefs as XML under the key HighScores.
- * SaveScore appends two test entries before serialising, and LoadScore replaces the list with the
- * stored one.
+ * LoadScore replaces the list with the stored one.
  */
 using System;
 using System.IO;
@@ -25,10 +24,6 @@ public class Save  {
 		
 	public static void SaveScore(){
 		
-		// Each call adds both entries again, so the saved list grows by two with every save.
-		gameScore.Add(new GameScore { score = 1, name = "Prueba", });
-		gameScore.Add(new GameScore { score = 2, name = "Otro", });
-		
 		  XmlSerializer serializer = new XmlSerializer (typeof(List<GameScore>));
 		  StringWriter writer = new StringWriter ();
 		
@@ -45,8 +40,6 @@ public class Save  {
 		  XmlReader reader = XmlReader.Create (new StringReader (scores), new XmlReaderSettings ());
 		 
 		   gameScore =  serializer.Deserialize(reader) as List<GameScore>;
-		   
-		   Debug.Log(gameScore[1].name);
 		}
 	}
 }

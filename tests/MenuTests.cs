@@ -161,9 +161,18 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void SurvivalGreysContinueAndCampaignGivesItBack()
+	public void SurvivalGreysContinueAndCampaignGivesItBackOnlyWithASave()
 	{
 		Scenes.Menu m = Menu();
+		Click(m.survival.gameObject);
+		Click(m.campaign.gameObject);
+		Assert.False(m.continueButton.GetComponent<UIButton>().enabled);
+		Click(m.continueButton);
+		Host.Frame();
+		Assert.Equal(1, Application.loadedLevel);
+
+		PlayerPrefs.SetInt("Wave", 2);
+		m = Menu();
 		Click(m.survival.gameObject);
 		AssertContinue(m, false);
 		Click(m.campaign.gameObject);
@@ -240,7 +249,7 @@ public class MenuTests : GameTest
 		Assert.Contains("<name>Ann</name>", PlayerPrefs.GetString("HighScores"));
 		Save.gameScore = new List<Save.GameScore>();
 		Save.LoadScore();
-		Assert.Equal(new[] { "Ann", "Prueba", "Otro" }, Save.gameScore.Select(g => g.name));
+		Assert.Equal(new[] { "Ann" }, Save.gameScore.Select(g => g.name));
 		Assert.Equal(9, Save.gameScore[0].score);
 	}
 }
