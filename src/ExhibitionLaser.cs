@@ -5,10 +5,10 @@ public class ExhibitionLaser : ExhibitionAnimation {
 	public override void Start () {
 	base.Start();
 		
-		if(GameMaster.PooledTowers[2].GetComponent<Upgrade>().UpgradesStatus[0] == States.Buyed)
+		if(GameMaster.PooledTowers[2].GetComponent<Upgrade>().UpgradesStatus[1] == States.Buyed)
 		upgradesStates[0] = 1;
 		
-		if(GameMaster.PooledTowers[2].GetComponent<Upgrade>().UpgradesStatus[1] == States.Buyed)
+		if(GameMaster.PooledTowers[2].GetComponent<Upgrade>().UpgradesStatus[0] == States.Buyed)
 		upgradesStates[1] = 1;
 		
 		if(GameMaster.PooledTowers[2].GetComponent<Upgrade>().UpgradesStatus[2] == States.Buyed)

@@ -36,7 +36,7 @@ public class GUIManager : MonoBehaviour
 	{
 		to.gameObject.SetActive(true);
 		panel.gameObject.SetActive(false);
-		yield return Instance.StartCoroutine(Instance.DoSomething(Instance.slidePanel, Instance.upgPanel));
+		yield return Instance.StartCoroutine(Instance.DoSomething(Instance.slidePanel, to));
 		panel.localPosition = new Vector3(Screen.width, 0, 0);
 	}
 

@@ -13,7 +13,8 @@ public abstract class Upgrade : MonoBehaviour {
 	
 	public Attack attack;
 	public float frequencyMultiplier;
-    protected AutoFire[] autoFire;
+    // Looked up on each use: the double cannon adds its copy after Awake.
+    protected AutoFire[] autoFire { get { return gameObject.GetComponentsInChildren<AutoFire>(true); } }
     protected TowerAnimationBase tab;
     public float damage;
     public States[] upgradesStatus;
@@ -28,7 +29,6 @@ public abstract class Upgrade : MonoBehaviour {
 	void Awake(){
 		
 		tab = GetComponent<TowerAnimationBase>();
-        autoFire = gameObject.GetComponentsInChildren<AutoFire>();
 		towerState = GetComponent<TowerState>();
 	}
 	

@@ -24,6 +24,7 @@ public class UpgradeMachineGun : Upgrade
     
     private void ExecuteDoubleCanonUpgrade()
     {
+        autoFire[0].RemoveDamage();
         (tab as SingleTowerBase).SetDoubleCannon(true);
     }
     #endregion
@@ -35,7 +36,6 @@ public class UpgradeMachineGun : Upgrade
     { 
         UpgradesStatus[2] = States.Buyed;
 		GameMaster.RegisterPoints(-prices[2]);
-		autoFire[0].RemoveDamage();
         ExecuteDoubleCanonUpgrade();
     }
 

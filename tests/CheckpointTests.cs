@@ -51,6 +51,16 @@ public class CheckpointTests : GameTest
 	}
 
 	[Fact]
+	public void AReloadedDoubleCannonFiresAsTheBoughtOne()
+	{
+		StartLevel();
+		GameMaster.PooledTowers[0].GetComponent<Upgrade>().BuyUpgrade(2);
+		GameSettings.SaveData("Level");
+		StartLevel();
+		Assert.Equal(new[] { 50f / 6, 50f / 6 }, GameMaster.CurrentTower.GetComponent<Attack>().weaponsBehaviour.Select(f => f.damage));
+	}
+
+	[Fact]
 	public void LevelSaveKeepsTotalTimeForLoadCurrentLevelAndOnlyAWaveSaveAllowsContinue()
 	{
 		StartLevel();

@@ -44,11 +44,15 @@ public class UpgradeTests : GameTest
 		Scenes.Upgrades u = Scenes.upgrades;
 		Transform panel = u.upgradePanel.transform;
 		Assert.Equal(Screen.width, panel.localPosition.x);
-		foreach (GameObject button in new[] { u.toUpgrades, u.toBestiary, u.toUpgrades })
+		foreach (GameObject button in new[] { u.toUpgrades, u.toBestiary })
 		{
 			Click(button);
 			Host.Seconds(1.1f);
 		}
+		Assert.Equal(0f, l.statsPanel.transform.localPosition.x, 1);
+		Assert.Equal(Screen.width, panel.localPosition.x);
+		Click(u.toUpgrades);
+		Host.Seconds(1.1f);
 		Assert.True(u.upgradePanel.activeSelf);
 		Assert.False(l.statsPanel.activeSelf);
 		Assert.Equal(0f, panel.localPosition.x, 1);
@@ -153,6 +157,24 @@ public class UpgradeTests : GameTest
 	}
 
 	[Fact]
+	public void UpgradesBoughtAfterTheDoubleCannonReachBothCannons()
+	{
+		StartLevel();
+		Scenes.Upgrades u = OpenPanel();
+		Click(u.tabs[2]);
+		Click(u.buyButtons[2]);
+		Click(u.slots[2][3]);
+		Scenes.level.pause.HideUpgradePanel();
+		OpenPanel();
+		Click(u.slots[2][2]);
+		Click(u.slots[2][0]);
+		Attack attack = GameMaster.PooledTowers[2].GetComponent<Attack>();
+		Assert.Equal(2, attack.weaponsBehaviour.Count);
+		Assert.All(attack.weaponsBehaviour, fire => Assert.Equal(22.5f, fire.damage));
+		Assert.All(attack.weaponsBehaviour, fire => Assert.Equal(BulletType.Unstopable, fire.bType));
+	}
+
+	[Fact]
 	public void UpgradeButtonsMarkBoughtSlotsRefuseOthersAndPreviewBars()
 	{
 		StartLevel();
@@ -197,10 +219,10 @@ public class UpgradeTests : GameTest
 		Click(u.tabs[2]);
 		ExhibitionAnimation exhibition = u.exhibitions[2];
 		Host.Seconds(1.1f);
-		Assert.Equal(new[] { 0, 2, 0, 2 }, exhibition.upgradesStates);
+		Assert.Equal(new[] { 2, 0, 0, 2 }, exhibition.upgradesStates);
 		Assert.Equal(2, exhibition.father.childCount);
 		Assert.Equal(1.1f, exhibition.GetComponent<Animation>()["rotate"].time, 3);
-		Assert.Equal(0, exhibition.upgAnimation["upg1"].time);
+		Assert.Equal(0, exhibition.upgAnimation["upg2"].time);
 	}
 
 	[Theory]

@@ -90,16 +90,16 @@ namespace UnityEngine
 			return found.Count > 0 ? found[0] : default(T);
 		}
 
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> found = new List<T>();
-			Collect(found, false);
+			Collect(found, false, includeInactive);
 			return found.ToArray();
 		}
 
-		bool Collect<T>(List<T> found, bool firstOnly)
+		bool Collect<T>(List<T> found, bool firstOnly, bool includeInactive = false)
 		{
-			if (!activeInHierarchy)
+			if (!activeInHierarchy && !includeInactive)
 				return false;
 			foreach (Component c in components)
 			{
@@ -111,7 +111,7 @@ namespace UnityEngine
 				}
 			}
 			foreach (Transform child in transformValue.children)
-				if (child.go.Collect(found, firstOnly) && firstOnly)
+				if (child.go.Collect(found, firstOnly, includeInactive) && firstOnly)
 					return true;
 			return false;
 		}
