@@ -220,6 +220,7 @@ public static class GameSettings
         else
         {
             TotalTime = PlayerPrefs.GetFloat(pattern + "_Time", 0f);
+            CurrentTime = 0f;
         }
 
         for (int i = 0; i < GameMaster.PooledTowers.Length; i++)
@@ -277,6 +278,7 @@ public static class GameSettings
     public static void NewGame()
     {
         PlayerPrefs.DeleteAll();
+        keys.Clear();
         PlayerPrefs.SetString("Language", Localization.instance.currentLanguage);
     }
 

@@ -198,7 +198,7 @@ public class Health : MonoBehaviour {
 			audio.Play();
 		}
 		
-		burnlight.enabled = false;
+		burnlight.active = false;
 		hemorrhageEffect.emit = false;
 		DeactivateEmitCombustion();
 		gameObject.GetComponent<BugFollowing>().enabled = false;

@@ -137,6 +137,20 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
+	public void ANewGameInTheSameRunFindsItsBugsAgain()
+	{
+		Play();
+		Host.Frame();
+		Host.LoadLevel(1);
+		Scenes.menu.newGameButton.SendMessage("OnClick");
+		Host.Frames(2);
+		Scenes.level.pause.BeginSpawn();
+		Host.Frame();
+		Assert.True(Scenes.level.gameMaster.statsBugs[0].Discovered);
+		Assert.True(Scenes.level.gameMaster.alertsNewBug[0].GetComponent<TweenScale>().playing);
+	}
+
+	[Fact]
 	public void J05_FirstBugOfAKindIsDiscoveredWithAnAlertAndASecondPlaysNone()
 	{
 		Scenes.Level l = Play();
@@ -322,6 +336,9 @@ public class LevelPlayTests : GameTest
 		Assert.Null(GameObject.Find("Bug Points(Clone)"));
 		Assert.False(bug.gameObject.activeSelf);
 		Assert.DoesNotContain(bug.transform.GetChild(0).gameObject, GameMaster.ActiveBugs);
+		Assert.Same(bug, Bug(1, new Vector3(4, 0, 2)));
+		bug.OnDamage(1f, BulletType.Combustion);
+		Assert.True(light.active && light.enabled);
 	}
 
 	[Fact]
@@ -445,6 +462,10 @@ public class LevelPlayTests : GameTest
 		Assert.Equal(Scenes.FirstLevel + 1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(175f, GameSettings.TotalTime, 1);
 		Assert.Equal("1/3", Scenes.level.waveLabel.text);
+		Scenes.level.pause.BeginSpawn();
+		Host.Seconds(5f);
+		GameMaster.RegisterLevelWin();
+		Assert.Equal("00:00:05", Scenes.level.victoryPanel.GetComponentInChildren<PlayerStats>().levelTimeLabel.text);
 	}
 
 	[Fact]
