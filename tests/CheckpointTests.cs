@@ -60,7 +60,7 @@ public class CheckpointTests : GameTest
 		GameSettings.CurrLevel = 5;
 		GameSettings.SaveData("Level");
 		Assert.Equal(100f, PlayerPrefs.GetFloat("Level_Time"));
-		Assert.False(PlayerPrefs.HasKey("Level_Life") || GameSettings.CanContinue());
+		Assert.False(PlayerPrefs.GetInt("Level_Life", -1) != -1 || GameSettings.CanContinue());
 		GameSettings.Points = 0;
 		GameSettings.CurrLevel = 0;
 		GameSettings.LoadCurrentLevel();

@@ -251,13 +251,13 @@ public class EffectsTests : GameTest
 		dead.loopSprites = Enumerable.Range(0, 9).Select(i => Scenes.Tex("Frame" + i)).ToArray();
 		dead.framePerSec = 10;
 		body.SetActive(true);
-		Assert.True(anim.IsPlaying("dead"));
+		Assert.True(anim["dead"].enabled);
 		Host.Frame();
 		Assert.Contains(dead.loopSprites[0], GUI.Drawn);
 		Host.Seconds(2f);
 		Assert.Contains(dead.loopSprites[8], GUI.Drawn);
 		Host.Seconds(1.1f);
-		Assert.True(anim.IsPlaying("dissapear"));
+		Assert.True(anim["dissapear"].enabled);
 		Host.Seconds(3.8f);
 		Assert.True(body.activeSelf);
 		Host.Seconds(0.2f);

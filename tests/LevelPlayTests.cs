@@ -26,7 +26,7 @@ public class LevelPlayTests : GameTest
 
 	static SimpleBullet[] Bullets()
 	{
-		return GameObject.Find("DynamicObjects").GetComponentsInChildren<SimpleBullet>();
+		return GameMaster.Mines[0].transform.parent.gameObject.GetComponentsInChildren<SimpleBullet>();
 	}
 
 	static void KillAll()
@@ -304,7 +304,7 @@ public class LevelPlayTests : GameTest
 		bug.OnDamage(1f, BulletType.Combustion);
 		bug.OnDamage(1f, BulletType.Hemorrhage);
 		Assert.True(light.active);
-		Assert.True(bug.GetComponentsInChildren<ParticleEmitter>().Where(p => p != blood).All(p => p.emit));
+		Assert.True(bug.gameObject.GetComponentsInChildren<ParticleEmitter>().Where(p => p != blood).All(p => p.emit));
 		Host.Seconds(3.1f);
 		Assert.Equal(13f, bug.health);
 		Assert.True(blood.particleCount >= 3);
@@ -313,13 +313,13 @@ public class LevelPlayTests : GameTest
 		bug.OnDamage(13f, BulletType.Normal);
 		Assert.Equal("88888903", l.moneyLabel.text);
 		Assert.Equal(1, GameMaster.Killed);
-		Transform points = GameObject.Find("Bug Points(Clone)").transform;
+		Transform points = ((BugPoints)Object.FindObjectOfType(typeof(BugPoints))).transform;
 		float z = points.position.z;
 		Host.Seconds(0.5f);
 		Assert.True(points.position.z > z);
 		Assert.True(bug.gameObject.activeSelf);
 		Host.Seconds(1.1f);
-		Assert.Null(GameObject.Find("Bug Points(Clone)"));
+		Assert.Null(Object.FindObjectOfType(typeof(BugPoints)));
 		Assert.False(bug.gameObject.activeSelf);
 		Assert.DoesNotContain(bug.transform.GetChild(0).gameObject, GameMaster.ActiveBugs);
 	}

@@ -6,7 +6,8 @@ public class LevelStartTests : GameTest
 {
 	static void AssertStarted(Scenes.Level l, string life, string money, string wave, string mines)
 	{
-		Transform dynamic = GameObject.Find("DynamicObjects").transform;
+		Transform dynamic = GameMaster.Mines[0].transform.parent;
+		Assert.Equal("DynamicObjects", dynamic.name);
 		string[] prefabNames = l.pool.objectPrefabs.Select(p => p.name).ToArray();
 		Assert.Equal(l.pool.amountObjects.Sum(), dynamic.childCount);
 		for (int i = 0; i < dynamic.childCount; i++)

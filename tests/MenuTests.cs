@@ -47,7 +47,7 @@ public class MenuTests : GameTest
 		Click(m.language.DeactivatedES);
 		Click(m.newGameButton);
 		Assert.False(GameSettings.CanContinue());
-		Assert.False(PlayerPrefs.HasKey("Level"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("Level", -1));
 		Assert.Equal("Spanish", PlayerPrefs.GetString("Language"));
 		Assert.Equal(new[] { true, false, false, false }, m.loadingScreens.Select(s => s.activeSelf));
 		Host.Frame();
@@ -156,8 +156,8 @@ public class MenuTests : GameTest
 		Assert.Equal(on ? Color.white : Color.gray, c.GetComponentInChildren<UILabel>().color);
 		Assert.All(c.GetComponents<UIPlayTween>(), t => Assert.Equal(on, t.enabled));
 		Assert.Equal(!on, m.survival.label.activeSelf);
-		Assert.Equal(on ? Color.yellow : Color.white, m.campaign.GetComponentInChildren<UILabel>().color);
-		Assert.Equal(on ? Color.white : Color.yellow, m.survival.GetComponentInChildren<UILabel>().color);
+		Assert.Equal(on ? Color.yellow : Color.white, m.campaign.gameObject.GetComponentInChildren<UILabel>().color);
+		Assert.Equal(on ? Color.white : Color.yellow, m.survival.gameObject.GetComponentInChildren<UILabel>().color);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Powers (J12 to J15): placing mines, a mine going off, the nuclear strike and its cooldown, the
 // explosion, and the rules they rest on, in the example's level.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -10,7 +11,8 @@ public class PowerTests : GameTest
 	// A finger on a world point for one frame, then lifted for one.
 	static void Tap(Vector3 world)
 	{
-		Input.SetTouches(new Touch(Camera.main.WorldToScreenPoint(world)));
+		Vector3 screen = Camera.main.WorldToScreenPoint(world);
+		Input.SetTouches(new Touch(new Vector2(screen.x, screen.y)));
 		Host.Frame();
 		Input.SetTouches();
 		Host.Frame();
@@ -27,6 +29,12 @@ public class PowerTests : GameTest
 	{
 		l.powers.setFlagNuclear();
 		l.powers.ActivateAvailableZones();
+	}
+
+	// The first active pooled copy of a prefab, as the pool hands them out; null when none is.
+	static GameObject Spawned(GameObject prefab)
+	{
+		return Scenes.level.pool.objectPooled[ObjectPool.PrefabsPos[prefab.name]].FirstOrDefault(go => go.activeSelf);
 	}
 
 	static string Shown(GameObject button)
@@ -62,7 +70,7 @@ public class PowerTests : GameTest
 		Assert.True(aoe.activeSelf);
 		Vector3 rockTop = l.rock.transform.position + new Vector3(0, 0.5f, 0);
 		Tap(rockTop);
-		GameObject error = GameObject.Find("Error Zone(Clone)");
+		GameObject error = ((ErrorZone)Object.FindObjectOfType(typeof(ErrorZone))).gameObject;
 		Assert.True(error.transform.position == rockTop);
 		Vector3 scale = Vector3.zero;
 		for (int i = 0; i < 60 && error; i++)
@@ -79,7 +87,7 @@ public class PowerTests : GameTest
 		Assert.False(l.powerZone.activeSelf);
 		Assert.False(aoe.activeSelf);
 		Assert.Equal("Mine", Shown(l.mineButton));
-		Tap(-Spot);
+		Tap(Spot * -1f);
 		Assert.Equal("9", l.mineLabel.text);
 		Assert.False(GameMaster.Mines[1].activeSelf);
 	}
@@ -92,11 +100,11 @@ public class PowerTests : GameTest
 		StillBug(l, 0, Spot + new Vector3(0.5f, 0, 0));
 		Host.Seconds(0.9f);
 		Assert.True(mine.activeSelf);
-		Assert.Null(GameObject.Find("Crater"));
+		Assert.Null(Spawned(l.crater));
 		Host.Seconds(0.2f);
 		Assert.False(mine.activeSelf);
-		Assert.True(GameObject.Find("Crater").transform.position == Spot);
-		Assert.True(GameObject.Find("Explosion(Clone)").transform.position == Spot);
+		Assert.True(Spawned(l.crater).transform.position == Spot);
+		Assert.True(((Explosion)Object.FindObjectOfType(typeof(Explosion))).transform.position == Spot);
 	}
 
 	[Fact]
@@ -108,7 +116,7 @@ public class PowerTests : GameTest
 		ChooseNuclear(l);
 		Assert.Equal("Nuclear Selected", Shown(l.nuclearButton));
 		Tap(bugTop);
-		GameObject nuclear = GameObject.Find("Nuclear");
+		GameObject nuclear = Spawned(l.nuclear);
 		Assert.Equal("Nuclear", Shown(l.nuclearButton));
 		Assert.False(l.powerZone.activeSelf);
 		UIButton button = l.nuclearButton.GetComponent<UIButton>();
@@ -118,8 +126,8 @@ public class PowerTests : GameTest
 		Assert.True(nuclear.transform.position == Vector3.MoveTowards(launch, bugTop, 5f));
 		Host.Seconds(0.5f);
 		Assert.False(nuclear.activeSelf);
-		Assert.True(GameObject.Find("Crater").transform.position == Spot);
-		Assert.True(GameObject.Find("Explosion").transform.position == bugTop);
+		Assert.True(Spawned(l.crater).transform.position == Spot);
+		Assert.True(Spawned(l.explosion).transform.position == bugTop);
 
 		UISprite fill = l.cooldown.GetComponent<UISprite>();
 		Host.Seconds(9.2f);
@@ -200,7 +208,7 @@ public class PowerTests : GameTest
 		Tap(spot == "Terrain" ? Spot : new Vector3(0, 1, -7.8f));
 		Assert.Equal("10", l.mineLabel.text);
 		Assert.All(GameMaster.Mines, m => Assert.False(m.activeSelf));
-		Assert.Null(GameObject.Find("Error Zone(Clone)"));
+		Assert.Null(Object.FindObjectOfType(typeof(ErrorZone)));
 		Assert.Equal(mineChosen, l.powerZone.activeSelf);
 	}
 

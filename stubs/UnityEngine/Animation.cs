@@ -117,12 +117,6 @@ namespace UnityEngine
 			Play(animation);
 		}
 
-		public bool IsPlaying(string name)
-		{
-			AnimationState s = this[name];
-			return s != null && s.enabled;
-		}
-
 		// Nothing is posed here; the states keep their values.
 		public void Sample()
 		{

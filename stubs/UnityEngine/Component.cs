@@ -13,7 +13,6 @@ namespace UnityEngine
 		public string tag
 		{
 			get { return go.tag; }
-			set { go.tag = value; }
 		}
 
 		public bool active
@@ -35,16 +34,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			return go.GetComponent(type);
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			return go.GetComponentInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return go.GetComponentsInChildren<T>();
 		}
 
 		// Called once a frame for every component of an object active in hierarchy.

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug: Log writes a console line and records it; DrawLine/DrawRay keep the last line only.
+// Stand-in for Unity's Debug: Log writes a console line and records it; DrawLine/DrawRay draw nothing.
 using System;
 using System.Collections.Generic;
 
@@ -7,8 +7,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static readonly List<string> Logged = new List<string>();
-		public static Vector3 lastLineStart;
-		public static Vector3 lastLineEnd;
 
 		public static bool isDebugBuild { get { return false; } }
 
@@ -33,8 +31,6 @@ namespace UnityEngine
 
 		public static void DrawLine(Vector3 start, Vector3 end, Color color)
 		{
-			lastLineStart = start;
-			lastLineEnd = end;
 		}
 
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
@@ -45,8 +41,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			Logged.Clear();
-			lastLineStart = Vector3.zero;
-			lastLineEnd = Vector3.zero;
 		}
 	}
 }

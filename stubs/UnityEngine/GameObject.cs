@@ -38,12 +38,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool active
-		{
-			get { return activeSelfValue; }
-			set { SetActive(value); }
-		}
-
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value)
@@ -149,14 +143,6 @@ namespace UnityEngine
 					received |= Host.Send((MonoBehaviour)c, methodName, args);
 			if (!received)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Host.Objects)
-				if (go.activeInHierarchy && go.name == name)
-					return go;
-			return null;
 		}
 
 		public static GameObject FindWithTag(string tag)

@@ -15,13 +15,11 @@ namespace UnityEngine
 		public Vector3 origin
 		{
 			get { return rayOrigin; }
-			set { rayOrigin = value; }
 		}
 
 		public Vector3 direction
 		{
 			get { return rayDirection; }
-			set { rayDirection = value.normalized; }
 		}
 
 		public Vector3 GetPoint(float distance)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Vector2: a 2D vector, convertible to and from Vector3.
+// Stand-in for Unity's Vector2: a 2D vector, convertible to Vector3.
 namespace UnityEngine
 {
 	public struct Vector2
@@ -15,6 +15,5 @@ namespace UnityEngine
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}
 }

@@ -31,7 +31,7 @@ public class ActiveAnimation : MonoBehaviour
 		{
 			player = anim.gameObject.AddComponent<ActiveAnimation>();
 		}
-		int sign = dir == Direction.Toggle ? (state.time > 0f ? -1 : 1) : (int)dir;
+		int sign = (int)dir;
 		if (sign > 0 && state.time >= state.length)
 		{
 			state.time = 0f;
