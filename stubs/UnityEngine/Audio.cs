@@ -36,7 +36,7 @@ namespace UnityEngine
 		public bool ignoreListenerPause;
 		public bool playOnAwake;
 		public float time;
-		bool playing, awoken;
+		bool playing, playedOnAwake;
 
 		// Playing until Stop or until the clip's length of real time has passed (looping clips go on).
 		public bool isPlaying
@@ -58,9 +58,9 @@ namespace UnityEngine
 
 		internal override void Tick(float deltaTime, float realDeltaTime)
 		{
-			if (playOnAwake && !awoken)
+			if (playOnAwake && !playedOnAwake)
 			{
-				awoken = true;
+				playedOnAwake = true;
 				Play();
 			}
 			if (!playing || (AudioListener.pause && !ignoreListenerPause))
