@@ -33,8 +33,10 @@ public class CheckpointTests : GameTest
 		GameMaster.StatsBugs[3].Discovered = true;
 		GameSettings.SaveData("Wave");
 
-		StartLevel();
+		l = StartLevel();
 		laser = GameMaster.PooledTowers[2];
+		Assert.Equal(new[] { "3", "4321", "2/3", "8" }, new[] { l.lifeLabel.text, l.moneyLabel.text, l.waveLabel.text, l.mineLabel.text });
+		Assert.Equal(Scenes.TowerPosition, laser.transform.position);
 		Assert.Equal(4321, GameSettings.Points);
 		Assert.Same(laser, GameMaster.CurrentTower);
 		Assert.Equal(4, GameSettings.CurrLevel);
@@ -80,14 +82,6 @@ public class CheckpointTests : GameTest
 		Assert.True(GameSettings.CanContinue());
 		GameSettings.RestartKeys(2);
 		Assert.Equal(Scenes.BugKeys.Take(10), GameSettings.Keys);
-	}
-
-	[Fact]
-	public void EmptySaveGivesTheDefaultTowerAndUpgradeStates()
-	{
-		StartLevel();
-		Assert.Equal("2111", Digits(GameMaster.PooledTowers.Select(t => t.GetComponent<TowerState>().state)));
-		Assert.All(GameMaster.PooledTowers, t => Assert.Matches("^1+$", Digits(t.GetComponent<Upgrade>().UpgradesStatus)));
 	}
 
 	[Fact]

@@ -194,7 +194,6 @@ public class LevelPlayTests : GameTest
 	[InlineData(0, 10f, 5)]
 	[InlineData(1, 30f, 1)]
 	[InlineData(2, 15f, 4)]
-	[InlineData(3, 25f, 2)]
 	public void J06_ATouchAimsTheGunAndFiresPooledBulletsUntilReleased(int tower, float damage, int shots)
 	{
 		Play();

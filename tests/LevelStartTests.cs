@@ -31,18 +31,7 @@ public class LevelStartTests : GameTest
 	public void EmptySaveStartsAtWaveOneWithDefaults()
 	{
 		AssertStarted(StartLevel(), "5", "88888888", "1/3", "10");
-	}
-
-	[Fact]
-	public void WaveCheckpointGivesBackItsWaveLifeMoneyAndMines()
-	{
-		StartLevel();
-		GameMaster.Life = 3;
-		GameSettings.Points = 1234;
-		GameMaster.CurrentWave = 2;
-		GameMaster.MineCount = 7;
-		GameSettings.SaveData("Wave");
-
-		AssertStarted(StartLevel(), "3", "1234", "2/3", "7");
+		Assert.Equal(new[] { States.Buyed, States.NotAvailable, States.NotAvailable, States.NotAvailable }, GameMaster.PooledTowers.Select(t => t.GetComponent<TowerState>().state));
+		Assert.All(GameMaster.PooledTowers, t => Assert.All(t.GetComponent<Upgrade>().UpgradesStatus, s => Assert.Equal(States.NotAvailable, s)));
 	}
 }
