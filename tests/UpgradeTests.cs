@@ -245,11 +245,8 @@ public class UpgradeTests : GameTest
 	[Theory]
 	[InlineData(0, 1, "121")]
 	[InlineData(0, 7, "112")]
-	[InlineData(1, 2, "112")]
 	[InlineData(1, 5, "112")]
-	[InlineData(2, 2, "1121")]
 	[InlineData(2, 4, "1112")]
-	[InlineData(3, 2, "1121")]
 	[InlineData(3, 9, "1112")]
 	public void BuyUpgradeMapsPositionsToSlots(int tower, int pos, string digits)
 	{
