@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator and AnimatorStateInfo: parameters and the current state's name only.
+// Stand-in for Unity's Animator, AnimatorStateInfo and RuntimeAnimatorController: parameters, the current state's name and the controller's default state.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,8 +19,15 @@ namespace UnityEngine
 		}
 	}
 
+	// The controller asset that a scene gives an Animator: here only the name of its default state.
+	public class RuntimeAnimatorController : Object
+	{
+		public string defaultState;
+	}
+
 	public class Animator : Behaviour
 	{
+		public RuntimeAnimatorController runtimeAnimatorController;
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		Dictionary<string, bool> triggers = new Dictionary<string, bool>();
 		Dictionary<string, float> floats = new Dictionary<string, float>();
@@ -64,10 +71,20 @@ namespace UnityEngine
 			return new AnimatorStateInfo(layerIndex == 0 ? state : null);
 		}
 
+		// The first update of an enabled Animator with a controller enters the controller's default state.
+		internal override void Tick(float deltaTime, float realDeltaTime)
+		{
+			if (state == null && enabled && runtimeAnimatorController != null)
+			{
+				state = runtimeAnimatorController.defaultState;
+			}
+		}
+
 		internal override void CopyFrom(Component source)
 		{
 			base.CopyFrom(source);
 			Animator a = (Animator)source;
+			runtimeAnimatorController = a.runtimeAnimatorController;
 			bools = new Dictionary<string, bool>(a.bools);
 			triggers = new Dictionary<string, bool>(a.triggers);
 			floats = new Dictionary<string, float>(a.floats);

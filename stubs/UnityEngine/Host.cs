@@ -44,6 +44,7 @@ namespace UnityEngine
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Removal> removals = new List<Removal>();
 		static readonly Dictionary<(Type, string, int), Message> messages = new Dictionary<(Type, string, int), Message>();
+		static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
 		static int levelToLoad = -1;
 		internal static bool building;
 
@@ -65,6 +66,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			invokes.Clear();
 			removals.Clear();
+			executionOrder.Clear();
 			levelToLoad = -1;
 			building = false;
 			QuitRequested = false;
@@ -79,6 +81,13 @@ namespace UnityEngine
 			Debug.Reset();
 			Screen.Reset();
 			Handheld.Reset();
+		}
+
+		// The project's script execution order: FixedUpdate, Update and OnGUI reach a script after those
+		// of a lower order (0 unless set), and scripts of one order in the objects' creation order.
+		public static void SetExecutionOrder(Type script, int order)
+		{
+			executionOrder[script] = order;
 		}
 
 		public static void AddLevel(string name, Action build)
@@ -340,17 +349,29 @@ namespace UnityEngine
 			startQueue.Clear();
 		}
 
+		// In execution order, and within one order in the objects' creation order.
 		static void Broadcast(string message)
 		{
+			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			List<long> keys = new List<long>();
 			foreach (GameObject go in objects.ToArray())
 			{
-				for (int i = 0; i < go.components.Count; i++)
+				foreach (Component c in go.components)
 				{
-					MonoBehaviour mb = go.components[i] as MonoBehaviour;
-					if (!ReferenceEquals(mb, null) && mb.started && mb.live && !mb.destroyed)
-						Send(mb, message);
+					if (c is MonoBehaviour)
+					{
+						int order;
+						executionOrder.TryGetValue(c.GetType(), out order);
+						keys.Add(((long)order << 32) + scripts.Count);
+						scripts.Add((MonoBehaviour)c);
+					}
 				}
 			}
+			MonoBehaviour[] sorted = scripts.ToArray();
+			Array.Sort(keys.ToArray(), sorted);
+			foreach (MonoBehaviour mb in sorted)
+				if (mb.started && mb.live && !mb.destroyed)
+					Send(mb, message);
 		}
 
 		// Destroying
@@ -414,6 +435,7 @@ namespace UnityEngine
 
 		// Messages
 
+		// Instance or static methods, as a button's receiver may name a static handler.
 		static Message FindMessage(Type type, string name, int argCount)
 		{
 			Message found;
@@ -422,7 +444,7 @@ namespace UnityEngine
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
 				MethodInfo none = null, fits = null;
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				{
 					if (m.Name != name || m.IsAbstract || m.IsGenericMethodDefinition)
 						continue;
