@@ -1,6 +1,6 @@
-// The start: the host's part of one session. It shows the splash and the menu, starts a new game,
-// sits through the commander's intro and aims at the bugs until the level is won or lost, printing
-// what a player would see.
+// The start: the host's part of one session. It shows the splash and the menu, clicks New Game,
+// sits through the commander's intro, clicks Begin and aims at the bugs until the level is won or
+// lost, then clicks Next or Restart, printing what a player would see.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,24 +19,19 @@ public static class Program
 		Host.Seconds(2.5f);
 		Console.WriteLine("Scene: " + Application.loadedLevelName + ", Continue " + (GameSettings.CanContinue() ? "enabled" : "disabled"));
 
-		Console.WriteLine("> New Game");
-		Scenes.menu.option.NewGame();
+		Click(Scenes.menu.newGameButton);
 		Host.Frames(2);
 		Scenes.Level level = Scenes.level;
 		Console.WriteLine("Scene: " + Application.loadedLevelName + ", tower " + GameMaster.CurrentTower.name);
 		Report(level);
 
-		// The commander's animator controller enters its talking state; the panel's button then
-		// starts the waves and closes the panel.
-		level.commander.GetComponent<Animator>().Play("ComanderAnim");
+		// The commander speaks; the panel's Begin button then starts the waves and puts the panel away.
 		while (!level.commander.GetComponent<Animator>().GetBool("comanderEnd"))
 		{
 			Host.Frame();
 			Report(level);
 		}
-		Console.WriteLine("> Begin");
-		level.pause.BeginSpawn();
-		level.pause.ShowPanels();
+		Click(level.beginButton);
 
 		for (int frame = 0; frame < 60 * 300 && !level.victoryPanel.activeSelf && !level.defeatPanel.activeSelf; frame++)
 		{
@@ -46,7 +41,21 @@ public static class Program
 		}
 		Input.SetTouches();
 		Console.WriteLine(level.victoryPanel.activeSelf ? "Victory" : level.defeatPanel.activeSelf ? "Defeat" : "Time is up");
+		Transform next = level.victoryPanel.activeSelf ? level.victoryPanel.transform.Find("Next") : level.defeatPanel.transform.Find("Restart");
+		if (next != null)
+		{
+			Click(next.gameObject);
+			Host.Frames(2);
+			Console.WriteLine("Scene: " + Application.loadedLevelName + ", wave " + Scenes.level.waveLabel.text);
+		}
 		return 0;
+	}
+
+	// What NGUI's UICamera does for a touch on a button: OnClick to its scripts.
+	static void Click(GameObject button)
+	{
+		Console.WriteLine("> " + button.name);
+		button.SendMessage("OnClick");
 	}
 
 	// Touches the bug nearest to the tower, or lets go when there is none.
@@ -86,9 +95,10 @@ public static class Program
 		Show("defeat panel", Panel(level.defeatPanel));
 	}
 
+	// Hidden also when shrunk away by a tween.
 	static string Panel(GameObject panel)
 	{
-		return panel.activeInHierarchy ? "shown" : "hidden";
+		return panel.activeInHierarchy && panel.transform.lossyScale != Vector3.zero ? "shown" : "hidden";
 	}
 
 	static void Show(string what, string value)

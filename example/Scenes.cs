@@ -235,10 +235,10 @@ public static partial class Scenes
 		OnClick(menu.quitAlert.transform.Find("No").gameObject, menu.option, "HideAlert");
 	}
 
-	// The button's On Click list: the handler that NGUI calls on a click.
-	static void OnClick(GameObject button, MonoBehaviour receiver, string action)
+	// The button's On Click list: the handlers of the receiver that NGUI calls on a click, in order.
+	static void OnClick(GameObject button, MonoBehaviour receiver, params string[] actions)
 	{
-		button.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[] { Receiver(receiver.gameObject, action) };
+		button.GetComponent<UIButton>().onClick.receivers = System.Array.ConvertAll(actions, action => Receiver(receiver.gameObject, action));
 	}
 
 	// One entry of a click or change list: the object and the handler's name.
@@ -275,7 +275,7 @@ public static partial class Scenes
 		public Camera mainCamera, uiCamera;
 		public GameObject commander, terrain, cubeBehind, rock;
 		public GameObject inGamePanel, pausePanel, victoryPanel, defeatPanel, upgradeMenu, statsPanel;
-		public GameObject mineButton, nuclearButton, cooldown, powerZone;
+		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, beginButton;
 		public UILabel waveLabel, lifeLabel, moneyLabel, mineLabel;
 		public GameObject[] towers, bugs;
 		public GameObject bullet, mine, nuclear, crater, explosion, errorZone, points;
@@ -314,6 +314,9 @@ public static partial class Scenes
 		l.nuclearButton = Button("Nuclear Button", l.inGamePanel, "");
 		l.nuclearButton.transform.localPosition = new Vector3(2.5f, 0, -4.5f);
 		Box(l.nuclearButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		l.upgradeButton = Button("Upgrades", l.inGamePanel, "");
+		l.upgradeButton.transform.localPosition = new Vector3(2.5f, 0, 4.5f);
+		Box(l.upgradeButton, Vector3.zero, new Vector3(1, 0.2f, 1));
 		Obj("Rule", l.inGamePanel, new Vector3(0, -300, 0), "Rule");
 		Obj("Power Bar", null, new Vector3(0, 0, -8), "Power Bar");
 		Obj("Loading Cover", ui).AddComponent<HideOnLevelLoaded>();
@@ -354,6 +357,8 @@ public static partial class Scenes
 		UpdateNuclear updateNuclear = powers.AddComponent<UpdateNuclear>();
 		updateNuclear.spriteNames = new Sprite[] { Spr("Nuclear"), Spr("Nuclear Selected") };
 		updateNuclear.nuclear = l.nuclearButton;
+		OnClick(l.mineButton, l.powers, "setFlagMina", "ActivateAvailableZones");
+		OnClick(l.nuclearButton, l.powers, "setFlagNuclear", "ActivateAvailableZones");
 
 		BuildSpawn(l);
 		BuildStats(l, ui);
@@ -433,6 +438,7 @@ public static partial class Scenes
 
 	static void BuildPanels(Level l, GameObject ui)
 	{
+		l.pause = Obj("Pause").AddComponent<Pause>();
 		l.pausePanel = Obj("Pause Panel", ui);
 		l.victoryPanel = Inactive(Obj("Victory Panel", ui));
 		l.defeatPanel = Inactive(Obj("Defeat Panel", ui));
@@ -441,22 +447,47 @@ public static partial class Scenes
 		stats.globalTimeLabel = Label("Global Time", stats.gameObject, "");
 		stats.totalBugLabel = Label("Total Bugs", stats.gameObject, "");
 		stats.killedBugLabel = Label("Killed Bugs", stats.gameObject, "");
+		// The last level's victory panel has no Next: there is no scene after it.
+		if (Application.loadedLevel < FirstLevel + LevelCount - 1)
+		{
+			OnClick(Button("Next", l.victoryPanel, "Next"), l.pause, "NextLevel");
+		}
+		// Restart resets the current panel itself; Home leaves it to the panel's Hide.
+		OnClick(Button("Restart", l.victoryPanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.victoryPanel, "Home"), l.pause, "ShowHomePanel", "HideVictoryPanel");
+		OnClick(Button("Restart", l.defeatPanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.defeatPanel, "Home"), l.pause, "ShowHomePanel", "HideDefeatPanel");
 
+		// The animator controller's default state is ComanderAnim; Begin starts the waves and shrinks the panel away.
 		l.commander = Inactive(Obj("Commander Panel", ui));
 		ComanderCtrl commander = l.commander.AddComponent<ComanderCtrl>();
-		l.commander.AddComponent<Animator>();
+		l.commander.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { defaultState = "ComanderAnim" };
 		commander.labelDescription = Inactive(Label("Description", l.commander, "Defend the base").gameObject);
 		commander.audioEN = Sound(Obj("Voice EN", l.commander), "Commander EN", 3f);
 		commander.audioES = Sound(Obj("Voice ES", l.commander), "Commander ES", 3f);
+		Tween<TweenScale>(l.commander, 0.3f).to = Vector3.zero;
+		l.beginButton = Button("Begin", l.commander, "Begin");
+		OnClick(l.beginButton, l.pause, "BeginSpawn", "ShowPanels");
+		l.beginButton.AddComponent<UIPlayTween>().tweenTarget = l.commander;
 
+		// The upgrade menu plays its own sound while the game is paused.
 		l.upgradeMenu = Inactive(Obj("Upgrade Menu", ui));
+		Sound(l.upgradeMenu, "Upgrade Menu", 1f);
+		l.upgradeMenu.AddComponent<AudioUpgradePanel>();
 		GameObject slider = Obj("SliderPanel", l.upgradeMenu, new Vector3(0, -200, 0));
 		Obj("Info", slider).transform.localScale = new Vector3(1, 40, 1);
 		Obj("UpgradePanel", l.upgradeMenu);
-		Obj("GUI Manager").AddComponent<GUIManager>().upgradeMenu = l.upgradeMenu;
+		GUIManager gui = Obj("GUI Manager").AddComponent<GUIManager>();
+		gui.upgradeMenu = l.upgradeMenu;
+		l.upgradeButton.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[]
+		{
+			Receiver(l.pause.gameObject, "ShowUpgradePanel"), Receiver(gui.gameObject, "upgradeActiveOnClick"),
+		};
+		Button("Close", l.upgradeMenu, "Close").GetComponent<UIButton>().onClick.receivers = new ReceiverItem[]
+		{
+			Receiver(l.pause.gameObject, "HideUpgradePanel"), Receiver(gui.gameObject, "upgradeDisableOnClick"),
+		};
 
-		GameObject pauseObject = Obj("Pause");
-		l.pause = pauseObject.AddComponent<Pause>();
 		l.pause.pausePanel = l.pausePanel;
 		l.pause.defeatPanel = l.defeatPanel;
 		l.pause.victoryPanel = l.victoryPanel;
@@ -467,6 +498,10 @@ public static partial class Scenes
 		l.pause.buttonSoundPause = Button("Sound", l.pausePanel, "Sound");
 		l.pause.soundEnabledName = Spr("Sound On");
 		l.pause.soundDisabledName = Spr("Sound Off");
+		OnClick(l.pause.buttonSoundPause, l.pause, "SoundOnOff");
+		OnClick(Button("Resume", l.pausePanel, "Resume"), l.pause, "ShowPanels");
+		OnClick(Button("Restart", l.pausePanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.pausePanel, "Home"), l.pause, "ShowHomePanel");
 		BuildUpgradePanel(l);
 	}
 

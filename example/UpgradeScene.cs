@@ -40,7 +40,7 @@ public static partial class Scenes
 		// The manager comes first, so that its Awake sets the selected tower before the pages read it.
 		GameObject managerObject = Obj("Panel Manager", u.upgradePanel);
 		u.manager = managerObject.AddComponent<UpgradePanelManager>();
-		Sound(managerObject, "Buy Tower", 1f);
+		ClickSound(managerObject, "Buy Tower");
 		u.money = Label("Money", u.upgradePanel, "");
 		u.money.gameObject.AddComponent<UpdateMoney>();
 		u.price = Label("Tower Price", u.upgradePanel, "");
@@ -139,11 +139,13 @@ public static partial class Scenes
 	{
 		GameObject slot = u.slots[i][j];
 		Sprite2D(slot, "Upgrade " + j);
-		UIButton button = slot.AddComponent<UIButton>();
-		button.enabled = false;
-		button.onClick.receivers = Concat(new ReceiverItem[] { Receiver(slot, "OnBuy") }, refresh);
 		bool special = j == 2 && i != 0;
 		bool doubleCannon = j == upgrade.prices.Length - 1 && i != 1;
+		// The click also shows the upgrade on the page's exhibition model: slot 0 is damage, slot 1 rate.
+		string show = j == 0 ? "AnimationDamage" : j == 1 ? "AnimationCadency" : special ? "AnimationSpecial" : "AnimationDouble";
+		UIButton button = slot.AddComponent<UIButton>();
+		button.enabled = false;
+		button.onClick.receivers = Concat(new ReceiverItem[] { Receiver(slot, "OnBuy"), Receiver(u.exhibitions[i].gameObject, show) }, refresh);
 		UpdateOnBuy onBuy = slot.AddComponent<UpdateOnBuy>();
 		onBuy.pos = j;
 		onBuy.isSpecial = special;
@@ -153,7 +155,7 @@ public static partial class Scenes
 		modifier.amountDamage = j == 0 || doubleCannon ? 0.2f : 0f;
 		modifier.amountCadency = j == 1 ? 0.2f : 0f;
 		modifier.mulx2 = doubleCannon ? 2 : 1;
-		Sound(slot, "Upgrade Buy", 0.5f);
+		ClickSound(slot, "Upgrade Buy");
 
 		GameObject stamp = Obj("Purchased", slot);
 		stamp.transform.localScale = Vector3.zero;
@@ -177,7 +179,7 @@ public static partial class Scenes
 		checker.animMoney = price.GetComponent<Animation>();
 		checker.tower = i;
 		checker.upgrade = j;
-		checker.disable = Sound(cover, "Disabled", 0.5f);
+		checker.disable = ClickSound(cover, "Disabled");
 		onBuy.disabledButton = cover;
 	}
 
@@ -194,6 +196,13 @@ public static partial class Scenes
 		exhibition.father = model.transform;
 		exhibition.upgradesStates = new int[slots];
 		return exhibition;
+	}
+
+	// A click sound of the menu: it plays while the game is paused, and not when its object shows.
+	static AudioSource ClickSound(GameObject go, string clip)
+	{
+		go.AddComponent<IgnoreAudioPause>().notPlayOnEnable = true;
+		return Sound(go, clip, 0.5f);
 	}
 
 	static T Tween<T>(GameObject go, float duration) where T : UITweener

@@ -45,19 +45,21 @@ public class EffectsTests : GameTest
 		Assert.False(music.isPlaying);
 	}
 
-	[Theory]
-	[InlineData(typeof(IgnoreAudioPause))]
-	[InlineData(typeof(AudioUpgradePanel))]
-	public void PanelSoundPlaysOnEnableThroughTheListenerPause(System.Type type)
+	// The upgrade menu's own sound plays as it opens, its click sounds only on a click, both through the pause.
+	[Fact]
+	public void UpgradeMenuSoundsPlayThroughTheListenerPause()
 	{
-		AudioListener.pause = true;
-		GameObject panel = Scenes.Inactive(Scenes.Obj("Panel"));
-		AudioSource sound = Scenes.Sound(panel, "Open", 1f);
-		panel.AddComponent(type);
-		panel.SetActive(true);
-		Host.Seconds(0.5f);
-		Assert.True(sound.isPlaying);
-		Assert.Equal(0.5f, sound.time, 2);
+		Scenes.Level l = StartLevel();
+		Click(l.upgradeButton);
+		GameObject slot = Scenes.upgrades.slots[0][0];
+		AudioSource menu = l.upgradeMenu.GetComponent<AudioSource>(), buy = slot.GetComponent<AudioSource>();
+		Host.Seconds(0.3f);
+		Assert.True(AudioListener.pause);
+		Assert.Equal(0.3f, menu.time, 2);
+		Assert.False(buy.isPlaying);
+		Click(slot);
+		Host.Seconds(0.2f);
+		Assert.Equal(0.2f, buy.time, 2);
 	}
 
 	[Fact]

@@ -63,4 +63,29 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 		return Scenes.level;
 	}
+
+	// The level with the commander panel's Begin clicked.
+	protected static Scenes.Level Play()
+	{
+		Scenes.Level l = StartLevel();
+		Click(l.beginButton);
+		return l;
+	}
+
+	// What NGUI does on a click: OnClick to the clicked object's scripts.
+	protected static void Click(GameObject button)
+	{
+		button.SendMessage("OnClick");
+	}
+
+	protected static void Click(GameObject panel, string button)
+	{
+		Click(panel.transform.Find(button).gameObject);
+	}
+
+	protected static void Escape()
+	{
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame();
+	}
 }

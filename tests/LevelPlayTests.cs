@@ -5,15 +5,6 @@ using Xunit;
 
 public class LevelPlayTests : GameTest
 {
-	// The level with the commander panel's button pressed.
-	static Scenes.Level Play()
-	{
-		Scenes.Level l = StartLevel();
-		l.pause.BeginSpawn();
-		l.pause.ShowPanels();
-		return l;
-	}
-
 	// A pooled bug set on the first path, as Spawn sets it.
 	static Health Bug(int kind, Vector3 at)
 	{
@@ -54,10 +45,7 @@ public class LevelPlayTests : GameTest
 		Animator animator = l.commander.GetComponent<Animator>();
 		AudioSource voice = language == "English" ? c.audioEN : c.audioES, other = language == "English" ? c.audioES : c.audioEN;
 		Assert.True(l.commander.activeSelf);
-		Host.Frame();
 		Assert.False(c.labelDescription.activeSelf);
-
-		animator.Play("ComanderAnim");
 		Host.Frame();
 		Assert.True(c.labelDescription.activeSelf);
 		Assert.True(voice.isPlaying);
@@ -69,9 +57,10 @@ public class LevelPlayTests : GameTest
 		Assert.False(voice.isPlaying);
 		Assert.Empty(GameMaster.ActiveBugs);
 
-		l.pause.BeginSpawn();
-		Host.Frame();
+		Click(l.beginButton);
+		Host.Seconds(0.4f);
 		Assert.Single(GameMaster.ActiveBugs);
+		Assert.Equal(Vector3.zero, l.commander.transform.localScale);
 	}
 
 	[Theory]
@@ -212,12 +201,11 @@ public class LevelPlayTests : GameTest
 	{
 		Scenes.Level l = Play();
 		MovementMotor motor = GameMaster.CurrentTower.GetComponent<MovementMotor>();
-		Host.Frame();
-		l.pause.ShowPanels();
+		Escape();
 		Aim();
 		Host.Frames(3);
 		Assert.Equal(Vector3.zero, motor.facingDirection);
-		l.pause.ShowPanels();
+		Click(l.pausePanel, "Resume");
 		Vector3 button = l.uiCamera.WorldToScreenPoint(l.mineButton.transform.position);
 		Input.SetTouches(new Touch(new Vector2(button.x, button.y)));
 		Host.Seconds(0.5f);
@@ -375,32 +363,36 @@ public class LevelPlayTests : GameTest
 	public void J10_EscapeTogglesThePauseAndItsButtonsRestartOrLeave()
 	{
 		Scenes.Level l = Play();
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Escape();
 		Assert.True(l.pausePanel.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Assert.Equal(levelStatus.inPause, GameSettings.State);
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Escape();
 		Assert.False(l.pausePanel.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(AudioListener.pause);
+		Escape();
+		Click(l.pausePanel, "Resume");
+		Assert.False(l.pausePanel.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
 
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
-		l.pause.RestartLevel();
+		Escape();
+		Click(l.pausePanel, "Restart");
 		Host.Frames(2);
 		Assert.NotSame(l, Scenes.level);
 		Assert.Equal(Scenes.FirstLevel, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Scenes.level.commander.activeSelf);
-		Scenes.level.pause.ShowHomePanel();
+		Click(Scenes.level.beginButton);
+		Escape();
+		Click(Scenes.level.pausePanel, "Home");
 		Host.Frame();
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 	}
 
+	// Close goes back to the level; Home leaves it, so Escape is tried in a level continued past its first wave.
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
@@ -408,18 +400,20 @@ public class LevelPlayTests : GameTest
 	public void EscapeDoesNothingWhileTheUpgradeVictoryOrDefeatPanelShows(int panel)
 	{
 		Scenes.Level l = Play();
-		System.Action[] show = { l.pause.ShowUpgradePanel, Pause.ShowVictoryPanel, Pause.ShowDefeatPanel };
-		System.Action[] hide = { l.pause.HideUpgradePanel, Pause.HideVictoryPanel, Pause.HideDefeatPanel };
+		GameObject[] panels = { l.upgradeMenu, l.victoryPanel, l.defeatPanel };
+		System.Action[] show = { () => Click(l.upgradeButton), GameMaster.RegisterLevelWin, () => GameMaster.RegisterLife(5) };
 		show[panel]();
-		for (int i = 0; i < 2; i++)
-		{
-			Input.PressKey(KeyCode.Escape);
-			Host.Frame();
-		}
+		Escape();
+		Escape();
 		Assert.False(l.pausePanel.activeSelf);
-		hide[panel]();
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Click(panels[panel], panel == 0 ? "Close" : "Home");
+		if (panel > 0)
+		{
+			Host.Frame();
+			PlayerPrefs.SetInt("Wave", 2);
+			l = StartLevel();
+		}
+		Escape();
 		Assert.True(l.pausePanel.activeSelf);
 	}
 
@@ -439,12 +433,13 @@ public class LevelPlayTests : GameTest
 		Assert.Equal("5", stats.totalBugLabel.text);
 		Assert.Equal("4", stats.killedBugLabel.text);
 
-		l.pause.NextLevel();
+		Click(l.victoryPanel, "Next");
 		Host.Frames(2);
 		Assert.Equal(Scenes.FirstLevel + 1, Application.loadedLevel);
 		Assert.Equal(Scenes.FirstLevel + 1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(175f, GameSettings.TotalTime, 1);
 		Assert.Equal("1/3", Scenes.level.waveLabel.text);
+		Assert.Null(StartLevel(Scenes.FirstLevel + Scenes.LevelCount - 1).victoryPanel.transform.Find("Next"));
 	}
 
 	[Fact]

@@ -15,18 +15,6 @@ public class MenuTests : GameTest
 		return Scenes.menu;
 	}
 
-	// What NGUI does on a click: OnClick to the clicked object's scripts.
-	protected static void Click(GameObject button)
-	{
-		button.SendMessage("OnClick");
-	}
-
-	static void Escape()
-	{
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
-	}
-
 	[Fact]
 	public void SplashWaitsRealTimeThenLoadsTheMenu()
 	{
@@ -87,10 +75,11 @@ public class MenuTests : GameTest
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal("Sound Off", sprite.sprite2D.name);
 
-		Pause pause = StartLevel().pause;
+		Pause pause = Play().pause;
+		Escape();
 		sprite = pause.buttonSoundPause.GetComponent<UI2DSprite>();
 		Assert.Equal("Sound Off", sprite.sprite2D.name);
-		pause.SoundOnOff();
+		Click(pause.buttonSoundPause);
 		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal("Sound On", sprite.sprite2D.name);
 

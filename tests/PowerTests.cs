@@ -16,19 +16,6 @@ public class PowerTests : GameTest
 		Host.Frame();
 	}
 
-	// The power buttons' click lists.
-	static void ChooseMine(Scenes.Level l)
-	{
-		l.powers.setFlagMina();
-		l.powers.ActivateAvailableZones();
-	}
-
-	static void ChooseNuclear(Scenes.Level l)
-	{
-		l.powers.setFlagNuclear();
-		l.powers.ActivateAvailableZones();
-	}
-
 	static string Shown(GameObject button)
 	{
 		return button.GetComponent<UI2DSprite>().sprite2D.name;
@@ -46,7 +33,7 @@ public class PowerTests : GameTest
 	public void MineIsPlacedOnTerrainAndAWrongSpotShowsAnError()
 	{
 		Scenes.Level l = StartLevel();
-		ChooseMine(l);
+		Click(l.mineButton);
 		Assert.True(l.powerZone.activeSelf);
 		Assert.Equal("Mine Selected", Shown(l.mineButton));
 		Tap(Spot);
@@ -57,7 +44,7 @@ public class PowerTests : GameTest
 		Assert.False(l.powerZone.activeSelf);
 		Assert.Equal("Mine", Shown(l.mineButton));
 
-		ChooseMine(l);
+		Click(l.mineButton);
 		GameObject aoe = mine.GetComponent<MinePower>().aoe;
 		Assert.True(aoe.activeSelf);
 		Vector3 rockTop = l.rock.transform.position + new Vector3(0, 0.5f, 0);
@@ -75,7 +62,7 @@ public class PowerTests : GameTest
 		Assert.Equal("9", l.mineLabel.text);
 		Assert.True(l.powerZone.activeSelf);
 
-		l.powers.DeactivatePowersFlags();
+		Click(l.mineButton);
 		Assert.False(l.powerZone.activeSelf);
 		Assert.False(aoe.activeSelf);
 		Assert.Equal("Mine", Shown(l.mineButton));
@@ -105,7 +92,7 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		Vector3 launch = new Vector3(0.7f, 9.34f, -1.13f), bugTop = Spot + new Vector3(0, 1.5f, 0);
 		StillBug(l, 1, Spot);
-		ChooseNuclear(l);
+		Click(l.nuclearButton);
 		Assert.Equal("Nuclear Selected", Shown(l.nuclearButton));
 		Tap(bugTop);
 		GameObject nuclear = GameObject.Find("Nuclear");
@@ -114,6 +101,8 @@ public class PowerTests : GameTest
 		UIButton button = l.nuclearButton.GetComponent<UIButton>();
 		Assert.True(l.cooldown.activeSelf);
 		Assert.False(button.enabled);
+		Click(l.nuclearButton);
+		Assert.False(l.powerZone.activeSelf);
 		Host.Frames(9);
 		Assert.True(nuclear.transform.position == Vector3.MoveTowards(launch, bugTop, 5f));
 		Host.Seconds(0.5f);
@@ -135,7 +124,7 @@ public class PowerTests : GameTest
 	public void CheckpointSavedMidCooldownResumesTheCooldown()
 	{
 		Scenes.Level l = StartLevel();
-		ChooseNuclear(l);
+		Click(l.nuclearButton);
 		Tap(Spot);
 		Host.Seconds(5f);
 		GameMaster.CurrentWave = 2;
@@ -172,13 +161,13 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		if (mineLast)
 		{
-			ChooseNuclear(l);
-			ChooseMine(l);
+			Click(l.nuclearButton);
+			Click(l.mineButton);
 		}
 		else
 		{
-			ChooseMine(l);
-			ChooseNuclear(l);
+			Click(l.mineButton);
+			Click(l.nuclearButton);
 		}
 		Assert.Equal(mineLast ? "Mine Selected" : "Mine", Shown(l.mineButton));
 		Assert.Equal(mineLast ? "Nuclear" : "Nuclear Selected", Shown(l.nuclearButton));
@@ -195,7 +184,7 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		if (mineChosen)
 		{
-			ChooseMine(l);
+			Click(l.mineButton);
 		}
 		Tap(spot == "Terrain" ? Spot : new Vector3(0, 1, -7.8f));
 		Assert.Equal("10", l.mineLabel.text);
@@ -211,10 +200,12 @@ public class PowerTests : GameTest
 	{
 		Scenes.Level l = StartLevel();
 		GameMaster.MineCount = mines;
-		ChooseMine(l);
+		Click(l.mineButton);
 		Tap(Spot);
 		Assert.Equal(label, l.mineLabel.text);
 		Assert.Equal(enabled, l.mineButton.GetComponent<UIButton>().enabled);
 		Assert.Equal(enabled ? Color.white : Color.gray, l.mineButton.GetComponent<UI2DSprite>().color);
+		Click(l.mineButton);
+		Assert.Equal(enabled, l.powerZone.activeSelf);
 	}
 }

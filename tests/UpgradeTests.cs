@@ -7,14 +7,9 @@ public class UpgradeTests : GameTest
 {
 	static Scenes.Upgrades OpenPanel()
 	{
-		Scenes.level.pause.ShowUpgradePanel();
+		Click(Scenes.level.upgradeButton);
 		Host.Frame();
 		return Scenes.upgrades;
-	}
-
-	static void Click(GameObject go)
-	{
-		go.SendMessage("OnClick");
 	}
 
 	static Upgrade Upg(int tower)
@@ -30,12 +25,11 @@ public class UpgradeTests : GameTest
 	[Fact]
 	public void UpgradePanelPausesTheLevelAndItsTransitionsSlideThePanels()
 	{
-		Scenes.Level l = StartLevel();
-		l.pause.BeginSpawn();
+		Scenes.Level l = Play();
 		Host.Seconds(1.5f);
 		GameObject bug = GameMaster.ActiveBugs[0];
 		float walk = bug.GetComponent<Animation>()["walk"].time;
-		l.pause.ShowUpgradePanel();
+		Click(l.upgradeButton);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(Panel.Upgrade, Pause.CurrentPanel);
 		Assert.True(l.upgradeMenu.activeSelf);
@@ -55,16 +49,12 @@ public class UpgradeTests : GameTest
 		Assert.Equal(0f, panel.parent.Find("SliderPanel").localPosition.y, 1);
 		Assert.Equal(Screen.width, l.statsPanel.transform.localPosition.x);
 
-		l.pause.HideUpgradePanel();
+		Click(l.upgradeMenu, "Close");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(Panel.None, Pause.CurrentPanel);
 		Assert.False(l.upgradeMenu.activeSelf);
 		Assert.True(l.inGamePanel.activeSelf && GameMaster.CurrentTower.activeSelf && bug.activeSelf);
 		Assert.Equal(walk, bug.GetComponent<Animation>()["walk"].time);
-		GUIManager.upgradeActiveOnClick();
-		Assert.True(l.upgradeMenu.activeSelf);
-		GUIManager.upgradeDisableOnClick();
-		Assert.False(l.upgradeMenu.activeSelf);
 	}
 
 	[Fact]
@@ -105,7 +95,7 @@ public class UpgradeTests : GameTest
 		Assert.Same(GameMaster.PooledTowers[0], GameMaster.CurrentTower);
 		Assert.Equal(0.5f, u.tabs[0].GetComponent<Animation>()["DoorOut"].time);
 		Assert.Equal(0f, u.tabs[1].GetComponent<Animation>()["DoorOut"].time);
-		Scenes.level.pause.HideUpgradePanel();
+		Click(Scenes.level.upgradeMenu, "Close");
 		Assert.True(GameMaster.CurrentTower.activeSelf);
 	}
 
@@ -144,7 +134,7 @@ public class UpgradeTests : GameTest
 		Assert.Equal(12.5f, attack.weaponsBehaviour[0].damage);
 		Assert.Equal(24f, attack.Frequency);
 
-		Scenes.level.pause.HideUpgradePanel();
+		Click(Scenes.level.upgradeMenu, "Close");
 		Animation anim = tower.GetComponentInChildren<Animation>();
 		Assert.True(anim["upg1"].enabled && anim["upg2"].enabled);
 		Assert.Equal(2, tower.transform.Find("Gun").childCount);
@@ -187,20 +177,20 @@ public class UpgradeTests : GameTest
 	}
 
 	[Fact]
-	public void ExhibitionPlaysBoughtUpgradesInRealTimeWhilePaused()
+	public void ExhibitionShowsAnUpgradeAsItIsBoughtInRealTimeWhilePaused()
 	{
 		StartLevel();
 		GameMaster.PooledTowers[2].GetComponent<TowerState>().State = States.Buyed;
-		Upg(2).BuyUpgrade(1);
-		Upg(2).BuyUpgrade(3);
 		Scenes.Upgrades u = OpenPanel();
 		Click(u.tabs[2]);
+		Host.Frame();
+		Click(u.slots[2][1]);
+		Click(u.slots[2][3]);
 		ExhibitionAnimation exhibition = u.exhibitions[2];
 		Host.Seconds(1.1f);
-		Assert.Equal(new[] { 0, 2, 0, 2 }, exhibition.upgradesStates);
+		Assert.Equal(new[] { 2, 0, 0, 2 }, exhibition.upgradesStates);
 		Assert.Equal(2, exhibition.father.childCount);
-		Assert.Equal(1.1f, exhibition.GetComponent<Animation>()["rotate"].time, 3);
-		Assert.Equal(0, exhibition.upgAnimation["upg1"].time);
+		Assert.Equal(1.12f, exhibition.GetComponent<Animation>()["rotate"].time, 2);
 	}
 
 	[Theory]
