@@ -18,6 +18,10 @@ public static partial class Scenes
 		{
 			Host.AddLevel("Level" + i, BuildLevel);
 		}
+		// Script execution order: the fire joystick's trigger, which stops fire on every frame without
+		// a tap on it, updates after the attacks and before the touch aiming, which starts it again.
+		Host.SetExecutionOrder(typeof(TriggerOnMouseOrJoystick), 1);
+		Host.SetExecutionOrder(typeof(PlayerMoveController), 2);
 	}
 
 	// ---- small builders ----
@@ -275,7 +279,7 @@ public static partial class Scenes
 		public Camera mainCamera, uiCamera;
 		public GameObject commander, terrain, cubeBehind, rock;
 		public GameObject inGamePanel, pausePanel, victoryPanel, defeatPanel, upgradeMenu, statsPanel;
-		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, beginButton;
+		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, fireButton, beginButton;
 		public UILabel waveLabel, lifeLabel, moneyLabel, mineLabel;
 		public GameObject[] towers, bugs;
 		public GameObject bullet, mine, nuclear, crater, explosion, errorZone, points;
@@ -317,6 +321,11 @@ public static partial class Scenes
 		l.upgradeButton = Button("Upgrades", l.inGamePanel, "");
 		l.upgradeButton.transform.localPosition = new Vector3(2.5f, 0, 4.5f);
 		Box(l.upgradeButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		// The fire pad; its joystick's touch zone is where the UI camera shows it: about (180, 70) on screen.
+		l.fireButton = Obj("Fire", l.inGamePanel, new Vector3(0, 0, -4.5f));
+		Sprite2D(l.fireButton, "Fire");
+		Box(l.fireButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		l.fireButton.AddComponent<Joystick>().touchZone = new Rect(153, 43, 54, 54);
 		Obj("Rule", l.inGamePanel, new Vector3(0, -300, 0), "Rule");
 		Obj("Power Bar", null, new Vector3(0, 0, -8), "Power Bar");
 		Obj("Loading Cover", ui).AddComponent<HideOnLevelLoaded>();
@@ -633,6 +642,10 @@ public static partial class Scenes
 		{
 			(attack as MachineGunAttack).muzzleFlash = new List<GameObject> { flash };
 		}
+		// A tap on the fire joystick starts this tower's fire, no tap stops it.
+		TriggerOnMouseOrJoystick trigger = tower.AddComponent<TriggerOnMouseOrJoystick>();
+		trigger.mouseDownSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStartFire") } };
+		trigger.mouseUpSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStopFire") } };
 		tower.AddComponent<PlayerMoveController>().attack = attack;
 
 		TAnimation animation = tower.AddComponent<TAnimation>();

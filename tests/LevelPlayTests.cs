@@ -328,32 +328,33 @@ public class LevelPlayTests : GameTest
 		Assert.Equal("88888898", l.moneyLabel.text);
 	}
 
-	// A joystick's fire zone wired, through the trigger's signals, to the tower's attack in place of touch aiming.
+	// The fire pad's joystick, through the tower's trigger, fires without aiming; a touch elsewhere still aims and fires.
 	[Fact]
 	public void J09_AJoystickTapStartsFireOnceAndNoTapStopsIt()
 	{
-		Play();
+		Scenes.Level l = Play();
 		Attack attack = GameMaster.CurrentTower.GetComponent<Attack>();
-		GameMaster.CurrentTower.GetComponent<PlayerMoveController>().enabled = false;
-		attack.motor.facingDirection = Aimed;
-		Scenes.Obj("Fire Joystick").AddComponent<Joystick>().touchZone = new Rect(260, 0, 100, 100);
-		TriggerOnMouseOrJoystick trigger = Scenes.Obj("Fire Trigger").AddComponent<TriggerOnMouseOrJoystick>();
-		trigger.mouseDownSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStartFire" } } };
-		trigger.mouseUpSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStopFire" } } };
+		Aim();
 		Host.Frame();
-		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Vector3 pad = l.uiCamera.WorldToScreenPoint(l.fireButton.transform.position);
+		Touch tap = new Touch(new Vector2(pad.x, pad.y));
+		Input.SetTouches(tap);
 		Host.Seconds(0.5f);
 		Assert.True(attack.motor.firing);
 		Assert.NotEmpty(Bullets());
+		Assert.True(Vector3.Distance(Aimed, attack.motor.facingDirection.normalized) < 0.01f);
 		attack.OnStopFire();
 		Host.Frame();
 		Assert.False(attack.motor.firing);
 		Input.SetTouches();
 		Host.Frame();
-		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Input.SetTouches(tap);
 		Host.Frame();
 		Assert.True(attack.motor.firing);
-		Input.SetTouches(new Touch(new Vector2(100, 300)));
+		Input.SetTouches(new Touch(new Vector2(180, 400)));
+		Host.Seconds(0.5f);
+		Assert.Contains(Bullets(), b => Vector3.Distance(Vector3.forward, b.transform.forward) < 0.01f);
+		Input.SetTouches();
 		Host.Frame();
 		Assert.False(attack.motor.firing);
 		Assert.False((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
