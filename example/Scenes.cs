@@ -191,6 +191,8 @@ public static partial class Scenes
 		}
 
 		menu.newGameButton = Button("New Game", root, "New Game");
+		menu.newGameButton.AddComponent<UISprite>().height = 50;
+		menu.newGameButton.AddComponent<ReziseButton>();
 		menu.continueButton = Button("Continue", root, "Continue");
 		menu.continueButton.AddComponent<UISprite>();
 		menu.continueButton.GetComponent<UIButton>().disabledColor = Color.gray;
@@ -280,6 +282,9 @@ public static partial class Scenes
 		public GameObject commander, terrain, cubeBehind, rock;
 		public GameObject inGamePanel, pausePanel, victoryPanel, defeatPanel, upgradeMenu, statsPanel;
 		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, fireButton, beginButton;
+		public Animation tree;
+		public Dead deadBug;
+		public ParticleEmitter steam;
 		public UILabel waveLabel, lifeLabel, moneyLabel, mineLabel;
 		public GameObject[] towers, bugs;
 		public GameObject bullet, mine, nuclear, crater, explosion, errorZone, points;
@@ -305,16 +310,29 @@ public static partial class Scenes
 
 		BuildPrefabs(l);
 
+		l.tree = Anim(Obj("Tree", null, new Vector3(-7, 0, 6)), "sway", 2f, "bend", 2f);
+		l.tree.gameObject.AddComponent<TreeAnimation>();
+		GameObject body = Obj("Dead Bug", null, new Vector3(5, 0, 2));
+		Anim(body, "dead", 1f, "dissapear", 1f);
+		l.deadBug = body.AddComponent<Dead>();
+		l.deadBug.framePerSec = 10;
+		l.deadBug.loopSprites = new Texture2D[9];
+		for (int i = 0; i < 9; i++)
+		{
+			l.deadBug.loopSprites[i] = Tex("Dead " + i);
+		}
+
 		// The interface lies below the UI camera, its buttons with colliders that the camera's rays meet.
+		// The in-game panel waits for the level loader.
 		GameObject ui = Obj("UI Root", null, new Vector3(0, -110, 0));
-		l.inGamePanel = Obj("In Game Panel", ui);
+		l.inGamePanel = Inactive(Obj("In Game Panel", ui));
 		l.waveLabel = Label("Wave", l.inGamePanel, "", "Wave");
 		l.lifeLabel = Label("Health", l.inGamePanel, "", "Health");
 		l.moneyLabel = Label("Money", l.inGamePanel, "", "Money");
 		l.mineButton = Button("Mine Button", l.inGamePanel, "", "Mine Label");
 		l.mineButton.transform.localPosition = new Vector3(-2.5f, 0, -4.5f);
 		Box(l.mineButton, Vector3.zero, new Vector3(1, 0.2f, 1));
-		l.mineLabel = l.mineButton.GetComponentInChildren<UILabel>();
+		l.mineLabel = l.mineButton.transform.GetChild(0).GetComponent<UILabel>();
 		l.nuclearButton = Button("Nuclear Button", l.inGamePanel, "");
 		l.nuclearButton.transform.localPosition = new Vector3(2.5f, 0, -4.5f);
 		Box(l.nuclearButton, Vector3.zero, new Vector3(1, 0.2f, 1));
@@ -471,7 +489,9 @@ public static partial class Scenes
 		l.commander = Inactive(Obj("Commander Panel", ui));
 		ComanderCtrl commander = l.commander.AddComponent<ComanderCtrl>();
 		l.commander.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { defaultState = "ComanderAnim" };
-		commander.labelDescription = Inactive(Label("Description", l.commander, "Defend the base").gameObject);
+		commander.labelDescription = Inactive(Label("Description", l.commander, "Go. Hold the line.").gameObject);
+		commander.labelDescription.AddComponent<UITextList>();
+		commander.labelDescription.AddComponent<MyTypewriterEffect>().charsPerSecond = 10;
 		commander.audioEN = Sound(Obj("Voice EN", l.commander), "Commander EN", 3f);
 		commander.audioES = Sound(Obj("Voice ES", l.commander), "Commander ES", 3f);
 		Tween<TweenScale>(l.commander, 0.3f).to = Vector3.zero;
@@ -479,10 +499,12 @@ public static partial class Scenes
 		OnClick(l.beginButton, l.pause, "BeginSpawn", "ShowPanels");
 		l.beginButton.AddComponent<UIPlayTween>().tweenTarget = l.commander;
 
-		// The upgrade menu plays its own sound while the game is paused.
+		// The upgrade menu plays its own sound, and its steam, in real time while the game is paused.
 		l.upgradeMenu = Inactive(Obj("Upgrade Menu", ui));
 		Sound(l.upgradeMenu, "Upgrade Menu", 1f);
 		l.upgradeMenu.AddComponent<AudioUpgradePanel>();
+		l.steam = Obj("Steam", l.upgradeMenu).AddComponent<ParticleEmitter>();
+		l.steam.gameObject.AddComponent<SteamUpgradePanel>();
 		GameObject slider = Obj("SliderPanel", l.upgradeMenu, new Vector3(0, -200, 0));
 		Obj("Info", slider).transform.localScale = new Vector3(1, 40, 1);
 		Obj("UpgradePanel", l.upgradeMenu);
@@ -597,6 +619,8 @@ public static partial class Scenes
 		gui.hpMax = health;
 		gui.hpBarGreen = Tex("Health Bar");
 		Box(bug, new Vector3(0, 0.75f, 0), new Vector3(1f, 1.5f, 1f));
+		// The Enemies layer, which the laser's ray looks for.
+		bug.layer = 8;
 		Sound(bug, "Splat", 0.5f);
 		return bug;
 	}
@@ -647,6 +671,10 @@ public static partial class Scenes
 		trigger.mouseDownSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStartFire") } };
 		trigger.mouseUpSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStopFire") } };
 		tower.AddComponent<PlayerMoveController>().attack = attack;
+		if (typeof(TAnimation) == typeof(LaserAnimation))
+		{
+			tower.AddComponent<PerFrameRaycast>().muzzle = fires[0].transform;
+		}
 
 		TAnimation animation = tower.AddComponent<TAnimation>();
 		animation.AIAttack = attack;

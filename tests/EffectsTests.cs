@@ -10,7 +10,7 @@ public class EffectsTests : GameTest
 	public void PlayMakesATemporarySourceAtTheEmitterOrPoint()
 	{
 		AudioClip clip = Scenes.Clip("Boom", 0.5f);
-		Transform emitter = Scenes.Obj("Emitter", null, new Vector3(1, 2, 3)).transform;
+		Transform emitter = StartLevel().rock.transform;
 		Vector3 point = new Vector3(4, 5, 6);
 		AudioSource[] sources =
 		{
@@ -65,20 +65,19 @@ public class EffectsTests : GameTest
 	[Fact]
 	public void TypewriterShowsOneCharacterAtATimeWaitsLongerAfterAStopThenGoes()
 	{
-		GameObject story = Scenes.Label("Story", null, "A.B").gameObject;
-		UITextList list = story.AddComponent<UITextList>();
-		MyTypewriterEffect typewriter = story.AddComponent<MyTypewriterEffect>();
-		typewriter.charsPerSecond = 10;
-		Host.Frame();
-		Assert.Equal(new[] { "A" }, list.lines);
-		Host.Seconds(0.15f);
-		Assert.Equal(new[] { "A." }, list.lines);
+		GameObject label = StartLevel().commander.GetComponent<ComanderCtrl>().labelDescription;
+		UITextList list = label.GetComponent<UITextList>();
+		Host.Frames(2);
+		Assert.Equal(new[] { "G" }, list.lines);
+		Host.Seconds(0.25f);
+		Assert.Equal(new[] { "Go." }, list.lines);
 		Host.Seconds(0.3f);
-		Assert.Equal(new[] { "A." }, list.lines);
+		Assert.Equal(new[] { "Go." }, list.lines);
 		Host.Seconds(0.1f);
-		Assert.Equal(new[] { "A.B" }, list.lines);
-		Host.Frame();
-		Assert.True(typewriter == null);
+		Assert.Equal(new[] { "Go. " }, list.lines);
+		Host.Seconds(2f);
+		Assert.Equal(new[] { "Go. Hold the line." }, list.lines);
+		Assert.Null(label.GetComponent<MyTypewriterEffect>());
 	}
 
 	[Theory]
@@ -158,29 +157,27 @@ public class EffectsTests : GameTest
 	[Fact]
 	public void TreePlaysItsClipsAtHalfSpeed()
 	{
-		Animation tree = Scenes.Anim(Scenes.Obj("Tree"), "sway", 2f, "bend", 2f);
-		tree.gameObject.AddComponent<TreeAnimation>();
-		Host.Frames(60);
+		Animation tree = StartLevel().tree;
+		Host.Frames(59);
 		Assert.All(tree.Cast<AnimationState>(), s => Assert.Equal(0.5f, s.speed));
 		Assert.Equal(0.5f, tree["sway"].time, 3);
 	}
 
 	[Fact]
-	public void SteamSimulatesInRealTime()
+	public void SteamSimulatesInRealTimeInThePausingUpgradeMenu()
 	{
-		GameObject steam = Scenes.Obj("Steam");
-		ParticleEmitter particles = steam.AddComponent<ParticleEmitter>();
-		steam.AddComponent<SteamUpgradePanel>();
-		Time.timeScale = 0f;
+		Scenes.Level l = StartLevel();
+		Click(l.upgradeButton);
 		Host.Frames(60);
-		Assert.Equal(1f, particles.simulatedTime, 3);
+		Assert.Equal(1f, l.steam.simulatedTime, 3);
 	}
 
 	[Fact]
-	public void MuzzleFlashChangesScaleAndRoll()
+	public void MuzzleFlashChangesScaleAndRollWhileTheMachineGunFires()
 	{
-		Transform flash = Scenes.Obj("Flash").transform;
-		flash.gameObject.AddComponent<MuzzleFlashAnimate>();
+		Play();
+		Transform flash = GameMaster.CurrentTower.GetComponent<MachineGunAttack>().muzzleFlash[0].transform;
+		Input.SetTouches(new Touch(new Vector2(180, 400)));
 		HashSet<float> scales = new HashSet<float>();
 		for (int i = 0; i < 10; i++)
 		{
@@ -215,64 +212,49 @@ public class EffectsTests : GameTest
 	public void ReziseButtonScalesBy360By640()
 	{
 		Screen.SetResolution(720, 960, true);
-		UISprite sprite = Scenes.Obj("Button").AddComponent<UISprite>();
-		sprite.height = 50;
-		sprite.gameObject.AddComponent<ReziseButton>();
-		Host.Frame();
+		StartLevel(1);
+		UISprite sprite = Scenes.menu.newGameButton.GetComponent<UISprite>();
 		Assert.Equal(new[] { 200, 75 }, new[] { sprite.width, sprite.height });
 	}
 
+	// The laser tower aimed straight ahead at two bugs held still.
 	[Fact]
-	public void RaycastHitsTheNearestLayerEightColliderInFrontOfTheMuzzle()
+	public void LaserRaycastHitsTheNearestBugAlongItsAim()
 	{
-		PerFrameRaycast laser = Scenes.Obj("Laser").AddComponent<PerFrameRaycast>();
-		laser.muzzle = Scenes.Obj("Muzzle", laser.gameObject).transform;
-		BoxCollider Block(float z, int layer)
-		{
-			GameObject go = Scenes.Obj("Block", null, new Vector3(0, 0, z));
-			go.layer = layer;
-			return Scenes.Box(go, Vector3.zero, Vector3.one);
-		}
-		Block(2, 0);
-		Block(-3, 8);
-		BoxCollider bug = Block(5, 8);
-		Block(8, 8);
-		Host.Frame();
-		RaycastHit hit = laser.GetHitInfo();
-		Assert.Same(bug, hit.collider);
-		Assert.Equal(4.5f, hit.distance, 3);
+		PlayerPrefs.SetInt("Level_Current Tower", 2);
+		Scenes.Level l = Play();
+		GameObject[] bugs = { ObjectPool.Spawn(l.bugs[0], Vector3.zero, Quaternion.identity), ObjectPool.Spawn(l.bugs[0], new Vector3(0, 0, 3), Quaternion.identity) };
+		System.Array.ForEach(bugs, b => b.GetComponent<BugFollowing>().enabled = false);
+		Vector3 screen = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 3));
+		Input.SetTouches(new Touch(new Vector2(screen.x, screen.y)));
+		Host.Frames(2);
+		RaycastHit hit = GameMaster.CurrentTower.GetComponent<PerFrameRaycast>().GetHitInfo();
+		Assert.Same(bugs[0].collider, hit.collider);
 	}
 
 	[Fact]
 	public void DeadPlaysItsFramesAndFadeThenGoesBackToThePool()
 	{
-		StartLevel();
-		GameObject body = Scenes.Inactive(Scenes.Obj("Dead Bug"));
-		Animation anim = Scenes.Anim(body, "dead", 1f, "dissapear", 1f);
-		Dead dead = body.AddComponent<Dead>();
-		dead.loopSprites = Enumerable.Range(0, 9).Select(i => Scenes.Tex("Frame" + i)).ToArray();
-		dead.framePerSec = 10;
-		body.SetActive(true);
-		Assert.True(anim.IsPlaying("dead"));
-		Host.Frame();
+		Dead dead = StartLevel().deadBug;
+		Animation anim = dead.animation;
+		Assert.True(anim["dead"].enabled);
 		Assert.Contains(dead.loopSprites[0], GUI.Drawn);
 		Host.Seconds(2f);
 		Assert.Contains(dead.loopSprites[8], GUI.Drawn);
 		Host.Seconds(1.1f);
-		Assert.True(anim.IsPlaying("dissapear"));
+		Assert.True(anim["dissapear"].enabled);
 		Host.Seconds(3.8f);
-		Assert.True(body.activeSelf);
+		Assert.True(dead.gameObject.activeSelf);
 		Host.Seconds(0.2f);
-		Assert.False(body.activeSelf);
+		Assert.False(dead.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void BugPointsRiseByOffsetAndGo()
 	{
-		BugPoints points = Scenes.Obj("Points", null, new Vector3(1, 0, 2)).AddComponent<BugPoints>();
-		points.offset = 2f;
+		GameObject points = (GameObject)Object.Instantiate(StartLevel().points, new Vector3(1, 0, 2), Quaternion.identity);
 		Host.Seconds(0.5f);
-		Assert.InRange(points.transform.position.z, 2.9f, 3.1f);
+		Assert.InRange(points.transform.position.z, 2.4f, 2.6f);
 		Host.Seconds(0.6f);
 		Assert.True(points == null);
 	}

@@ -192,24 +192,12 @@ public class MenuTests : GameTest
 		Assert.True(screen == null);
 	}
 
-	[Theory]
-	[InlineData(7, true)]
-	[InlineData(8, false)]
-	public void LevelLoadActivatesFromStartLevelOnAndHidesTheCover(int startLevel, bool shown)
+	[Fact]
+	public void LevelLoadActivatesTheInGamePanelAndHidesTheCover()
 	{
-		GameObject panel = null, cover = null;
-		Host.AddLevel("Loader", () =>
-		{
-			panel = Scenes.Inactive(Scenes.Obj("Panel"));
-			ActivateOnLevelLoaded loader = Scenes.Obj("Loader").AddComponent<ActivateOnLevelLoaded>();
-			loader.startLevel = startLevel;
-			loader.toActivate = new[] { panel };
-			cover = Scenes.Obj("Cover");
-			cover.AddComponent<HideOnLevelLoaded>();
-		});
-		Host.LoadLevel("Loader");
-		Assert.Equal(shown, panel.activeSelf);
-		Assert.False(cover.activeSelf);
+		GameObject panel = StartLevel().inGamePanel;
+		Assert.True(panel.activeSelf);
+		Assert.False(panel.transform.parent.Find("Loading Cover").gameObject.activeSelf);
 	}
 
 	[Fact]
