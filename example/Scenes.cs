@@ -18,6 +18,10 @@ public static partial class Scenes
 		{
 			Host.AddLevel("Level" + i, BuildLevel);
 		}
+		// Script execution order: the fire joystick's trigger, which stops fire on every frame without
+		// a tap on it, updates after the attacks and before the touch aiming, which starts it again.
+		Host.SetExecutionOrder(typeof(TriggerOnMouseOrJoystick), 1);
+		Host.SetExecutionOrder(typeof(PlayerMoveController), 2);
 	}
 
 	// ---- small builders ----
@@ -187,6 +191,8 @@ public static partial class Scenes
 		}
 
 		menu.newGameButton = Button("New Game", root, "New Game");
+		menu.newGameButton.AddComponent<UISprite>().height = 50;
+		menu.newGameButton.AddComponent<ReziseButton>();
 		menu.continueButton = Button("Continue", root, "Continue");
 		menu.continueButton.AddComponent<UISprite>();
 		menu.continueButton.GetComponent<UIButton>().disabledColor = Color.gray;
@@ -235,10 +241,10 @@ public static partial class Scenes
 		OnClick(menu.quitAlert.transform.Find("No").gameObject, menu.option, "HideAlert");
 	}
 
-	// The button's On Click list: the handler that NGUI calls on a click.
-	static void OnClick(GameObject button, MonoBehaviour receiver, string action)
+	// The button's On Click list: the handlers of the receiver that NGUI calls on a click, in order.
+	static void OnClick(GameObject button, MonoBehaviour receiver, params string[] actions)
 	{
-		button.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[] { Receiver(receiver.gameObject, action) };
+		button.GetComponent<UIButton>().onClick.receivers = System.Array.ConvertAll(actions, action => Receiver(receiver.gameObject, action));
 	}
 
 	// One entry of a click or change list: the object and the handler's name.
@@ -275,7 +281,10 @@ public static partial class Scenes
 		public Camera mainCamera, uiCamera;
 		public GameObject commander, terrain, cubeBehind, rock;
 		public GameObject inGamePanel, pausePanel, victoryPanel, defeatPanel, upgradeMenu, statsPanel;
-		public GameObject mineButton, nuclearButton, cooldown, powerZone;
+		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, fireButton, beginButton;
+		public Animation tree;
+		public Dead deadBug;
+		public ParticleEmitter steam;
 		public UILabel waveLabel, lifeLabel, moneyLabel, mineLabel;
 		public GameObject[] towers, bugs;
 		public GameObject bullet, mine, nuclear, crater, explosion, errorZone, points;
@@ -301,19 +310,40 @@ public static partial class Scenes
 
 		BuildPrefabs(l);
 
+		l.tree = Anim(Obj("Tree", null, new Vector3(-7, 0, 6)), "sway", 2f, "bend", 2f);
+		l.tree.gameObject.AddComponent<TreeAnimation>();
+		GameObject body = Obj("Dead Bug", null, new Vector3(5, 0, 2));
+		Anim(body, "dead", 1f, "dissapear", 1f);
+		l.deadBug = body.AddComponent<Dead>();
+		l.deadBug.framePerSec = 10;
+		l.deadBug.loopSprites = new Texture2D[9];
+		for (int i = 0; i < 9; i++)
+		{
+			l.deadBug.loopSprites[i] = Tex("Dead " + i);
+		}
+
 		// The interface lies below the UI camera, its buttons with colliders that the camera's rays meet.
+		// The in-game panel waits for the level loader.
 		GameObject ui = Obj("UI Root", null, new Vector3(0, -110, 0));
-		l.inGamePanel = Obj("In Game Panel", ui);
+		l.inGamePanel = Inactive(Obj("In Game Panel", ui));
 		l.waveLabel = Label("Wave", l.inGamePanel, "", "Wave");
 		l.lifeLabel = Label("Health", l.inGamePanel, "", "Health");
 		l.moneyLabel = Label("Money", l.inGamePanel, "", "Money");
 		l.mineButton = Button("Mine Button", l.inGamePanel, "", "Mine Label");
 		l.mineButton.transform.localPosition = new Vector3(-2.5f, 0, -4.5f);
 		Box(l.mineButton, Vector3.zero, new Vector3(1, 0.2f, 1));
-		l.mineLabel = l.mineButton.GetComponentInChildren<UILabel>();
+		l.mineLabel = l.mineButton.transform.GetChild(0).GetComponent<UILabel>();
 		l.nuclearButton = Button("Nuclear Button", l.inGamePanel, "");
 		l.nuclearButton.transform.localPosition = new Vector3(2.5f, 0, -4.5f);
 		Box(l.nuclearButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		l.upgradeButton = Button("Upgrades", l.inGamePanel, "");
+		l.upgradeButton.transform.localPosition = new Vector3(2.5f, 0, 4.5f);
+		Box(l.upgradeButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		// The fire pad; its joystick's touch zone is where the UI camera shows it: about (180, 70) on screen.
+		l.fireButton = Obj("Fire", l.inGamePanel, new Vector3(0, 0, -4.5f));
+		Sprite2D(l.fireButton, "Fire");
+		Box(l.fireButton, Vector3.zero, new Vector3(1, 0.2f, 1));
+		l.fireButton.AddComponent<Joystick>().touchZone = new Rect(153, 43, 54, 54);
 		Obj("Rule", l.inGamePanel, new Vector3(0, -300, 0), "Rule");
 		Obj("Power Bar", null, new Vector3(0, 0, -8), "Power Bar");
 		Obj("Loading Cover", ui).AddComponent<HideOnLevelLoaded>();
@@ -354,6 +384,8 @@ public static partial class Scenes
 		UpdateNuclear updateNuclear = powers.AddComponent<UpdateNuclear>();
 		updateNuclear.spriteNames = new Sprite[] { Spr("Nuclear"), Spr("Nuclear Selected") };
 		updateNuclear.nuclear = l.nuclearButton;
+		OnClick(l.mineButton, l.powers, "setFlagMina", "ActivateAvailableZones");
+		OnClick(l.nuclearButton, l.powers, "setFlagNuclear", "ActivateAvailableZones");
 
 		BuildSpawn(l);
 		BuildStats(l, ui);
@@ -433,6 +465,7 @@ public static partial class Scenes
 
 	static void BuildPanels(Level l, GameObject ui)
 	{
+		l.pause = Obj("Pause").AddComponent<Pause>();
 		l.pausePanel = Obj("Pause Panel", ui);
 		l.victoryPanel = Inactive(Obj("Victory Panel", ui));
 		l.defeatPanel = Inactive(Obj("Defeat Panel", ui));
@@ -441,22 +474,51 @@ public static partial class Scenes
 		stats.globalTimeLabel = Label("Global Time", stats.gameObject, "");
 		stats.totalBugLabel = Label("Total Bugs", stats.gameObject, "");
 		stats.killedBugLabel = Label("Killed Bugs", stats.gameObject, "");
+		// The last level's victory panel has no Next: there is no scene after it.
+		if (Application.loadedLevel < FirstLevel + LevelCount - 1)
+		{
+			OnClick(Button("Next", l.victoryPanel, "Next"), l.pause, "NextLevel");
+		}
+		// Restart resets the current panel itself; Home leaves it to the panel's Hide.
+		OnClick(Button("Restart", l.victoryPanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.victoryPanel, "Home"), l.pause, "ShowHomePanel", "HideVictoryPanel");
+		OnClick(Button("Restart", l.defeatPanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.defeatPanel, "Home"), l.pause, "ShowHomePanel", "HideDefeatPanel");
 
+		// The animator controller's default state is ComanderAnim; Begin starts the waves and shrinks the panel away.
 		l.commander = Inactive(Obj("Commander Panel", ui));
 		ComanderCtrl commander = l.commander.AddComponent<ComanderCtrl>();
-		l.commander.AddComponent<Animator>();
-		commander.labelDescription = Inactive(Label("Description", l.commander, "Defend the base").gameObject);
+		l.commander.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { defaultState = "ComanderAnim" };
+		commander.labelDescription = Inactive(Label("Description", l.commander, "Go. Hold the line.").gameObject);
+		commander.labelDescription.AddComponent<UITextList>();
+		commander.labelDescription.AddComponent<MyTypewriterEffect>().charsPerSecond = 10;
 		commander.audioEN = Sound(Obj("Voice EN", l.commander), "Commander EN", 3f);
 		commander.audioES = Sound(Obj("Voice ES", l.commander), "Commander ES", 3f);
+		Tween<TweenScale>(l.commander, 0.3f).to = Vector3.zero;
+		l.beginButton = Button("Begin", l.commander, "Begin");
+		OnClick(l.beginButton, l.pause, "BeginSpawn", "ShowPanels");
+		l.beginButton.AddComponent<UIPlayTween>().tweenTarget = l.commander;
 
+		// The upgrade menu plays its own sound, and its steam, in real time while the game is paused.
 		l.upgradeMenu = Inactive(Obj("Upgrade Menu", ui));
+		Sound(l.upgradeMenu, "Upgrade Menu", 1f);
+		l.upgradeMenu.AddComponent<AudioUpgradePanel>();
+		l.steam = Obj("Steam", l.upgradeMenu).AddComponent<ParticleEmitter>();
+		l.steam.gameObject.AddComponent<SteamUpgradePanel>();
 		GameObject slider = Obj("SliderPanel", l.upgradeMenu, new Vector3(0, -200, 0));
 		Obj("Info", slider).transform.localScale = new Vector3(1, 40, 1);
 		Obj("UpgradePanel", l.upgradeMenu);
-		Obj("GUI Manager").AddComponent<GUIManager>().upgradeMenu = l.upgradeMenu;
+		GUIManager gui = Obj("GUI Manager").AddComponent<GUIManager>();
+		gui.upgradeMenu = l.upgradeMenu;
+		l.upgradeButton.GetComponent<UIButton>().onClick.receivers = new ReceiverItem[]
+		{
+			Receiver(l.pause.gameObject, "ShowUpgradePanel"), Receiver(gui.gameObject, "upgradeActiveOnClick"),
+		};
+		Button("Close", l.upgradeMenu, "Close").GetComponent<UIButton>().onClick.receivers = new ReceiverItem[]
+		{
+			Receiver(l.pause.gameObject, "HideUpgradePanel"), Receiver(gui.gameObject, "upgradeDisableOnClick"),
+		};
 
-		GameObject pauseObject = Obj("Pause");
-		l.pause = pauseObject.AddComponent<Pause>();
 		l.pause.pausePanel = l.pausePanel;
 		l.pause.defeatPanel = l.defeatPanel;
 		l.pause.victoryPanel = l.victoryPanel;
@@ -467,6 +529,10 @@ public static partial class Scenes
 		l.pause.buttonSoundPause = Button("Sound", l.pausePanel, "Sound");
 		l.pause.soundEnabledName = Spr("Sound On");
 		l.pause.soundDisabledName = Spr("Sound Off");
+		OnClick(l.pause.buttonSoundPause, l.pause, "SoundOnOff");
+		OnClick(Button("Resume", l.pausePanel, "Resume"), l.pause, "ShowPanels");
+		OnClick(Button("Restart", l.pausePanel, "Restart"), l.pause, "RestartLevel");
+		OnClick(Button("Home", l.pausePanel, "Home"), l.pause, "ShowHomePanel");
 		BuildUpgradePanel(l);
 	}
 
@@ -553,6 +619,8 @@ public static partial class Scenes
 		gui.hpMax = health;
 		gui.hpBarGreen = Tex("Health Bar");
 		Box(bug, new Vector3(0, 0.75f, 0), new Vector3(1f, 1.5f, 1f));
+		// The Enemies layer, which the laser's ray looks for.
+		bug.layer = 8;
 		Sound(bug, "Splat", 0.5f);
 		return bug;
 	}
@@ -598,7 +666,15 @@ public static partial class Scenes
 		{
 			(attack as MachineGunAttack).muzzleFlash = new List<GameObject> { flash };
 		}
+		// A tap on the fire joystick starts this tower's fire, no tap stops it.
+		TriggerOnMouseOrJoystick trigger = tower.AddComponent<TriggerOnMouseOrJoystick>();
+		trigger.mouseDownSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStartFire") } };
+		trigger.mouseUpSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStopFire") } };
 		tower.AddComponent<PlayerMoveController>().attack = attack;
+		if (typeof(TAnimation) == typeof(LaserAnimation))
+		{
+			tower.AddComponent<PerFrameRaycast>().muzzle = fires[0].transform;
+		}
 
 		TAnimation animation = tower.AddComponent<TAnimation>();
 		animation.AIAttack = attack;

@@ -5,15 +5,6 @@ using Xunit;
 
 public class LevelPlayTests : GameTest
 {
-	// The level with the commander panel's button pressed.
-	static Scenes.Level Play()
-	{
-		Scenes.Level l = StartLevel();
-		l.pause.BeginSpawn();
-		l.pause.ShowPanels();
-		return l;
-	}
-
 	// A pooled bug set on the first path, as Spawn sets it.
 	static Health Bug(int kind, Vector3 at)
 	{
@@ -54,10 +45,7 @@ public class LevelPlayTests : GameTest
 		Animator animator = l.commander.GetComponent<Animator>();
 		AudioSource voice = language == "English" ? c.audioEN : c.audioES, other = language == "English" ? c.audioES : c.audioEN;
 		Assert.True(l.commander.activeSelf);
-		Host.Frame();
 		Assert.False(c.labelDescription.activeSelf);
-
-		animator.Play("ComanderAnim");
 		Host.Frame();
 		Assert.True(c.labelDescription.activeSelf);
 		Assert.True(voice.isPlaying);
@@ -69,9 +57,10 @@ public class LevelPlayTests : GameTest
 		Assert.False(voice.isPlaying);
 		Assert.Empty(GameMaster.ActiveBugs);
 
-		l.pause.BeginSpawn();
-		Host.Frame();
+		Click(l.beginButton);
+		Host.Seconds(0.4f);
 		Assert.Single(GameMaster.ActiveBugs);
+		Assert.Equal(Vector3.zero, l.commander.transform.localScale);
 	}
 
 	[Theory]
@@ -142,9 +131,9 @@ public class LevelPlayTests : GameTest
 		Play();
 		Host.Frame();
 		Host.LoadLevel(1);
-		Scenes.menu.newGameButton.SendMessage("OnClick");
+		Click(Scenes.menu.newGameButton);
 		Host.Frames(2);
-		Scenes.level.pause.BeginSpawn();
+		Click(Scenes.level.beginButton);
 		Host.Frame();
 		Assert.True(Scenes.level.gameMaster.statsBugs[0].Discovered);
 		Assert.True(Scenes.level.gameMaster.alertsNewBug[0].GetComponent<TweenScale>().playing);
@@ -225,12 +214,11 @@ public class LevelPlayTests : GameTest
 	{
 		Scenes.Level l = Play();
 		MovementMotor motor = GameMaster.CurrentTower.GetComponent<MovementMotor>();
-		Host.Frame();
-		l.pause.ShowPanels();
+		Escape();
 		Aim();
 		Host.Frames(3);
 		Assert.Equal(Vector3.zero, motor.facingDirection);
-		l.pause.ShowPanels();
+		Click(l.pausePanel, "Resume");
 		Vector3 button = l.uiCamera.WorldToScreenPoint(l.mineButton.transform.position);
 		Input.SetTouches(new Touch(new Vector2(button.x, button.y)));
 		Host.Seconds(0.5f);
@@ -356,32 +344,33 @@ public class LevelPlayTests : GameTest
 		Assert.Equal("88888898", l.moneyLabel.text);
 	}
 
-	// A joystick's fire zone wired, through the trigger's signals, to the tower's attack in place of touch aiming.
+	// The fire pad's joystick, through the tower's trigger, fires without aiming; a touch elsewhere still aims and fires.
 	[Fact]
 	public void J09_AJoystickTapStartsFireOnceAndNoTapStopsIt()
 	{
-		Play();
+		Scenes.Level l = Play();
 		Attack attack = GameMaster.CurrentTower.GetComponent<Attack>();
-		GameMaster.CurrentTower.GetComponent<PlayerMoveController>().enabled = false;
-		attack.motor.facingDirection = Aimed;
-		Scenes.Obj("Fire Joystick").AddComponent<Joystick>().touchZone = new Rect(260, 0, 100, 100);
-		TriggerOnMouseOrJoystick trigger = Scenes.Obj("Fire Trigger").AddComponent<TriggerOnMouseOrJoystick>();
-		trigger.mouseDownSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStartFire" } } };
-		trigger.mouseUpSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = attack.gameObject, action = "OnStopFire" } } };
+		Aim();
 		Host.Frame();
-		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Vector3 pad = l.uiCamera.WorldToScreenPoint(l.fireButton.transform.position);
+		Touch tap = new Touch(new Vector2(pad.x, pad.y));
+		Input.SetTouches(tap);
 		Host.Seconds(0.5f);
 		Assert.True(attack.motor.firing);
 		Assert.NotEmpty(Bullets());
+		Assert.True(Vector3.Distance(Aimed, attack.motor.facingDirection.normalized) < 0.01f);
 		attack.OnStopFire();
 		Host.Frame();
 		Assert.False(attack.motor.firing);
 		Input.SetTouches();
 		Host.Frame();
-		Input.SetTouches(new Touch(new Vector2(300, 50)));
+		Input.SetTouches(tap);
 		Host.Frame();
 		Assert.True(attack.motor.firing);
-		Input.SetTouches(new Touch(new Vector2(100, 300)));
+		Input.SetTouches(new Touch(new Vector2(180, 400)));
+		Host.Seconds(0.5f);
+		Assert.Contains(Bullets(), b => Vector3.Distance(Vector3.forward, b.transform.forward) < 0.01f);
+		Input.SetTouches();
 		Host.Frame();
 		Assert.False(attack.motor.firing);
 		Assert.False((attack as MachineGunAttack).muzzleFlash[0].activeSelf);
@@ -391,32 +380,36 @@ public class LevelPlayTests : GameTest
 	public void J10_EscapeTogglesThePauseAndItsButtonsRestartOrLeave()
 	{
 		Scenes.Level l = Play();
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Escape();
 		Assert.True(l.pausePanel.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Assert.Equal(levelStatus.inPause, GameSettings.State);
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Escape();
 		Assert.False(l.pausePanel.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(AudioListener.pause);
+		Escape();
+		Click(l.pausePanel, "Resume");
+		Assert.False(l.pausePanel.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
 
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
-		l.pause.RestartLevel();
+		Escape();
+		Click(l.pausePanel, "Restart");
 		Host.Frames(2);
 		Assert.NotSame(l, Scenes.level);
 		Assert.Equal(Scenes.FirstLevel, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Scenes.level.commander.activeSelf);
-		Scenes.level.pause.ShowHomePanel();
+		Click(Scenes.level.beginButton);
+		Escape();
+		Click(Scenes.level.pausePanel, "Home");
 		Host.Frame();
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 	}
 
+	// Close goes back to the level; Home leaves it, so Escape is tried in a level continued past its first wave.
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
@@ -424,18 +417,20 @@ public class LevelPlayTests : GameTest
 	public void EscapeDoesNothingWhileTheUpgradeVictoryOrDefeatPanelShows(int panel)
 	{
 		Scenes.Level l = Play();
-		System.Action[] show = { l.pause.ShowUpgradePanel, Pause.ShowVictoryPanel, Pause.ShowDefeatPanel };
-		System.Action[] hide = { l.pause.HideUpgradePanel, Pause.HideVictoryPanel, Pause.HideDefeatPanel };
+		GameObject[] panels = { l.upgradeMenu, l.victoryPanel, l.defeatPanel };
+		System.Action[] show = { () => Click(l.upgradeButton), GameMaster.RegisterLevelWin, () => GameMaster.RegisterLife(5) };
 		show[panel]();
-		for (int i = 0; i < 2; i++)
-		{
-			Input.PressKey(KeyCode.Escape);
-			Host.Frame();
-		}
+		Escape();
+		Escape();
 		Assert.False(l.pausePanel.activeSelf);
-		hide[panel]();
-		Input.PressKey(KeyCode.Escape);
-		Host.Frame();
+		Click(panels[panel], panel == 0 ? "Close" : "Home");
+		if (panel > 0)
+		{
+			Host.Frame();
+			PlayerPrefs.SetInt("Wave", 2);
+			l = StartLevel();
+		}
+		Escape();
 		Assert.True(l.pausePanel.activeSelf);
 	}
 
@@ -455,16 +450,17 @@ public class LevelPlayTests : GameTest
 		Assert.Equal("5", stats.totalBugLabel.text);
 		Assert.Equal("4", stats.killedBugLabel.text);
 
-		l.pause.NextLevel();
+		Click(l.victoryPanel, "Next");
 		Host.Frames(2);
 		Assert.Equal(Scenes.FirstLevel + 1, Application.loadedLevel);
 		Assert.Equal(Scenes.FirstLevel + 1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(175f, GameSettings.TotalTime, 1);
 		Assert.Equal("1/3", Scenes.level.waveLabel.text);
-		Scenes.level.pause.BeginSpawn();
+		Click(Scenes.level.beginButton);
 		Host.Seconds(5f);
 		GameMaster.RegisterLevelWin();
 		Assert.Equal("00:00:05", Scenes.level.victoryPanel.GetComponentInChildren<PlayerStats>().levelTimeLabel.text);
+		Assert.Null(StartLevel(Scenes.FirstLevel + Scenes.LevelCount - 1).victoryPanel.transform.Find("Next"));
 	}
 
 	[Fact]

@@ -18,19 +18,6 @@ public class PowerTests : GameTest
 		Host.Frame();
 	}
 
-	// The power buttons' click lists.
-	static void ChooseMine(Scenes.Level l)
-	{
-		l.powers.setFlagMina();
-		l.powers.ActivateAvailableZones();
-	}
-
-	static void ChooseNuclear(Scenes.Level l)
-	{
-		l.powers.setFlagNuclear();
-		l.powers.ActivateAvailableZones();
-	}
-
 	// The first active pooled copy of a prefab, as the pool hands them out; null when none is.
 	static GameObject Spawned(GameObject prefab)
 	{
@@ -54,7 +41,7 @@ public class PowerTests : GameTest
 	public void MineIsPlacedOnTerrainAndAWrongSpotShowsAnError()
 	{
 		Scenes.Level l = StartLevel();
-		ChooseMine(l);
+		Click(l.mineButton);
 		Assert.True(l.powerZone.activeSelf);
 		Assert.Equal("Mine Selected", Shown(l.mineButton));
 		Tap(Spot);
@@ -65,7 +52,7 @@ public class PowerTests : GameTest
 		Assert.False(l.powerZone.activeSelf);
 		Assert.Equal("Mine", Shown(l.mineButton));
 
-		ChooseMine(l);
+		Click(l.mineButton);
 		GameObject aoe = mine.GetComponent<MinePower>().aoe;
 		Assert.True(aoe.activeSelf);
 		Vector3 rockTop = l.rock.transform.position + new Vector3(0, 0.5f, 0);
@@ -83,7 +70,7 @@ public class PowerTests : GameTest
 		Assert.Equal("9", l.mineLabel.text);
 		Assert.True(l.powerZone.activeSelf);
 
-		l.powers.DeactivatePowersFlags();
+		Click(l.mineButton);
 		Assert.False(l.powerZone.activeSelf);
 		Assert.False(aoe.activeSelf);
 		Assert.Equal("Mine", Shown(l.mineButton));
@@ -113,7 +100,7 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		Vector3 launch = new Vector3(0.7f, 9.34f, -1.13f), bugTop = Spot + new Vector3(0, 1.5f, 0);
 		StillBug(l, 1, Spot);
-		ChooseNuclear(l);
+		Click(l.nuclearButton);
 		Assert.Equal("Nuclear Selected", Shown(l.nuclearButton));
 		Tap(bugTop);
 		GameObject nuclear = Spawned(l.nuclear);
@@ -122,6 +109,8 @@ public class PowerTests : GameTest
 		UIButton button = l.nuclearButton.GetComponent<UIButton>();
 		Assert.True(l.cooldown.activeSelf);
 		Assert.False(button.enabled);
+		Click(l.nuclearButton);
+		Assert.False(l.powerZone.activeSelf);
 		Host.Frames(9);
 		Assert.True(nuclear.transform.position == Vector3.MoveTowards(launch, bugTop, 5f));
 		Host.Seconds(0.5f);
@@ -143,7 +132,7 @@ public class PowerTests : GameTest
 	public void CheckpointSavedMidCooldownResumesTheCooldown()
 	{
 		Scenes.Level l = StartLevel();
-		ChooseNuclear(l);
+		Click(l.nuclearButton);
 		Tap(Spot);
 		Host.Seconds(5f);
 		GameMaster.CurrentWave = 2;
@@ -180,13 +169,13 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		if (mineLast)
 		{
-			ChooseNuclear(l);
-			ChooseMine(l);
+			Click(l.nuclearButton);
+			Click(l.mineButton);
 		}
 		else
 		{
-			ChooseMine(l);
-			ChooseNuclear(l);
+			Click(l.mineButton);
+			Click(l.nuclearButton);
 		}
 		Assert.Equal(mineLast ? "Mine Selected" : "Mine", Shown(l.mineButton));
 		Assert.Equal(mineLast ? "Nuclear" : "Nuclear Selected", Shown(l.nuclearButton));
@@ -203,7 +192,7 @@ public class PowerTests : GameTest
 		Scenes.Level l = StartLevel();
 		if (mineChosen)
 		{
-			ChooseMine(l);
+			Click(l.mineButton);
 		}
 		Tap(spot == "Terrain" ? Spot : new Vector3(0, 1, -7.8f));
 		Assert.Equal("10", l.mineLabel.text);
@@ -219,10 +208,12 @@ public class PowerTests : GameTest
 	{
 		Scenes.Level l = StartLevel();
 		GameMaster.MineCount = mines;
-		ChooseMine(l);
+		Click(l.mineButton);
 		Tap(Spot);
 		Assert.Equal(label, l.mineLabel.text);
 		Assert.Equal(enabled, l.mineButton.GetComponent<UIButton>().enabled);
 		Assert.Equal(enabled ? Color.white : Color.gray, l.mineButton.GetComponent<UI2DSprite>().color);
+		Click(l.mineButton);
+		Assert.Equal(enabled, l.powerZone.activeSelf);
 	}
 }
