@@ -39,10 +39,10 @@ public class EffectsTests : GameTest
 	public void LevelAudioStartsAndStops()
 	{
 		AudioSource music = StartLevel().gameMaster.GetComponent<AudioManager>().LevelAudio;
-		AudioManager.PLayAudioLevel();
-		Assert.True(music.isPlaying);
 		AudioManager.StopAudioLevel();
 		Assert.False(music.isPlaying);
+		AudioManager.PLayAudioLevel();
+		Assert.True(music.isPlaying);
 	}
 
 	// The upgrade menu's own sound plays as it opens, its click sounds only on a click, both through the pause.

@@ -74,7 +74,6 @@ public class LevelPlayTests : GameTest
 		GameMaster.CurrentWave = 2;
 		GameSettings.SaveData("Wave");
 		Scenes.Level l = StartLevel();
-		AudioManager.PLayAudioLevel();
 		Texture[] banners = { l.spawn.waveTexureEN, l.spawn.waveTexureES };
 		Assert.False(l.commander.activeSelf);
 		Host.Seconds(2.5f);
