@@ -18,10 +18,6 @@ public static partial class Scenes
 		{
 			Host.AddLevel("Level" + i, BuildLevel);
 		}
-		// Script execution order: the fire joystick's trigger, which stops fire on every frame without
-		// a tap on it, updates after the attacks and before the touch aiming, which starts it again.
-		Host.SetExecutionOrder(typeof(TriggerOnMouseOrJoystick), 1);
-		Host.SetExecutionOrder(typeof(PlayerMoveController), 2);
 	}
 
 	// ---- small builders ----
@@ -193,9 +189,10 @@ public static partial class Scenes
 		menu.newGameButton = Button("New Game", root, "New Game");
 		menu.newGameButton.AddComponent<UISprite>().height = 50;
 		menu.newGameButton.AddComponent<ReziseButton>();
-		menu.continueButton = Button("Continue", root, "Continue");
+		menu.continueButton = Obj("Continue", root);
 		menu.continueButton.AddComponent<UISprite>();
-		menu.continueButton.GetComponent<UIButton>().disabledColor = Color.gray;
+		menu.continueButton.AddComponent<UIButton>().disabledColor = Color.gray;
+		Label("Continue Label", menu.continueButton, "Continue");
 		menu.continueButton.AddComponent<ContinueStatus>();
 		for (int i = 0; i < 2; i++)
 		{
@@ -666,10 +663,10 @@ public static partial class Scenes
 		{
 			(attack as MachineGunAttack).muzzleFlash = new List<GameObject> { flash };
 		}
-		// A tap on the fire joystick starts this tower's fire, no tap stops it.
+		// A tap on the fire joystick starts this tower's fire; the touch aiming stops it once no finger is down.
 		TriggerOnMouseOrJoystick trigger = tower.AddComponent<TriggerOnMouseOrJoystick>();
 		trigger.mouseDownSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStartFire") } };
-		trigger.mouseUpSignals = new SignalSender { receivers = new[] { Receiver(tower, "OnStopFire") } };
+		trigger.mouseUpSignals = new SignalSender();
 		tower.AddComponent<PlayerMoveController>().attack = attack;
 		if (typeof(TAnimation) == typeof(LaserAnimation))
 		{

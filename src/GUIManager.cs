@@ -37,7 +37,8 @@ public class GUIManager : MonoBehaviour
 		to.gameObject.SetActive(true);
 		panel.gameObject.SetActive(false);
 		yield return Instance.StartCoroutine(Instance.DoSomething(Instance.slidePanel, to));
-		panel.localPosition = new Vector3(Screen.width, 0, 0);
+		if (!panel.gameObject.activeSelf)
+			panel.localPosition = new Vector3(Screen.width, 0, 0);
 	}
 
 	private static float aux;

@@ -186,7 +186,8 @@ public static class GameSettings
     /// <summary>
     /// Mirrors SaveData for the same pattern; any missing key falls back to the default passed
     /// here. With "Wave", the active mines are rebuilt through GameMaster.InitializeActiveMines
-    /// after their positions are read.
+    /// after their positions are read, and TotalTime comes from the "Level" save. Any other pattern
+    /// rebuilds Keys for the levels before CurrLevel, as RestartLevel does.
     /// </summary>
     public static void LoadData(string pattern)
     {
@@ -197,6 +198,7 @@ public static class GameSettings
         if (pattern.Equals("Wave"))
         {
             CurrentTime = PlayerPrefs.GetFloat(pattern + "_Time");
+            TotalTime = PlayerPrefs.GetFloat("Level_Time", 0f);
             GameMaster.MineCount = PlayerPrefs.GetInt(pattern + "_Mines", 10);
             GameMaster.Life = PlayerPrefs.GetInt(pattern + "_Life", GameMaster.Life);
             GameMaster.CooldownTime = PlayerPrefs.GetFloat(pattern + "_Cooldown", 1f);
@@ -221,6 +223,7 @@ public static class GameSettings
         {
             TotalTime = PlayerPrefs.GetFloat(pattern + "_Time", 0f);
             CurrentTime = 0f;
+            RestartKeys(CurrLevel - 3);
         }
 
         for (int i = 0; i < GameMaster.PooledTowers.Length; i++)

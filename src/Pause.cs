@@ -186,6 +186,7 @@ public class Pause : MonoBehaviour
     /// </summary>
     public void ShowHomePanel()
     {
+        Pause.CurrentPanel = Panel.None;
         UnPauseGame();
         Application.LoadLevel("Menu");
     }

@@ -5,10 +5,6 @@ public class RocketLauncherAnimation : TowerAnimationBase {
 	private bool inCombustion;
 		
 
-	void Awake () {
-		motor = gameObject.GetComponent<FreeMovementMotor>();
-	}
-	
 	public override void CheckAnimationStatus () {
 		
 		if(inCombustion){
@@ -40,13 +36,6 @@ public class RocketLauncherAnimation : TowerAnimationBase {
 	} 
 	
 
-	
-	void Start () {
-		foreach ( AnimationState state in anim )
-		{
-			state.layer = --layerNumber;
-		}
-	}
 	
 
 }

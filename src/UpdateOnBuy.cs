@@ -33,6 +33,7 @@ public class UpdateOnBuy : MonoBehaviour {
 			if(isSpecial){
 				specialUpgrade.text = "Activado";
 			}
+			GetComponent<UIButton>().enabled = false;
 			break;
 			default:
 			gameObject.SetActive(true);

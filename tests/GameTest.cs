@@ -37,11 +37,17 @@ public abstract class GameTest : IDisposable
 				}
 			}
 		}
+		NewRun();
+		Scenes.Register();
+	}
+
+	// The program started again: the game's static state as at start-up; the saved preferences stay.
+	protected static void NewRun()
+	{
 		foreach (KeyValuePair<FieldInfo, object> field in initial)
 		{
 			field.Key.SetValue(null, Copy(field.Value));
 		}
-		Scenes.Register();
 	}
 
 	// Lists are copied, so that a test's changes stay out of the next one's start.

@@ -187,7 +187,9 @@ public class LevelPlayTests : GameTest
 		Play();
 		Attack attack = Tower(tower);
 		Aim();
-		Host.Seconds(0.5f);
+		Host.Frames(2);
+		Assert.True(attack.audio.isPlaying);
+		Host.Frames(28);
 		Assert.Equal(-2.7766666f * 63.43495f, GameObject.FindWithTag("Rule").transform.localPosition.x, 1);
 		SimpleBullet[] bullets = Bullets();
 		Assert.Equal(shots, bullets.Length);
@@ -402,10 +404,16 @@ public class LevelPlayTests : GameTest
 		Assert.True(Scenes.level.commander.activeSelf);
 		Click(Scenes.level.beginButton);
 		Escape();
+		PlayerPrefs.SetInt("Wave", 2);
 		Click(Scenes.level.pausePanel, "Home");
 		Host.Frame();
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
+		Click(Scenes.menu.continueButton);
+		Host.Frames(2);
+		Escape();
+		Assert.True(Scenes.level.pausePanel.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
 	}
 
 	// Close goes back to the level; Home leaves it, so Escape is tried in a level continued past its first wave.
@@ -460,6 +468,43 @@ public class LevelPlayTests : GameTest
 		GameMaster.RegisterLevelWin();
 		Assert.Equal("00:00:05", Scenes.level.victoryPanel.GetComponentInChildren<PlayerStats>().levelTimeLabel.text);
 		Assert.Null(StartLevel(Scenes.FirstLevel + Scenes.LevelCount - 1).victoryPanel.transform.Find("Next"));
+	}
+
+	static Scenes.Level ContinueInANewRun()
+	{
+		NewRun();
+		Host.LoadLevel(1);
+		Click(Scenes.menu.continueButton);
+		Host.Frames(2);
+		return Scenes.level;
+	}
+
+	// Level 3 won with its first bug met, then the program started again after the second level's start
+	// and after its first wave.
+	[Fact]
+	public void ContinueInANewRunKeepsTheBugsMetAndTheTimeOfTheLevelsBefore()
+	{
+		Scenes.Level l = Play();
+		GameSettings.TotalTime = 100f;
+		Host.Seconds(2f);
+		GameMaster.RegisterLevelWin();
+		Click(l.victoryPanel, "Next");
+		Host.Frames(2);
+
+		l = ContinueInANewRun();
+		Click(l.beginButton);
+		Host.Frame();
+		Assert.Single(GameMaster.ActiveBugs);
+		Assert.False(l.gameMaster.alertsNewBug[0].GetComponent<TweenScale>().playing);
+		for (int i = 0; i < 600 && l.waveLabel.text != "2/3"; i++)
+		{
+			KillAll();
+			Host.Frame();
+		}
+
+		l = ContinueInANewRun();
+		GameMaster.RegisterLevelWin();
+		Assert.Equal("00:01:45", l.victoryPanel.GetComponentInChildren<PlayerStats>().globalTimeLabel.text);
 	}
 
 	[Fact]

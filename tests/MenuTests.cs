@@ -63,7 +63,7 @@ public class MenuTests : GameTest
 		Host.LoadLevel(1);
 		GameObject button = Scenes.menu.continueButton;
 		Assert.Equal(enabled, button.GetComponent<UIButton>().enabled);
-		Assert.Equal(enabled ? Color.white : Color.gray, button.GetComponent<UI2DSprite>().color);
+		Assert.Equal(enabled ? Color.white : Color.gray, button.GetComponent<UISprite>().color);
 	}
 
 	[Fact]

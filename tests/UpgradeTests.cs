@@ -52,6 +52,11 @@ public class UpgradeTests : GameTest
 		Assert.Equal(0f, panel.localPosition.x, 1);
 		Assert.Equal(0f, panel.parent.Find("SliderPanel").localPosition.y, 1);
 		Assert.Equal(Screen.width, l.statsPanel.transform.localPosition.x);
+		Click(u.toBestiary);
+		Host.Seconds(0.3f);
+		Click(u.toUpgrades);
+		Host.Seconds(1.1f);
+		Assert.Equal(0f, panel.localPosition.x, 1);
 
 		Click(l.upgradeMenu, "Close");
 		Assert.Equal(1f, Time.timeScale);
@@ -131,8 +136,8 @@ public class UpgradeTests : GameTest
 		{
 			Click(slots[pos]);
 		}
-		Assert.Equal(0.5f + 0.2f + 0.4f, u.bars[0].damageForegroundValue, 4);
 		Click(slots[0]);
+		Assert.Equal(0.5f + 0.2f + 0.4f, u.bars[0].damageForegroundValue, 4);
 		Assert.Equal(88888888 - 1200, GameSettings.Points);
 		Assert.Equal("222", Digits(Upg(0).UpgradesStatus));
 		Assert.Equal(12.5f, attack.weaponsBehaviour[0].damage);
@@ -144,6 +149,22 @@ public class UpgradeTests : GameTest
 		Assert.Equal(2, tower.transform.Find("Gun").childCount);
 		Assert.Equal(2, attack.weaponsBehaviour.Distinct().Count());
 		Assert.Equal(12.5f, attack.weaponsBehaviour[1].damage);
+	}
+
+	[Fact]
+	public void ARocketLauncherShowsEveryLookBoughtWhenItFirstAppears()
+	{
+		StartLevel();
+		Scenes.Upgrades u = OpenPanel();
+		Click(u.tabs[1]);
+		Click(u.buyButtons[1]);
+		foreach (GameObject slot in u.slots[1])
+		{
+			Click(slot);
+		}
+		Click(Scenes.level.upgradeMenu, "Close");
+		Animation anim = GameMaster.CurrentTower.GetComponent<TowerAnimationBase>().anim;
+		Assert.All(new[] { "upg1", "upg2", "upg3" }, clip => Assert.True(anim[clip].enabled));
 	}
 
 	[Fact]

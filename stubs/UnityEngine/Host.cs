@@ -44,7 +44,6 @@ namespace UnityEngine
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Removal> removals = new List<Removal>();
 		static readonly Dictionary<(Type, string, int), Message> messages = new Dictionary<(Type, string, int), Message>();
-		static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
 		static int levelToLoad = -1;
 		internal static bool building;
 
@@ -66,7 +65,6 @@ namespace UnityEngine
 			coroutines.Clear();
 			invokes.Clear();
 			removals.Clear();
-			executionOrder.Clear();
 			levelToLoad = -1;
 			building = false;
 			QuitRequested = false;
@@ -81,13 +79,6 @@ namespace UnityEngine
 			Debug.Reset();
 			Screen.Reset();
 			Handheld.Reset();
-		}
-
-		// The project's script execution order: FixedUpdate, Update and OnGUI reach a script after those
-		// of a lower order (0 unless set), and scripts of one order in the objects' creation order.
-		public static void SetExecutionOrder(Type script, int order)
-		{
-			executionOrder[script] = order;
 		}
 
 		public static void AddLevel(string name, Action build)
@@ -298,6 +289,8 @@ namespace UnityEngine
 			if (!b.live)
 				return;
 			b.live = false;
+			if (b is AudioSource)
+				((AudioSource)b).Stop();
 			if (b is MonoBehaviour)
 				Send((MonoBehaviour)b, "OnDisable");
 		}
@@ -349,29 +342,17 @@ namespace UnityEngine
 			startQueue.Clear();
 		}
 
-		// In execution order, and within one order in the objects' creation order.
 		static void Broadcast(string message)
 		{
-			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			List<long> keys = new List<long>();
 			foreach (GameObject go in objects.ToArray())
 			{
-				foreach (Component c in go.components)
+				for (int i = 0; i < go.components.Count; i++)
 				{
-					if (c is MonoBehaviour)
-					{
-						int order;
-						executionOrder.TryGetValue(c.GetType(), out order);
-						keys.Add(((long)order << 32) + scripts.Count);
-						scripts.Add((MonoBehaviour)c);
-					}
+					MonoBehaviour mb = go.components[i] as MonoBehaviour;
+					if (!ReferenceEquals(mb, null) && mb.started && mb.live && !mb.destroyed)
+						Send(mb, message);
 				}
 			}
-			MonoBehaviour[] sorted = scripts.ToArray();
-			Array.Sort(keys.ToArray(), sorted);
-			foreach (MonoBehaviour mb in sorted)
-				if (mb.started && mb.live && !mb.destroyed)
-					Send(mb, message);
 		}
 
 		// Destroying
