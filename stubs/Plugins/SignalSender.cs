@@ -16,10 +16,6 @@ public class SignalSender
 
 	public void SendSignals(MonoBehaviour sender)
 	{
-		if (receivers == null)
-		{
-			return;
-		}
 		foreach (ReceiverItem item in receivers)
 		{
 			if (item != null && item.receiver != null)

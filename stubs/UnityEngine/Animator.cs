@@ -61,11 +61,6 @@ namespace UnityEngine
 			return floats.TryGetValue(name, out value) ? value : 0f;
 		}
 
-		public void Play(string stateName)
-		{
-			state = stateName;
-		}
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			return new AnimatorStateInfo(layerIndex == 0 ? state : null);
@@ -78,17 +73,6 @@ namespace UnityEngine
 			{
 				state = runtimeAnimatorController.defaultState;
 			}
-		}
-
-		internal override void CopyFrom(Component source)
-		{
-			base.CopyFrom(source);
-			Animator a = (Animator)source;
-			runtimeAnimatorController = a.runtimeAnimatorController;
-			bools = new Dictionary<string, bool>(a.bools);
-			triggers = new Dictionary<string, bool>(a.triggers);
-			floats = new Dictionary<string, float>(a.floats);
-			state = a.state;
 		}
 	}
 }

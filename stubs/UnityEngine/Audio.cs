@@ -67,11 +67,6 @@ namespace UnityEngine
 			{
 				return;
 			}
-			if (clip == null)
-			{
-				Stop();
-				return;
-			}
 			time += realDeltaTime;
 			if (time >= clip.length)
 			{

@@ -64,12 +64,5 @@ namespace UnityEngine
 			Vector3 local = new Vector3(nx * tan * aspect, ny * tan, 1f);
 			return new Ray(transform.position, transform.rotation * local);
 		}
-
-		internal override void CopyFrom(Component source)
-		{
-			base.CopyFrom(source);
-			Camera c = (Camera)source;
-			fieldOfView = c.fieldOfView;
-		}
 	}
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
 		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Collider collider { get { return go.collider; } }
-		public ParticleEmitter particleEmitter { get { return go.particleEmitter; } }
 
 		public T GetComponent<T>()
 		{

@@ -22,13 +22,6 @@ namespace UnityEngine
 			Console.WriteLine(text);
 		}
 
-		public static void LogError(object message)
-		{
-			string text = "Error: " + Text(message);
-			Logged.Add(text);
-			Console.Error.WriteLine(text);
-		}
-
 		public static void DrawLine(Vector3 start, Vector3 end, Color color)
 		{
 		}

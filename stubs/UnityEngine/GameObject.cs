@@ -137,12 +137,9 @@ namespace UnityEngine
 			if (!activeInHierarchy)
 				return;
 			object[] args = value == null ? new object[0] : new object[] { value };
-			bool received = false;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour && !c.destroyed)
-					received |= Host.Send((MonoBehaviour)c, methodName, args);
-			if (!received)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+					Host.Send((MonoBehaviour)c, methodName, args);
 		}
 
 		public static GameObject FindWithTag(string tag)

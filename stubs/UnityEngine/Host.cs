@@ -109,26 +109,11 @@ namespace UnityEngine
 
 		internal static int LevelIndex(string name)
 		{
-			int index = levelNames.IndexOf(name);
-			if (index < 0)
-				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
-			return index;
-		}
-
-		public static void LoadLevel(string name)
-		{
-			int index = LevelIndex(name);
-			if (index >= 0)
-				LoadLevel(index);
+			return levelNames.IndexOf(name);
 		}
 
 		public static void LoadLevel(int index)
 		{
-			if (index < 0 || index >= levelBuilders.Count)
-			{
-				Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings.");
-				return;
-			}
 			levelToLoad = -1;
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && ReferenceEquals(go.transform.parentValue, null) && !go.keepOnLoad)
@@ -160,8 +145,6 @@ namespace UnityEngine
 		{
 			if (index >= 0 && index < levelBuilders.Count)
 				levelToLoad = index;
-			else if (index >= 0)
-				Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings.");
 		}
 
 		public static void Frames(int n)
@@ -390,8 +373,6 @@ namespace UnityEngine
 				objects.RemoveAll(o => o.destroyed);
 				prefabs.RemoveAll(o => o.destroyed);
 			}
-			else if (c is Transform)
-				Debug.LogError("Destroying the transform component is not allowed.");
 			else if (c != null)
 			{
 				if (c is Behaviour)
@@ -484,11 +465,6 @@ namespace UnityEngine
 		{
 			if (routine == null)
 				return null;
-			if (owner.destroyed || !owner.go.activeInHierarchy)
-			{
-				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
-				return null;
-			}
 			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Step(c);
@@ -588,8 +564,7 @@ namespace UnityEngine
 				if (Time.time + Epsilon < i.time)
 					continue;
 				invokes.Remove(i);
-				if (!Send(i.owner, i.method))
-					Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+				Send(i.owner, i.method);
 			}
 		}
 	}

@@ -10,10 +10,10 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Touch(Vector2 position, int tapCount = 1)
+		public Touch(Vector2 position)
 		{
 			this.position = position;
-			this.tapCount = tapCount;
+			tapCount = 1;
 		}
 
 		public Vector2 position { get; internal set; }

@@ -117,17 +117,9 @@ namespace UnityEngine
 		// Instantiate: copy the hierarchy, then the fields (with references into the copy remapped), then wake the copy.
 		static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
 		{
-			if (IsNull(original))
-				throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject;
 			if (original is Component)
 				source = ((Component)original).go;
-			if (source == null)
-			{
-				Object asset = (Object)original.MemberwiseClone();
-				asset.name = original.name + "(Clone)";
-				return asset;
-			}
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			List<Component> sources = new List<Component>();
 			GameObject root = CopyHierarchy(source, map, sources);

@@ -94,14 +94,6 @@ namespace UnityEngine
 		{
 			if (ReferenceEquals(newParent, parentValue))
 				return;
-			for (Transform t = newParent; t != null; t = t.parentValue)
-			{
-				if (ReferenceEquals(t, this))
-				{
-					Debug.LogError("Cannot make " + name + " a child of its own descendant.");
-					return;
-				}
-			}
 			bool wasActive = go.activeInHierarchy;
 			Vector3 worldPosition = position;
 			Quaternion worldRotation = rotation;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's Vector3: a 3D vector with Unity's approximate == and its static helpers.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -68,11 +67,6 @@ namespace UnityEngine
 		public override int GetHashCode()
 		{
 			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
 
 		public static float Dot(Vector3 a, Vector3 b)

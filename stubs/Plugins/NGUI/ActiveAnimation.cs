@@ -17,15 +17,7 @@ public class ActiveAnimation : MonoBehaviour
 	// it is at 0; otherwise the clip goes on from where it is.
 	public static ActiveAnimation Play(Animation anim, string clipName, Direction dir)
 	{
-		if (anim == null)
-		{
-			return null;
-		}
 		AnimationState state = Find(anim, clipName);
-		if (state == null)
-		{
-			return null;
-		}
 		ActiveAnimation player = anim.GetComponent<ActiveAnimation>();
 		if (player == null)
 		{
@@ -56,25 +48,12 @@ public class ActiveAnimation : MonoBehaviour
 		{
 			return anim[clipName];
 		}
-		if (anim.clip != null)
-		{
-			return anim[anim.clip.name];
-		}
-		foreach (AnimationState state in anim)
-		{
-			return state;
-		}
-		return null;
+		return anim[anim.clip.name];
 	}
 
 	void Update()
 	{
-		AnimationState state = anim != null ? anim[clipName] : null;
-		if (state == null)
-		{
-			enabled = false;
-			return;
-		}
+		AnimationState state = anim[clipName];
 		float time = state.time + RealTime.deltaTime * direction;
 		bool done = direction > 0 ? time >= state.length : time <= 0f;
 		state.time = done ? (direction > 0 ? state.length : 0f) : time;

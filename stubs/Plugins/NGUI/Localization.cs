@@ -13,10 +13,6 @@ public class Localization : MonoBehaviour
 			if (mInstance == null)
 			{
 				mInstance = (Localization)FindObjectOfType(typeof(Localization));
-				if (mInstance == null)
-				{
-					mInstance = new GameObject("Localization").AddComponent<Localization>();
-				}
 			}
 			return mInstance;
 		}

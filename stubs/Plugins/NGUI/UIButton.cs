@@ -1,17 +1,15 @@
-// Stand-in for NGUI's UIButton: colours its target widget, and on OnClick, when enabled, sends its receivers.
+// Stand-in for NGUI's UIButton: colours its widget, and on OnClick, when enabled, sends its receivers.
 using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
-	public GameObject tweenTarget;
 	public Color defaultColor = Color.white;
 	public Color disabledColor = Color.gray;
 	public SignalSender onClick = new SignalSender();
 
 	public void UpdateColor(bool isEnabled, bool immediate)
 	{
-		GameObject target = tweenTarget != null ? tweenTarget : gameObject;
-		UIWidget widget = target.GetComponent<UIWidget>();
+		UIWidget widget = GetComponent<UIWidget>();
 		if (widget != null)
 		{
 			widget.color = isEnabled ? defaultColor : disabledColor;

@@ -5,7 +5,6 @@ public class UISprite : UIWidget
 {
 	public int width = 100;
 	public int height = 100;
-	[SerializeField]
 	private float mFillAmount = 1f;
 
 	public float fillAmount

@@ -9,9 +9,7 @@ public class UIToggle : MonoBehaviour
 	public int group;
 	public bool startsActive;
 	public SignalSender onChange = new SignalSender();
-	[SerializeField]
 	private bool mValue;
-	[SerializeField]
 	private bool mStarted;
 
 	// Before Start the value is startsActive; Start takes it and reports it once to the receivers.
