@@ -130,7 +130,6 @@ public static partial class Scenes
 
 	public static void BuildSplash()
 	{
-		Cam("Main Camera", new Vector3(0, 10, 0), "MainCamera");
 		Splash splash = Obj("Splash").AddComponent<Splash>();
 		splash.waitTime = 2f;
 		splash.level = "Menu";
@@ -140,7 +139,6 @@ public static partial class Scenes
 
 	public static void BuildPreview()
 	{
-		Cam("Main Camera", new Vector3(0, 10, 0), "MainCamera");
 		GameObject character = Obj("Character");
 		InputController input = character.AddComponent<InputController>();
 		input.animator = character.AddComponent<Animator>();
@@ -170,8 +168,6 @@ public static partial class Scenes
 	public static void BuildMenu()
 	{
 		menu = new Menu();
-		Cam("Main Camera", new Vector3(0, 10, 0), "MainCamera");
-		Cam("UI Camera", new Vector3(0, -100, 0));
 		Obj("Localization").AddComponent<Localization>();
 		GameObject root = Obj("UI Root");
 
@@ -275,7 +271,7 @@ public static partial class Scenes
 		public Pause pause;
 		public Spawn spawn;
 		public PowerManager powers;
-		public Camera mainCamera, uiCamera;
+		public Camera uiCamera;
 		public GameObject commander, terrain, cubeBehind, rock;
 		public GameObject inGamePanel, pausePanel, victoryPanel, defeatPanel, upgradeMenu, statsPanel;
 		public GameObject mineButton, nuclearButton, cooldown, powerZone, upgradeButton, fireButton, beginButton;
@@ -294,7 +290,7 @@ public static partial class Scenes
 	public static void BuildLevel()
 	{
 		Level l = level = new Level();
-		l.mainCamera = Cam("Main Camera", new Vector3(0, 15, 0), "MainCamera");
+		Cam("Main Camera", new Vector3(0, 15, 0), "MainCamera");
 		l.uiCamera = Cam("UI Camera", new Vector3(0, -100, 0));
 		Obj("Localization").AddComponent<Localization>();
 
@@ -338,7 +334,6 @@ public static partial class Scenes
 		Box(l.upgradeButton, Vector3.zero, new Vector3(1, 0.2f, 1));
 		// The fire pad; its joystick's touch zone is where the UI camera shows it: about (180, 70) on screen.
 		l.fireButton = Obj("Fire", l.inGamePanel, new Vector3(0, 0, -4.5f));
-		Sprite2D(l.fireButton, "Fire");
 		Box(l.fireButton, Vector3.zero, new Vector3(1, 0.2f, 1));
 		l.fireButton.AddComponent<Joystick>().touchZone = new Rect(153, 43, 54, 54);
 		Obj("Rule", l.inGamePanel, new Vector3(0, -300, 0), "Rule");

@@ -58,7 +58,6 @@ public static partial class Scenes
 		for (int i = 0; i < count; i++)
 		{
 			GameObject tab = u.tabs[i] = Obj("Tab " + TowerNames[i], u.upgradePanel);
-			Sprite2D(tab, TowerNames[i]);
 			Anim(tab, "DoorOut", 0.5f);
 			UIToggle toggle = tab.AddComponent<UIToggle>();
 			toggle.group = 1;
@@ -67,7 +66,6 @@ public static partial class Scenes
 				Receiver(managerObject, "OnToggleChange"), Receiver(tab, "Toggle"), Receiver(u.price.gameObject, "UpdateTowerPrice"),
 			};
 			GameObject lockObject = u.locks[i] = Obj("Lock", tab);
-			Sprite2D(lockObject, "Lock");
 			Anim(lockObject, "FadeOutLock", 0.5f, "FailBuyLock", 0.5f);
 			Tween<TweenColor>(lockObject, 0.3f).to = Color.red;
 			lockObject.AddComponent<LockChecker>().pos = i;
@@ -138,7 +136,6 @@ public static partial class Scenes
 	static void BuildSlot(Upgrades u, int i, int j, Upgrade upgrade, List<ReceiverItem> refresh, Animation lockAnimation)
 	{
 		GameObject slot = u.slots[i][j];
-		Sprite2D(slot, "Upgrade " + j);
 		bool special = j == 2 && i != 0;
 		bool doubleCannon = j == upgrade.prices.Length - 1 && i != 1;
 		// The click also shows the upgrade on the page's exhibition model: slot 0 is damage, slot 1 rate.
@@ -168,7 +165,6 @@ public static partial class Scenes
 		Tween<TweenColor>(price.gameObject, 0.3f).to = Color.red;
 
 		GameObject cover = Obj("Disabled", slot);
-		Sprite2D(cover, "Disabled");
 		cover.AddComponent<UIButton>().onClick.receivers = new ReceiverItem[] { Receiver(cover, "NotAvailable") };
 		ButtonChecker checker = cover.AddComponent<ButtonChecker>();
 		checker.purchased = stamp;
