@@ -23,8 +23,8 @@ public abstract class Upgrade : MonoBehaviour {
  	private TowerState towerState;
 	
 	/// <summary>
-	/// Awake caches the components that every Execute method uses, so upgrades can only be applied
-	/// after it has run.
+	/// Awake caches the tower's animation and state components, which the Execute methods and State
+	/// use, so upgrades can only be applied after it has run; autoFire is looked up on each use.
 	/// </summary>
 	void Awake(){
 		

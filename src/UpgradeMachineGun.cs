@@ -22,6 +22,9 @@ public class UpgradeMachineGun : Upgrade
 
     #region Logica Upgrades
     
+    /// <summary>
+    /// RemoveDamage is called on the first AutoFire only, before the second cannon is enabled.
+    /// </summary>
     private void ExecuteDoubleCanonUpgrade()
     {
         autoFire[0].RemoveDamage();
@@ -29,9 +32,6 @@ public class UpgradeMachineGun : Upgrade
     }
     #endregion
     #region Desbloquear Upgrades
-    /// <summary>
-    /// RemoveDamage is called on the first AutoFire only, before the second cannon is enabled.
-    /// </summary>
     public override void UpdateDoubleCanonUpgrade()
     { 
         UpgradesStatus[2] = States.Buyed;
