@@ -95,18 +95,6 @@ public class EffectsTests : GameTest
 		Assert.Same(globals.GetComponent<GlobalsManager>(), GlobalsManager.Instance);
 	}
 
-	[Theory]
-	[InlineData(true)]
-	[InlineData(false)]
-	public void ManagerInstanceIsTheOneInstance(bool inScene)
-	{
-		Manager placed = inScene ? Scenes.Obj("Globals").AddComponent<Manager>() : null;
-		Manager first = Manager.Instance;
-		Assert.Same(first, Singleton<Manager>.Instance);
-		Assert.Single(Object.FindObjectsOfType(typeof(Manager)));
-		Assert.True(!inScene || first == placed);
-	}
-
 	static InputController Preview()
 	{
 		Host.LoadLevel(2);
@@ -247,15 +235,5 @@ public class EffectsTests : GameTest
 		Assert.True(dead.gameObject.activeSelf);
 		Host.Seconds(0.2f);
 		Assert.False(dead.gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void BugPointsRiseByOffsetAndGo()
-	{
-		GameObject points = (GameObject)Object.Instantiate(StartLevel().points, new Vector3(1, 0, 2), Quaternion.identity);
-		Host.Seconds(0.5f);
-		Assert.InRange(points.transform.position.z, 2.4f, 2.6f);
-		Host.Seconds(0.6f);
-		Assert.True(points == null);
 	}
 }

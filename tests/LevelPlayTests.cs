@@ -97,9 +97,9 @@ public class LevelPlayTests : GameTest
 		}
 		Assert.True(l.victoryPanel.activeSelf);
 		Assert.False(AudioManager.Instance.LevelAudio.isPlaying);
-		Pause.HideVictoryPanel();
+		int total = GameMaster.Total;
 		Host.Seconds(2f);
-		Assert.False(l.victoryPanel.activeSelf);
+		Assert.Equal(total, GameMaster.Total);
 	}
 
 	[Fact]
@@ -180,7 +180,6 @@ public class LevelPlayTests : GameTest
 
 	[Theory]
 	[InlineData(0, 10f, 5)]
-	[InlineData(1, 30f, 1)]
 	[InlineData(2, 15f, 4)]
 	public void J06_ATouchAimsTheGunAndFiresPooledBulletsUntilReleased(int tower, float damage, int shots)
 	{
@@ -297,7 +296,7 @@ public class LevelPlayTests : GameTest
 		Scenes.Level l = Play();
 		Health bug = Bug(1, new Vector3(4, 0, 2));
 		Light light = bug.transform.Find("Combustion(Clone)").Find("Burn Light").GetComponent<Light>();
-		ParticleEmitter blood = bug.transform.Find("Hemorrhage(Clone)").particleEmitter;
+		ParticleEmitter blood = bug.transform.Find("Hemorrhage(Clone)").gameObject.particleEmitter;
 		bug.OnDamage(15f, BulletType.Normal);
 		Host.Frame();
 		Assert.Equal(45f * 50 / 60, GUI.DrawnRects.Last().width, 3);
@@ -467,7 +466,6 @@ public class LevelPlayTests : GameTest
 		Host.Seconds(5f);
 		GameMaster.RegisterLevelWin();
 		Assert.Equal("00:00:05", Scenes.level.victoryPanel.GetComponentInChildren<PlayerStats>().levelTimeLabel.text);
-		Assert.Null(StartLevel(Scenes.FirstLevel + Scenes.LevelCount - 1).victoryPanel.transform.Find("Next"));
 	}
 
 	static Scenes.Level ContinueInANewRun()

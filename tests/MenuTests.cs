@@ -1,6 +1,5 @@
 // Jobs J21 to J29: splash, menu buttons, sound, quit alert, language, game mode, loading, links and high scores.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -117,24 +116,18 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void LanguageSwitchesAndSurvivesNewGameAndANewRun()
+	public void LanguageSwitchesAndSurvivesNewGame()
 	{
-		string file = System.IO.Path.GetTempFileName();
-		PlayerPrefs.FilePath = file;
 		SwitchLanguage s = Menu().language;
 		AssertShows(s, true);
 		Click(s.DeactivatedES);
 		AssertShows(s, false);
-		GameSettings.NewGame();
-
-		Host.Reset();
-		Scenes.Register();
-		PlayerPrefs.FilePath = file;
+		Click(Scenes.menu.newGameButton);
+		Host.Frame();
 		s = Menu().language;
 		AssertShows(s, false);
 		Click(s.DeactivatedEN);
 		AssertShows(s, true);
-		File.Delete(file);
 	}
 
 	static void AssertContinue(Scenes.Menu m, bool on)

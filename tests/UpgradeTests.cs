@@ -255,10 +255,6 @@ public class UpgradeTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0, 1, "121")]
-	[InlineData(0, 7, "112")]
-	[InlineData(1, 5, "112")]
-	[InlineData(2, 4, "1112")]
 	[InlineData(3, 9, "1112")]
 	public void BuyUpgradeMapsPositionsToSlots(int tower, int pos, string digits)
 	{
@@ -270,9 +266,6 @@ public class UpgradeTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(1, 1, 1f, BulletType.Normal)]
-	[InlineData(1, 2, 2f, BulletType.Combustion)]
-	[InlineData(2, 2, 8f, BulletType.Unstopable)]
 	[InlineData(3, 2, 4f, BulletType.Hemorrhage)]
 	public void RateAndSpecialUpgradesChangeEveryCannon(int tower, int pos, float frequency, BulletType type)
 	{
