@@ -193,7 +193,7 @@ public static class GameSettings
     {
         currentPos = PlayerPrefs.GetInt(pattern + "_Current Tower", 0);
         CurrLevel = PlayerPrefs.GetInt("Level", 3);
-        Points = PlayerPrefs.GetInt(pattern + "_Points", 88888888);
+        Points = PlayerPrefs.GetInt(pattern + "_Points", 0);
 
         if (pattern.Equals("Wave"))
         {

@@ -28,6 +28,7 @@ public class UpdateOnBuy : MonoBehaviour {
 			case States.NotAvailable:
 			gameObject.SetActive(true);
 			disabledButton.SetActive(true);
+			GetComponent<UIButton>().enabled = false;
 			break;
 			case States.Buyed:
 			if(isSpecial){

@@ -50,6 +50,7 @@ public class EffectsTests : GameTest
 	public void UpgradeMenuSoundsPlayThroughTheListenerPause()
 	{
 		Scenes.Level l = StartLevel();
+		GameSettings.Points = 200;
 		Click(l.upgradeButton);
 		GameObject slot = Scenes.upgrades.slots[0][0];
 		AudioSource menu = l.upgradeMenu.GetComponent<AudioSource>(), buy = slot.GetComponent<AudioSource>();

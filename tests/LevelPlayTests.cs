@@ -312,7 +312,7 @@ public class LevelPlayTests : GameTest
 		Assert.False(light.active);
 
 		bug.OnDamage(13f, BulletType.Normal);
-		Assert.Equal("88888903", l.moneyLabel.text);
+		Assert.Equal("15", l.moneyLabel.text);
 		Assert.Equal(1, GameMaster.Killed);
 		Transform points = ((BugPoints)Object.FindObjectOfType(typeof(BugPoints))).transform;
 		float z = points.position.z;
@@ -341,7 +341,7 @@ public class LevelPlayTests : GameTest
 		bug.OnDamage(40f, BulletType.Normal);
 		bug.OnDamage(40f, BulletType.Normal);
 		Assert.Equal(1, GameMaster.Killed);
-		Assert.Equal("88888898", l.moneyLabel.text);
+		Assert.Equal("10", l.moneyLabel.text);
 	}
 
 	// The fire pad's joystick, through the tower's trigger, fires without aiming; a touch elsewhere still aims and fires.

@@ -30,7 +30,7 @@ public class LevelStartTests : GameTest
 	[Fact]
 	public void EmptySaveStartsAtWaveOneWithDefaults()
 	{
-		AssertStarted(StartLevel(), "5", "88888888", "1/3", "10");
+		AssertStarted(StartLevel(), "5", "0", "1/3", "10");
 		Assert.Equal(new[] { States.Buyed, States.NotAvailable, States.NotAvailable, States.NotAvailable }, GameMaster.PooledTowers.Select(t => t.GetComponent<TowerState>().state));
 		Assert.All(GameMaster.PooledTowers, t => Assert.All(t.GetComponent<Upgrade>().UpgradesStatus, s => Assert.Equal(States.NotAvailable, s)));
 	}

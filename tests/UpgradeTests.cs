@@ -112,6 +112,7 @@ public class UpgradeTests : GameTest
 	public void TowerChangedIsRaisedWithTheTowersBeforeAndAfter()
 	{
 		StartLevel();
+		GameSettings.Points = 10000;
 		Scenes.Upgrades u = OpenPanel();
 		GameObject[] towers = GameMaster.PooledTowers;
 		var seen = new System.Collections.Generic.List<TowerChangeEventArg>();
@@ -127,6 +128,7 @@ public class UpgradeTests : GameTest
 	public void BuyingUpgradesChargesAndAppliesThemToTheTower()
 	{
 		StartLevel();
+		GameSettings.Points = 10000;
 		Scenes.Upgrades u = OpenPanel();
 		GameObject[] slots = u.slots[0];
 		GameObject tower = GameMaster.CurrentTower;
@@ -138,7 +140,7 @@ public class UpgradeTests : GameTest
 		}
 		Click(slots[0]);
 		Assert.Equal(0.5f + 0.2f + 0.4f, u.bars[0].damageForegroundValue, 4);
-		Assert.Equal(88888888 - 1200, GameSettings.Points);
+		Assert.Equal(10000 - 1200, GameSettings.Points);
 		Assert.Equal("222", Digits(Upg(0).UpgradesStatus));
 		Assert.Equal(12.5f, attack.weaponsBehaviour[0].damage);
 		Assert.Equal(24f, attack.Frequency);
@@ -155,6 +157,7 @@ public class UpgradeTests : GameTest
 	public void ARocketLauncherShowsEveryLookBoughtWhenItFirstAppears()
 	{
 		StartLevel();
+		GameSettings.Points = 10000;
 		Scenes.Upgrades u = OpenPanel();
 		Click(u.tabs[1]);
 		Click(u.buyButtons[1]);
@@ -171,6 +174,7 @@ public class UpgradeTests : GameTest
 	public void UpgradesBoughtAfterTheDoubleCannonReachBothCannons()
 	{
 		StartLevel();
+		GameSettings.Points = 10000;
 		Scenes.Upgrades u = OpenPanel();
 		Click(u.tabs[2]);
 		Click(u.buyButtons[2]);
@@ -217,12 +221,20 @@ public class UpgradeTests : GameTest
 		Assert.True(description.properties.activeSelf && description.description.activeSelf);
 		Click(description.gameObject);
 		Assert.False(description.properties.activeSelf || description.description.activeSelf);
+
+		GameSettings.Points = 600;
+		Click(u.tabs[0]);
+		Click(slots[2]);
+		Click(slots[1]);
+		Assert.Equal("212", Digits(Upg(0).UpgradesStatus));
+		Assert.False(slots[1].GetComponent<UIButton>().enabled);
 	}
 
 	[Fact]
 	public void ExhibitionShowsAnUpgradeAsItIsBoughtInRealTimeWhilePaused()
 	{
 		StartLevel();
+		GameSettings.Points = 10000;
 		GameMaster.PooledTowers[2].GetComponent<TowerState>().State = States.Buyed;
 		Upg(2).BuyUpgrade(1);
 		Scenes.Upgrades u = OpenPanel();
