@@ -69,6 +69,8 @@ public class Health : MonoBehaviour {
 	}
 	
 	void DeactivateEmitCombustion(){
+		if(combustionEffects == null)
+			return;
 		foreach(ParticleEmitter pe in combustionEffects){
 			pe.emit = false;
 		}
@@ -186,9 +188,13 @@ public class Health : MonoBehaviour {
 		if(health <= 0 && !dead){
 			KillBug();
 		}else{
-			burnlight.active = false;
-			hemorrhageEffect.emit = false;
+			if(burnlight)
+				burnlight.active = false;
+			if(hemorrhageEffect)
+				hemorrhageEffect.emit = false;
 			DeactivateEmitCombustion();
+			onCombustion = false;
+			onHemorrhage = false;
 		}
 	}
 	
@@ -198,8 +204,10 @@ public class Health : MonoBehaviour {
 			audio.Play();
 		}
 		
-		burnlight.active = false;
-		hemorrhageEffect.emit = false;
+		if(burnlight)
+			burnlight.active = false;
+		if(hemorrhageEffect)
+			hemorrhageEffect.emit = false;
 		DeactivateEmitCombustion();
 		gameObject.GetComponent<BugFollowing>().enabled = false;
 		gameObject.GetComponent<BoxCollider>().enabled = false;
