@@ -1,9 +1,9 @@
 /*
- * Keeps a fixed set of ready-made, inactive copies of each prefab and hands them out instead of
+ * Keeps a set of ready-made, inactive copies of each prefab and hands them out instead of
  * creating and destroying objects. Pool must run once first: it builds the lists, the
  * name-to-index map and the "DynamicObjects" parent, and it fills GameMaster's tower and mine
- * arrays from tagged copies. Spawn then activates the first idle copy of a prefab, and Destroy
- * only deactivates an object so it can be used again.
+ * arrays from tagged copies. Spawn then activates the first idle copy of a prefab, or a new copy
+ * when none is idle, and Destroy only deactivates an object so it can be used again.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -112,8 +112,8 @@ public class ObjectPool : MonoBehaviour {
 	public static GameObject getNextObjectInactive(int pos)
 	{
 		List<GameObject> listGO = objectPool.objectPooled[pos];
-		// Scans from the start, so the earliest idle copy is reused first. Returns null when every
-		// copy is active.
+		// Scans from the start, so the earliest idle copy is reused first. When every copy is
+		// active, a new inactive copy joins the pool.
 		for(int i = 0; i < listGO.Count; i++)
 		{
 			if(!listGO[i].activeSelf)
@@ -121,7 +121,12 @@ public class ObjectPool : MonoBehaviour {
 				return listGO[i];
 			}
 		}
-		return null;
+		GameObject go = Instantiate(objectPool.objectPrefabs[pos]) as GameObject;
+		go.name = objectPool.objectPrefabs[pos].name;
+		go.SetActive(false);
+		go.transform.parent = objectPool.containerObjects.transform;
+		listGO.Add(go);
+		return go;
 	}
 
 
