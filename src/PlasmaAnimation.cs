@@ -77,7 +77,9 @@ public class PlasmaAnimation : SingleTowerBase{
 			
 			GameObject[] objForIds = GameObject.FindGameObjectsWithTag("shootPlasma");
 			
-				shootCanon2 = objForIds[1].GetComponent<Animation>();
+			foreach (GameObject obj in objForIds)
+				if (obj.transform.IsChildOf(container.transform))
+					shootCanon2 = obj.GetComponent<Animation>();
 			
 				
 			foreach ( AnimationState state in container.animation )

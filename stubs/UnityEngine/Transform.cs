@@ -126,6 +126,15 @@ namespace UnityEngine
 			}
 		}
 
+		// True for the parent itself and for anything below it.
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; t != null; t = t.parentValue)
+				if (t == parent)
+					return true;
+			return false;
+		}
+
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index)
