@@ -28,8 +28,8 @@ public class MachineGunAttack : Attack, IShoot{
 		motor.firing = false;
 		if(audio){
 			audio.Stop();
-			ShiftMuzzleFlash(false);
 		}
+		ShiftMuzzleFlash(false);
 	}
 
 	private void Fire(){

@@ -83,7 +83,7 @@ public class PowerManager : MonoBehaviour {
 		
 		if(Input.touchCount > 1 || Input.GetMouseButtonDown(0)){
 			if(flagNuclear || flagMina){
-				Ray cameraRay = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
+				Ray cameraRay = Camera.main.ScreenPointToRay (Input.touchCount > 0 ? (Vector3)Input.GetTouch (0).position : Input.mousePosition);
 				RaycastHit cameraRayHit;
 				if(Physics.Raycast(cameraRay,out cameraRayHit,Mathf.Infinity)){
 					if(cameraRayHit.collider.tag == "Terrain" || cameraRayHit.collider.tag == "Enemy"){
