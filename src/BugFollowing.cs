@@ -7,7 +7,7 @@ public class BugFollowing : MonoBehaviour
     public float rotateSpeed = 300.0f;
     public float mass = 5.0f;
     public NPCType type;
-    private Vector3 targetGO;
+    private Vector3 waypointPosition;
     private Vector3 moveDirection = Vector3.zero;
     private float curSpeed;
     private float pathLength;
@@ -31,7 +31,7 @@ public class BugFollowing : MonoBehaviour
         {
             waypoints = value;
             pathRoot = waypoints.root;
-            targetGO = pathRoot.position;
+            waypointPosition = pathRoot.position;
         }
     }
 
@@ -39,8 +39,8 @@ public class BugFollowing : MonoBehaviour
     {
         do 
         {
-            yield return StartCoroutine(MoveToPosition(targetGO));
-            targetGO = NextWaypoint().position;
+            yield return StartCoroutine(MoveToPosition(waypointPosition));
+            waypointPosition = NextWaypoint().position;
         } 
         while (this.gameObject.activeSelf);
     }
@@ -70,11 +70,11 @@ public class BugFollowing : MonoBehaviour
         }
 
         curSpeed = speed * Time.deltaTime;
-        Vector3 currenPos = this.transform.position;
-        Vector3 target = targetGO;
-        if(Vector3.Distance (currenPos, target) < 0.5) 
+        Vector3 currentPos = this.transform.position;
+        Vector3 target = waypointPosition;
+        if(Vector3.Distance (currentPos, target) < 0.5) 
         {
-            targetGO = NextWaypoint().position;
+            waypointPosition = NextWaypoint().position;
         }
         velocity += Steer (target);
         this.transform.position += velocity;

@@ -36,20 +36,20 @@ public class GUIManager : MonoBehaviour
 	{
 		to.gameObject.SetActive(true);
 		panel.gameObject.SetActive(false);
-		yield return Instance.StartCoroutine(Instance.DoSomething(Instance.slidePanel, to));
+		yield return Instance.StartCoroutine(Instance.SlidePanels(Instance.slidePanel, to));
 		if (!panel.gameObject.activeSelf)
 			panel.localPosition = new Vector3(Screen.width, 0, 0);
 	}
 
-	private static float aux;
-	IEnumerator DoSomething(Transform sp, Transform up)
+	private static float slideTime;
+	IEnumerator SlidePanels(Transform slider, Transform panel)
 	{
-		aux = 0;
-		while (aux <= 1)
+		slideTime = 0;
+		while (slideTime <= 1)
 		{	
-			aux += RealTime.deltaTime;
-			up.localPosition = new Vector3(Mathf.Lerp(up.localPosition.x, 0, RealTime.deltaTime*10), 0, 0);
-			sp.localPosition = new Vector3(0, Mathf.Lerp(sp.localPosition.y, 0, RealTime.deltaTime*10), 0);
+			slideTime += RealTime.deltaTime;
+			panel.localPosition = new Vector3(Mathf.Lerp(panel.localPosition.x, 0, RealTime.deltaTime*10), 0, 0);
+			slider.localPosition = new Vector3(0, Mathf.Lerp(slider.localPosition.y, 0, RealTime.deltaTime*10), 0);
 			yield return null;
 		}
 		yield return null;

@@ -148,9 +148,9 @@ public class GameMaster : MonoBehaviour
 			int i = 0;
 
             
-			foreach (GameObject toMine in mines)
+			foreach (GameObject mine in mines)
             {
-				Instance.activeMines[i++] = toMine.transform.position;
+				Instance.activeMines[i++] = mine.transform.position;
             }
 
             return Instance.activeMines;

@@ -24,7 +24,7 @@ public class LaserAnimation : SingleTowerBase{
 				inCadency = false;
 			}
 			if(inUnstoppable) {
-				executeAnimationUnstoppable();
+				ExecuteAnimationUnstoppable();
 				inUnstoppable=false;
 			}
 		}
@@ -45,7 +45,7 @@ public class LaserAnimation : SingleTowerBase{
 				
 	}
 				
-	public void executeAnimationUnstoppable(){	
+	public void ExecuteAnimationUnstoppable(){	
 			
 		anim.Play("upg3");
 			if(isDoubleCanon){

@@ -8,7 +8,7 @@ public class MyTypewriterEffect : MonoBehaviour {
 	private int mOffset;
 	private float mNextChar;
 
-	private string auxText;
+	private string typedText;
 	private string mText;
 
 	public int charsPerSecond = 40;
@@ -29,10 +29,10 @@ public class MyTypewriterEffect : MonoBehaviour {
 				if (c == '.' || c == '\n' || c == '!' || c == '?') delay *= 4f;
 				
 				mNextChar = RealTime.time + delay;
-				auxText = mText.Substring(0, ++mOffset);
+				typedText = mText.Substring(0, ++mOffset);
 				
 				textList.Clear ();
-				textList.Add (auxText);
+				textList.Add (typedText);
 			}
 		}
 		else Destroy(this);

@@ -17,12 +17,12 @@ public class PlayerStats : MonoBehaviour
 
     void OnEnable()
     {
-        float candelte = Time.time - Spawn.startTime + GameSettings.CurrentTime;
-        levelTimeLabel.text = TimeSpan.FromSeconds(Math.Round(candelte)).ToString();
+        float levelTime = Time.time - Spawn.startTime + GameSettings.CurrentTime;
+        levelTimeLabel.text = TimeSpan.FromSeconds(Math.Round(levelTime)).ToString();
         totalBugLabel.text = GameMaster.Total.ToString();
         killedBugLabel.text = GameMaster.Killed.ToString();
         
-        globalTime = GameSettings.TotalTime + candelte;
+        globalTime = GameSettings.TotalTime + levelTime;
         globalTimeLabel.text = TimeSpan.FromSeconds(Math.Round(globalTime)).ToString();
     }
 

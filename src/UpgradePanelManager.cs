@@ -50,25 +50,25 @@ public class UpgradePanelManager : MonoBehaviour {
 		try{
 			if (UIToggle.current.value)
 			{
-				currentPosition = Array.FindIndex(towersButtons, Equals);
-				GameObject tempTower = GameMaster.PooledTowers[currentPosition];
+				currentPosition = Array.FindIndex(towersButtons, IsToggledButton);
+				GameObject tower = GameMaster.PooledTowers[currentPosition];
 				
 				if (currentPosition == GameSettings.currentPos)
 				{
-					selectedTower = tempTower;
+					selectedTower = tower;
 					return;
 				}
-				Animation temp = towersButtons[currentPosition].GetComponent<Animation>();
-				if (tempTower.GetComponent<TowerState>().State == States.Buyed && temp["DoorOut"].time != temp["DoorOut"].length) {
+				Animation anim = towersButtons[currentPosition].GetComponent<Animation>();
+				if (tower.GetComponent<TowerState>().State == States.Buyed && anim["DoorOut"].time != anim["DoorOut"].length) {
 					
 					ActiveAnimation.Play(oldAnim, AnimationOrTween.Direction.Reverse);
-					ActiveAnimation.Play(temp, AnimationOrTween.Direction.Forward);
-					oldAnim = temp;
+					ActiveAnimation.Play(anim, AnimationOrTween.Direction.Forward);
+					oldAnim = anim;
 					GameObject lastTower = GameMaster.CurrentTower;
 					GameMaster.ChangeTower(currentPosition);
 					OnTowerChanged(new TowerChangeEventArg(lastTower, GameMaster.CurrentTower));
 				}
-				selectedTower = tempTower;
+				selectedTower = tower;
 				
 			}
 			
@@ -78,7 +78,7 @@ public class UpgradePanelManager : MonoBehaviour {
 		}
 	}
 	
-	private static bool Equals (GameObject go) {
+	private static bool IsToggledButton (GameObject go) {
 		string name = UIToggle.current.name;
 		return go.name.Equals(name);
 	}
