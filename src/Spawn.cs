@@ -4,7 +4,7 @@
  * of two things. It spawns the next enemy of the current wave at a point chosen by
  * ConditionalProbability. Or, once the wave's list is used up and no object tagged Enemy remains,
  * it moves to the next wave, saves a checkpoint and raises the banner that OnGUI draws for six
- * seconds. i is the wave index and j is the enemy index within that wave.
+ * seconds.
  */
 using UnityEngine;
 using System;
@@ -22,12 +22,12 @@ public class Spawn : MonoBehaviour
     /// change after adding the elapsed time to GameSettings.CurrentTime.
     /// </summary>
     public static float startTime = 0;
-    private int i, j;
+    private int waveIndex, enemyIndex;
     public Texture2D waveTexureEN;
     public Texture2D waveTexureES;
-    bool flag, levelDefeated;
+    bool showWaveBanner, levelDefeated;
 
-    private int auxRandom = -1;
+    private int lastPointIndex = -1;
     int count;
     private Transform groundPoint;
     private Transform flyingPoint;
@@ -38,7 +38,7 @@ public class Spawn : MonoBehaviour
 
     void Awake()
     {
-        flag = false;
+        showWaveBanner = false;
 
     }
 
@@ -47,7 +47,7 @@ public class Spawn : MonoBehaviour
         GameSettings.State = levelStatus.inGame;
         startTime = Time.time;
         // CurrentWave counts from 1, so wave 1 maps to wave[0].
-        i = GameMaster.CurrentWave - 1;
+        waveIndex = GameMaster.CurrentWave - 1;
         StartCoroutine(StartSpawnCoroutine());
     }
 
@@ -80,12 +80,11 @@ public class Spawn : MonoBehaviour
             Debug.Log("Assign values to wanderpoint");
             return;
         }
-        int ownershipBool = 0;
-        ownershipBool = UnityEngine.Random.Range(0, wanderPoint.Length);
+        int pointIndex = UnityEngine.Random.Range(0, wanderPoint.Length);
 
-        if (auxRandom != ownershipBool)
+        if (lastPointIndex != pointIndex)
         {
-            auxRandom = ownershipBool;
+            lastPointIndex = pointIndex;
             count = 1;
         }
         else
@@ -95,18 +94,18 @@ public class Spawn : MonoBehaviour
 
         if (count < 3)
         {
-            point = wanderPoint[ownershipBool];
+            point = wanderPoint[pointIndex];
 
         }
         else
         {
 
-            ++ownershipBool;
-            ownershipBool = ownershipBool % wanderPoint.Length;
+            ++pointIndex;
+            pointIndex = pointIndex % wanderPoint.Length;
 
-            auxRandom = ownershipBool;
+            lastPointIndex = pointIndex;
 
-            point = wanderPoint[ownershipBool];
+            point = wanderPoint[pointIndex];
 
             count = 1;
 
@@ -116,11 +115,11 @@ public class Spawn : MonoBehaviour
 
     void CreateEnemy()
     {
-        if (i < wave.Length)
+        if (waveIndex < wave.Length)
         {
-            if (j < wave[i].enemies.Length)
+            if (enemyIndex < wave[waveIndex].enemies.Length)
             {
-                GameObject enemy = ObjectPool.Spawn(wave[i].enemies[j]);
+                GameObject enemy = ObjectPool.Spawn(wave[waveIndex].enemies[enemyIndex]);
                 BugFollowing script = enemy.GetComponent<BugFollowing>();
                 
                 // Each enemy type draws from its own point array. The chosen point is both the
@@ -151,36 +150,36 @@ public class Spawn : MonoBehaviour
                 }
                 
                 GameMaster.RegisterBug(enemy);
-                j++;
+                enemyIndex++;
             }
 
             
-            else if (!GameObject.FindWithTag("Enemy") && i < wave.Length - 1)
+            else if (!GameObject.FindWithTag("Enemy") && waveIndex < wave.Length - 1)
             {
                 // This branch runs only when the wave's list is used up and no Enemy-tagged object
                 // is left. The last wave goes to the win branch below instead.
-                i++;
+                waveIndex++;
                
                 GameMaster.RegisterWave();
 
 
                 // Adds the wave's elapsed time to CurrentTime before saving: a 40 s wave with
                 // CurrentTime 45 stores 85.
-                float temp = Time.time - startTime;
+                float waveTime = Time.time - startTime;
                 startTime = Time.time;
 
 
-                GameSettings.CurrentTime += temp;
+                GameSettings.CurrentTime += waveTime;
 
-                flag = true;
+                showWaveBanner = true;
                 nextWaveTime = Time.time + 6f;
 
-                j = 0;
+                enemyIndex = 0;
                 // The save comes after RegisterWave and the time update, so the checkpoint holds
                 // their new values.
                 GameSettings.SaveData("Wave");
             }
-            else if (!GameObject.FindWithTag("Enemy") && i == wave.Length - 1)
+            else if (!GameObject.FindWithTag("Enemy") && waveIndex == wave.Length - 1)
             {
                 GameMaster.RegisterLevelWin();
                 // Stops the loop in StartSpawnCoroutine.
@@ -197,7 +196,7 @@ public class Spawn : MonoBehaviour
     {
         if (GameSettings.State == levelStatus.inGame)
         {
-            if (flag)
+            if (showWaveBanner)
             {
                 // Languages other than English and Spanish draw no banner.
                 switch (Localization.instance.currentLanguage)
@@ -216,7 +215,7 @@ public class Spawn : MonoBehaviour
                 // nextWaveTime was set six seconds after the wave changed.
                 if (Time.time > nextWaveTime)
                 {
-                    flag = false;
+                    showWaveBanner = false;
                 }
 
             }
