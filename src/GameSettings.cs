@@ -168,7 +168,7 @@ public static class GameSettings
     private static string UpgradesString(int pos)
     {
         string upgrades = null;
-        for (int length = GameMaster.PooledTowers[pos].GetComponent<Upgrade>().UpgradesStatus.Length, i = 0; i < length; i++)
+        for (int i = 0; i < GameMaster.PooledTowers[pos].GetComponent<Upgrade>().UpgradesStatus.Length; i++)
         {
             upgrades += (int)GameMaster.PooledTowers[pos].GetComponent<Upgrade>().UpgradesStatus[i];
         }
@@ -235,8 +235,7 @@ public static class GameSettings
                 // Subtracting 48, the character code of '0', turns a digit character into its
                 // value, so '2' becomes 2.
                 int value = Convert.ToInt32(upgrades[k]) - 48;
-                States upgradeState = (States)value;
-                GameMaster.PooledTowers[i].GetComponent<Upgrade>().UpgradesStatus[k] = upgradeState;
+                GameMaster.PooledTowers[i].GetComponent<Upgrade>().UpgradesStatus[k] = (States)value;
             }
         }
 
@@ -247,8 +246,7 @@ public static class GameSettings
         for (int i = 0; i < stateTowers.Length; i++)
         {
             int value = Convert.ToInt32(stateTowers[i]) - 48;
-            States towerState = (States)value;
-            GameMaster.PooledTowers[i].GetComponent<TowerState>().State = towerState;
+            GameMaster.PooledTowers[i].GetComponent<TowerState>().State = (States)value;
             GameMaster.PooledTowers[i].GetComponent<Upgrade>().ExecuteBuyedUpgrades();
         }
 
@@ -288,7 +286,7 @@ public static class GameSettings
     public static string DefaultUpgradesString(int pos)
     {
         string upgrades = null;
-        for (int length = GameMaster.PooledTowers[pos].GetComponent<Upgrade>().UpgradesStatus.Length, i = 0; i < length; i++)
+        for (int i = 0; i < GameMaster.PooledTowers[pos].GetComponent<Upgrade>().UpgradesStatus.Length; i++)
         {
             upgrades += "1";
         }

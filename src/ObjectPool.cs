@@ -33,31 +33,31 @@ public class ObjectPool : MonoBehaviour {
 
     public static void Pool()
     {
-        int countTowers = 0, countMines = 0, aux = 0;
+        int countTowers = 0, countMines = 0, prefabIndex = 0;
 
 		Instance.prefabsPos = new Dictionary<string, int>();
 		Instance.containerObjects = new GameObject("DynamicObjects");
 		Instance.objectPooled = new List<GameObject>[Instance.objectPrefabs.Length];
 
-        foreach (GameObject objects in Instance.objectPrefabs)
+        foreach (GameObject prefab in Instance.objectPrefabs)
         {
-            Instance.objectPooled[aux] = new List<GameObject>();
+            Instance.objectPooled[prefabIndex] = new List<GameObject>();
 
             // Prefab names are the lookup keys, so two prefabs with the same name make
             // Dictionary.Add throw.
-            Instance.prefabsPos.Add(objects.name, aux);
+            Instance.prefabsPos.Add(prefab.name, prefabIndex);
             // amountObjects is read with the same index as objectPrefabs, so it needs one entry
             // for each prefab.
-            for (int i = Instance.amountObjects[aux], j=0; j < i; j++)
+            for (int i = 0; i < Instance.amountObjects[prefabIndex]; i++)
             {
-                GameObject go = Instantiate(objects) as GameObject;
+                GameObject go = Instantiate(prefab) as GameObject;
                 // Setting the copy's name back to the prefab's name removes Unity's "(Clone)"
                 // suffix, so the name matches the prefabsPos keys.
-                go.name = objects.name;
+                go.name = prefab.name;
                 go.SetActive(false);
                               
                 go.transform.parent = Instance.containerObjects.transform;
-                Instance.objectPooled[aux].Add(go);
+                Instance.objectPooled[prefabIndex].Add(go);
 
                 // Towers and mines are numbered in creation order, so their slots follow the order
                 // of the prefabs and their counts.
@@ -70,25 +70,23 @@ public class ObjectPool : MonoBehaviour {
                     GameMaster.Mines[countMines++] = go;
                 }       
             }
-            aux++;
+            prefabIndex++;
         }
     }
 
 
     public static GameObject Spawn(GameObject prefab)
     {
-        GameObject go = null;
         int pos = objectPool.prefabsPos[prefab.name];
-        go = getNextObjectInactive(pos);
+        GameObject go = getNextObjectInactive(pos);
         go.SetActive(true);
         return go;
     }
 
     public static GameObject Spawn(GameObject prefab, Vector3 position, Quaternion rotation)
     {
-        GameObject go;
         int pos = objectPool.prefabsPos[prefab.name];
-        go = getNextObjectInactive(pos);
+        GameObject go = getNextObjectInactive(pos);
         go.transform.position = position;
         go.transform.rotation = rotation;
         go.SetActive(true);
