@@ -17,21 +17,19 @@ public class FreeMovementMotor : MovementMotor {
 
 	// Update is called once per frame
 	void Update () {
-		Vector3 movementDirection = facingDirection;
-        
-		if(movementDirection == Vector3.zero)
+		if(facingDirection == Vector3.zero)
             fireGun.Rotate(Vector3.zero);
         else
         {
             Quaternion movementRotation = Quaternion.LookRotation(facingDirection);
             // Only yaws in the front half, from 270 through 0 to 90 degrees, move anything.
-            // posTemp maps them to the range -90 to 90: 300 becomes -60, which moves the rule to x
+            // signedYaw maps them to the range -90 to 90: 300 becomes -60, which moves the rule to x
             // ≈ 166.6.
             if (movementRotation.eulerAngles.y>=270  || movementRotation.eulerAngles.y<=90)
             {
-                float posTemp = (((movementRotation.eulerAngles.y + 90) % 360) - 90);
+                float signedYaw = (((movementRotation.eulerAngles.y + 90) % 360) - 90);
 
-                rule.localPosition = new Vector3 (-(pixelXAngle*posTemp),rule.localPosition.y,rule.localPosition.z);
+                rule.localPosition = new Vector3 (-(pixelXAngle*signedYaw),rule.localPosition.y,rule.localPosition.z);
                 fireGun.eulerAngles = new Vector3(270, 0, movementRotation.eulerAngles.y);
             }
         }

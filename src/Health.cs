@@ -57,14 +57,14 @@ public class Health : MonoBehaviour {
 			damageEffectTransform = transform;
 		}
 		
-		GameObject done = Instantiate(combustionPrefab, Vector3.zero, Quaternion.identity) as GameObject;
-		done.transform.parent = damageEffectTransform;
-		done.transform.localPosition = Vector3.zero;
+		GameObject effect = Instantiate(combustionPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+		effect.transform.parent = damageEffectTransform;
+		effect.transform.localPosition = Vector3.zero;
 		
-		burnlight = done.GetComponentInChildren<Light>();
+		burnlight = effect.GetComponentInChildren<Light>();
 		burnlight.active = false;
 		
-		combustionEffects = done.GetComponentsInChildren<ParticleEmitter>();
+		combustionEffects = effect.GetComponentsInChildren<ParticleEmitter>();
 		DeactivateEmitCombustion();
 	}
 	
@@ -79,8 +79,6 @@ public class Health : MonoBehaviour {
 	void EmitCombustion(){
 		foreach(ParticleEmitter pe in combustionEffects){
 			pe.transform.rotation = Quaternion.LookRotation(transform.forward);
-			Vector3 lookCamera = transform.forward;
-			lookCamera.y = 0f;
 			pe.transform.position = transform.position + Vector3.up + treshold;
 			pe.emit = true;
 		}
@@ -91,19 +89,17 @@ public class Health : MonoBehaviour {
 			damageEffectTransform = transform;
 		}
 		
-		GameObject done = Instantiate(hemorrhagePrefab, Vector3.zero, Quaternion.identity) as GameObject;
-		done.transform.parent = damageEffectTransform;
-		done.transform.localPosition = Vector3.zero;
+		GameObject effect = Instantiate(hemorrhagePrefab, Vector3.zero, Quaternion.identity) as GameObject;
+		effect.transform.parent = damageEffectTransform;
+		effect.transform.localPosition = Vector3.zero;
 		
-		hemorrhageEffect = done.particleEmitter;
+		hemorrhageEffect = effect.particleEmitter;
 		hemorrhageEffect.emit = false;
 		
 	}
 	
 	void EmitHemorrhage(){
 		hemorrhageEffect.transform.rotation = Quaternion.LookRotation(transform.forward);
-		Vector3 lookCamera = transform.forward;
-		lookCamera.y = 0f;
 		hemorrhageEffect.transform.position = transform.position + Vector3.up + treshold;
 		hemorrhageEffect.Emit();
 	}
