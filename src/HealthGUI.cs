@@ -41,7 +41,7 @@ public class HealthGUI : MonoBehaviour {
 	}
 
 	void Start () {
-		Vector3 dissapearPoint = GameObject.FindGameObjectWithTag ("Power Bar").transform.gameObject.transform.position;
+		Vector3 dissapearPoint = GameObject.FindGameObjectWithTag ("Power Bar").transform.position;
 		screenDissapearPoint = Camera.main.WorldToScreenPoint(dissapearPoint);
 		barPos.y = Screen.height - screenDissapearPoint.y - 125 - 8*(15- Camera.main.transform.position.y);
 		
@@ -96,7 +96,7 @@ public class HealthGUI : MonoBehaviour {
 			hpRatio = 0;
 		}
 		
-		damageProportionality = health*50/hpMax;
+		damageProportionality = health*hpBarWidth/hpMax;
 		
 	}
 	

@@ -30,12 +30,12 @@ public class PlayerMoveController : MonoBehaviour
 
         // The aim point is where the touch ray meets a horizontal plane at this object's height. A
         // ray that never meets the plane is ignored.
-        Plane groundPlane = new Plane(Vector3.up, transform.position + new Vector3(0, 0, 0));
+        Plane groundPlane = new Plane(Vector3.up, transform.position);
 
         if (Input.touchCount > 0)
         {
 
-            Ray camRay = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+            Ray camRay = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             Ray hitRay = Camera.allCameras[1].ScreenPointToRay(Input.mousePosition);
 
             RaycastHit hitInfo;

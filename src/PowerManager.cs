@@ -87,8 +87,6 @@ public class PowerManager : MonoBehaviour {
 				RaycastHit cameraRayHit;
 				if(Physics.Raycast(cameraRay,out cameraRayHit,Mathf.Infinity)){
 					if(cameraRayHit.collider.tag == "Terrain" || cameraRayHit.collider.tag == "Enemy"){
-						Vector3 hitPoint=cameraRayHit.point;
-						
 						if(flagNuclear){
 							GameObject gameNuclear = ObjectPool.Spawn(powerPrefabs[1],new Vector3(0.7f,9.34f,-1.13f),Quaternion.identity);
 							gameNuclear.GetComponent<Nuclear>().Target = cameraRayHit.point;

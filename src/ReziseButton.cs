@@ -11,8 +11,8 @@ public class ReziseButton : MonoBehaviour
 	{
 		UISprite sprite = this.GetComponent<UISprite>();
 		// On a 720-wide screen, a 100-wide sprite becomes 200 wide.
-		float w =  (float) Screen.width/baseWidth * sprite.width;
-		float h =  (float) Screen.height/baseHeight * sprite.height;
+		float w =  Screen.width/baseWidth * sprite.width;
+		float h =  Screen.height/baseHeight * sprite.height;
 		Debug.Log(Screen.width);
 		Debug.Log(Screen.height);
 		Debug.Log(h);

@@ -13,7 +13,7 @@ public class TowerState :MonoBehaviour {
 	
 	public void UpdateStatus(){
 		if(state != States.Buyed){
-			state=(States)((GameSettings.points - price) >= 0 ? (int)States.Available : (int) States.NotAvailable);
+			state=(GameSettings.points - price) >= 0 ? States.Available : States.NotAvailable;
 		}else{
 			state=States.Buyed;
 		}
