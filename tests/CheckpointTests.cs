@@ -1,4 +1,4 @@
-// Tests of the checkpoint and continue (J20): SaveData, LoadData, LoadCurrentLevel, CanContinue and RestartKeys.
+// Tests of the checkpoint and continue: SaveData, LoadData, LoadCurrentLevel, CanContinue and RestartKeys.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs J30 to J34: audio, typewriter, logging singletons, the animation preview and the small effects.
+// Audio, typewriter, logging singletons, the animation preview and the small effects.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

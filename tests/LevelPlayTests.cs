@@ -1,4 +1,4 @@
-// Level play (J02 to J11): the commander, waves, bugs, aiming and firing, hits, death, pause and victory, in the example's level.
+// Level play: the commander, waves, bugs, aiming and firing, hits, death, pause and victory, in the example's level.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -37,7 +37,7 @@ public class LevelPlayTests : GameTest
 	[Theory]
 	[InlineData("English")]
 	[InlineData("Spanish")]
-	public void J02_CommanderSpeaksOnceInTheLanguageAndSpawningWaitsForBegin(string language)
+	public void CommanderSpeaksOnceInTheLanguageAndSpawningWaitsForBegin(string language)
 	{
 		PlayerPrefs.SetString("Language", language);
 		Scenes.Level l = StartLevel();
@@ -67,7 +67,7 @@ public class LevelPlayTests : GameTest
 	[InlineData("English", 0)]
 	[InlineData("Spanish", 1)]
 	[InlineData("French", -1)]
-	public void J03_ClearedWavesMoveOnWithABannerUntilVictory(string language, int banner)
+	public void ClearedWavesMoveOnWithABannerUntilVictory(string language, int banner)
 	{
 		PlayerPrefs.SetString("Language", language);
 		StartLevel();
@@ -103,7 +103,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J04_BugsWalkToTheBaseCostLifeAndLastLifeIsDefeat()
+	public void BugsWalkToTheBaseCostLifeAndLastLifeIsDefeat()
 	{
 		Random.seed = 3;
 		Scenes.Level l = Play();
@@ -139,7 +139,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J05_FirstBugOfAKindIsDiscoveredWithAnAlertAndASecondPlaysNone()
+	public void FirstBugOfAKindIsDiscoveredWithAnAlertAndASecondPlaysNone()
 	{
 		Scenes.Level l = Play();
 		Host.Frame();
@@ -181,7 +181,7 @@ public class LevelPlayTests : GameTest
 	[Theory]
 	[InlineData(0, 10f, 5)]
 	[InlineData(2, 15f, 4)]
-	public void J06_ATouchAimsTheGunAndFiresPooledBulletsUntilReleased(int tower, float damage, int shots)
+	public void ATouchAimsTheGunAndFiresPooledBulletsUntilReleased(int tower, float damage, int shots)
 	{
 		Play();
 		Attack attack = Tower(tower);
@@ -260,7 +260,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J07_ABulletDamagesTheFirstEnemyItMeetsAndEnds()
+	public void ABulletDamagesTheFirstEnemyItMeetsAndEnds()
 	{
 		Scenes.Level l = Play();
 		Health bug = Bug(0, new Vector3(2, 0, 0));
@@ -291,7 +291,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J08_DamageShowsTheBarBurnsAndBleedsThenKillsForPoints()
+	public void DamageShowsTheBarBurnsAndBleedsThenKillsForPoints()
 	{
 		Scenes.Level l = Play();
 		Health bug = Bug(1, new Vector3(4, 0, 2));
@@ -346,7 +346,7 @@ public class LevelPlayTests : GameTest
 
 	// The fire pad's joystick, through the tower's trigger, fires without aiming; a touch elsewhere still aims and fires.
 	[Fact]
-	public void J09_AJoystickTapStartsFireOnceAndNoTapStopsIt()
+	public void AJoystickTapStartsFireOnceAndNoTapStopsIt()
 	{
 		Scenes.Level l = Play();
 		Attack attack = GameMaster.CurrentTower.GetComponent<Attack>();
@@ -377,7 +377,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J10_EscapeTogglesThePauseAndItsButtonsRestartOrLeave()
+	public void EscapeTogglesThePauseAndItsButtonsRestartOrLeave()
 	{
 		Scenes.Level l = Play();
 		Escape();
@@ -441,7 +441,7 @@ public class LevelPlayTests : GameTest
 	}
 
 	[Fact]
-	public void J11_VictoryShowsTimesAndBugsAndNextLevelSavesAndLoadsIt()
+	public void VictoryShowsTimesAndBugsAndNextLevelSavesAndLoadsIt()
 	{
 		Scenes.Level l = StartLevel();
 		GameSettings.CurrentTime = 45f;

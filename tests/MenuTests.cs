@@ -1,4 +1,4 @@
-// Jobs J21 to J29: splash, menu buttons, sound, quit alert, language, game mode, loading, links and high scores.
+// Splash, menu buttons, sound, quit alert, language, game mode, loading, links and high scores.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Powers (J12 to J15): placing mines, a mine going off, the nuclear strike and its cooldown, the
+// Powers: placing mines, a mine going off, the nuclear strike and its cooldown, the
 // explosion, and the rules they rest on, in the example's level.
 using System.Linq;
 using UnityEngine;

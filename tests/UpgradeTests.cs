@@ -1,4 +1,4 @@
-// Tests of the upgrade panel, towers, upgrades and exhibition models (J16 to J19) and their rules.
+// Tests of the upgrade panel, towers, upgrades and exhibition models and their rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;
