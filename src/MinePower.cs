@@ -36,7 +36,7 @@ public class MinePower : MonoBehaviour {
 		}
 	}
 		
-	void OnTriggerExit(Collider collider){
+	void OnTriggerExit(){
 		if(collider.transform.tag == "Enemy"){
 			timer =1.0f;
 		}

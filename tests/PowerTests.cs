@@ -92,6 +92,17 @@ public class PowerTests : GameTest
 		Assert.False(mine.activeSelf);
 		Assert.True(Spawned(l.crater).transform.position == Spot);
 		Assert.True(((Explosion)Object.FindObjectOfType(typeof(Explosion))).transform.position == Spot);
+
+		// A bug that leaves does not hold the mine back from one still on it.
+		Vector3 other = Spot + new Vector3(-4, 0, 0);
+		mine = ObjectPool.Spawn(l.mine, other, Quaternion.identity);
+		Health first = StillBug(l, 0, other);
+		Host.Seconds(0.5f);
+		StillBug(l, 0, other);
+		Host.Seconds(0.3f);
+		first.transform.position = Spot * -1f;
+		Host.Seconds(0.7f);
+		Assert.False(mine.activeSelf);
 	}
 
 	[Fact]
